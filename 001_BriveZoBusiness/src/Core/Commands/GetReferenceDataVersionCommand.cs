@@ -1,0 +1,40 @@
+namespace BriveZo.Business.Core.Commands {
+    using System;
+    using BriveZo.Business.Domain;
+    using BriveZo.Core.Win;
+    using BriveZo.Resources.Properties;
+
+    public sealed class GetReferenceDataVersionCommand : Command<DatabaseSetting> {
+        #region Constructors
+
+        private GetReferenceDataVersionCommand() { }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Creates an instance of <see cref="GetReferenceDataVersionCommand" />.
+        /// </summary>
+        public static GetReferenceDataVersionCommand Create() {
+            return new GetReferenceDataVersionCommand();
+        }
+
+        #endregion
+
+        #region Core Command Overrides
+        protected override void ExecuteInternal() {
+            Result = DatabaseSetting.GetByName("DefinitionsVersion");
+            if (Result == null) {
+                // Create one...
+                Result = new DatabaseSetting("DefinitionsVersion", string.Empty);
+            }
+        }
+
+        protected override void OnExecutionError(Exception exception) {
+            LogError(string.Format(Resources.ErrorWhileRetrievingDefinitionVersion, exception.Message), exception);
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace BriveZo.Business.Domain {
+
+    public enum ServerState {
+
+        [Description("Unknown")]
+        Unknown = 0,
+
+        [Description("Unreachable")]
+        Unreachable = 1,
+
+        [Description("Down")]
+        Down = 2,
+
+        [Description("Up")]
+        Up = 3
+    }
+}

@@ -1,0 +1,6 @@
+using BriveZo.Business.Domain;
+
+namespace BriveZo.Business.Parsing {
+
+    public delegate void LineParsedHandler(string line, IServerEvent serverEvent);
+}

@@ -1,0 +1,4 @@
+namespace BriveZo.Business.Parsing {
+
+    public delegate void ParsingErrorHandler(ParsingException ex);
+}

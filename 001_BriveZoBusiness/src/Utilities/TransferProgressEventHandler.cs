@@ -1,0 +1,4 @@
+namespace BriveZo.Business.Utilities {
+
+    public delegate void TransferProgressEventHandler(object sender, FtpWrapperEventArgs e);
+}

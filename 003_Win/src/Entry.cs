@@ -1,0 +1,23 @@
+using BriveZo.Core.Win;
+
+internal sealed class Entry {
+	private string name;
+	private string link;
+	public Entry(string name, string link) {
+		SetKey(name);
+		SetValue(link);
+	}
+	public string GetKey() {
+		return name;
+	}
+	public void SetKey(string value) {
+		Validator.ArgumentNotNullOrEmpty(value, ResourceText.GetMessageOne());
+		name = value;
+	}
+	public string GetValue() {
+		return link;
+	}
+	public void SetValue(string value) {
+		link = value;
+	}
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+internal partial class BindingSourceBase
+{
+    private BindingSource bindingSource;
+
+    public BindingSourceBase(BindingSource source)
+    {
+        this.SetBindingSource(source);
+    }
+}
