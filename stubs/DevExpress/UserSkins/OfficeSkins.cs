@@ -1,0 +1,14 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using DevExpress.Skins;
+
+namespace DevExpress.UserSkins
+{
+    /// <summary>Registers the office skin set (one skin named "Office"; skins draw nothing in this stand-in).</summary>
+    public static class OfficeSkins
+    {
+        public static void Register()
+        {
+            SkinManager.Default.RegisterSkin("Office");
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.Utils
+{
+    public enum EditorShowMode
+    {
+        Default,
+        MouseDown,
+        MouseUp,
+        Click,
+        MouseDownFocused
+    }
+}

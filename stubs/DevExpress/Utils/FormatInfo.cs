@@ -1,0 +1,28 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using System;
+
+namespace DevExpress.Utils
+{
+    /// <summary>A format string and the kind of value it formats.</summary>
+    public class FormatInfo
+    {
+        public FormatInfo()
+        {
+            FormatString = string.Empty;
+        }
+
+        public string FormatString { get; set; }
+
+        public FormatType FormatType { get; set; }
+
+        public string GetDisplayText(object value)
+        {
+            if (value == null)
+                return string.Empty;
+            var formattable = value as IFormattable;
+            if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString) || formattable == null)
+                return value.ToString();
+            return FormatString.IndexOf('{') >= 0 ? string.Format(FormatString, value) : formattable.ToString(FormatString, null);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraEditors
+{
+    public enum PopupCloseMode
+    {
+        Normal,
+        Cancel,
+        Immediate,
+        CloseUpKey,
+        ButtonClick
+    }
+}

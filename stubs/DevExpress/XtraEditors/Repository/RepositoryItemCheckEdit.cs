@@ -1,0 +1,14 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string caption = string.Empty;
+
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; OnPropertiesChanged(); }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Shows a message box and returns the button the user pressed.</summary>
+    public static class XtraMessageBox
+    {
+        public static DialogResult Show(string text)
+        {
+            return MessageBox.Show(text);
+        }
+
+        public static DialogResult Show(string text, string caption)
+        {
+            return MessageBox.Show(text, caption);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
+        {
+            return MessageBox.Show(text, caption, buttons);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        }
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+
+        public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption)
+        {
+            return MessageBox.Show(text, caption);
+        }
+    }
+}
