@@ -6,14 +6,33 @@ namespace DevExpress.Utils
     /// <summary>A format string and the kind of value it formats.</summary>
     public class FormatInfo
     {
+        private string formatString;
+        private FormatType formatType;
+
         public FormatInfo()
         {
             FormatString = string.Empty;
         }
 
-        public string FormatString { get; set; }
+        internal event EventHandler Changed;
 
-        public FormatType FormatType { get; set; }
+        public string FormatString
+        {
+            get { return formatString; }
+            set { formatString = value; OnChanged(); }
+        }
+
+        public FormatType FormatType
+        {
+            get { return formatType; }
+            set { formatType = value; OnChanged(); }
+        }
+
+        private void OnChanged()
+        {
+            if (Changed != null)
+                Changed(this, EventArgs.Empty);
+        }
 
         public string GetDisplayText(object value)
         {

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
+    public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupContainerEdit
     {
         public RepositoryItemCheckedComboBoxEdit()
         {

@@ -14,6 +14,8 @@ namespace DevExpress.XtraEditors.Repository
             Mask = new MaskProperties();
             DisplayFormat = new FormatInfo();
             EditFormat = new FormatInfo();
+            Mask.Changed += delegate { OnPropertiesChanged(); };
+            DisplayFormat.Changed += delegate { OnPropertiesChanged(); };
         }
 
         public int MaxLength

@@ -1,0 +1,17 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}
