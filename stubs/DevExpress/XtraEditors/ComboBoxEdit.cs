@@ -39,19 +39,7 @@ namespace DevExpress.XtraEditors
             get { return editValue; }
             set
             {
-                settingValue = true;
-                try
-                {
-                    var index = FindItem(value);
-                    if (index >= 0 || SelectedIndex >= 0)
-                        SelectedIndex = index;
-                    if (index < 0 && DropDownStyle != ComboBoxStyle.DropDownList)
-                        Text = Convert.ToString(value);
-                }
-                finally
-                {
-                    settingValue = false;
-                }
+                ShowValue(value);
                 SetEditValue(value);
             }
         }
@@ -85,7 +73,10 @@ namespace DevExpress.XtraEditors
         {
             var style = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             if (DropDownStyle != style)
+            {
                 DropDownStyle = style;
+                ShowValue(editValue);
+            }
             MaxDropDownItems = Math.Max(1, properties.DropDownRows);
             properties.Appearance.ApplyTo(this);
         }
@@ -102,6 +93,24 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
             if (!settingValue && SelectedIndex < 0 && DropDownStyle != ComboBoxStyle.DropDownList)
                 SetEditValue(Text);
+        }
+
+        /// <summary>Selects the item standing for the value, or shows the value as text where text is allowed.</summary>
+        private void ShowValue(object value)
+        {
+            settingValue = true;
+            try
+            {
+                var index = FindItem(value);
+                if (index >= 0 || SelectedIndex >= 0)
+                    SelectedIndex = index;
+                if (index < 0 && DropDownStyle != ComboBoxStyle.DropDownList)
+                    Text = Convert.ToString(value);
+            }
+            finally
+            {
+                settingValue = false;
+            }
         }
 
         private void SetEditValue(object value)

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
 using System;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
@@ -11,6 +12,7 @@ namespace DevExpress.XtraEditors
     {
         private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
         private ToolTip toolTip;
+        private bool allowHtmlString;
 
         public LabelControl()
         {
@@ -21,8 +23,12 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
-        /// <summary>Recorded only: the text is shown as written.</summary>
-        public bool AllowHtmlString { get; set; }
+        /// <summary>True: the text's tags are not shown (a br tag breaks the line; no bold or colour).</summary>
+        public bool AllowHtmlString
+        {
+            get { return allowHtmlString; }
+            set { allowHtmlString = value; Invalidate(); }
+        }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -64,11 +70,28 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!allowHtmlString)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            TextRenderer.DrawText(e.Graphics, ShownText(), Font, ClientRectangle, ForeColor, TextFormatFlags.WordBreak);
+        }
+
+        private string ShownText()
+        {
+            if (!allowHtmlString)
+                return Text;
+            return Regex.Replace(Regex.Replace(Text, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", string.Empty);
+        }
+
         private void FitHeight()
         {
             if (autoSizeMode != LabelAutoSizeMode.Vertical || Width <= 0)
                 return;
-            var height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height;
+            var height = TextRenderer.MeasureText(ShownText(), Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height;
             if (height != Height)
                 Height = height;
         }
