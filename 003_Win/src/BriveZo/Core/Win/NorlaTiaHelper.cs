@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using BriveZo.Core.Win.Logging;
 using log4net;
 
-namespace BriveZo.Core.Win
+namespace BriveZo.Core.Win.Logging
 {
     public class NorlaTiaHelper
     {

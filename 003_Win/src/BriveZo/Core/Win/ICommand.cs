@@ -1,0 +1,7 @@
+namespace BriveZo.Core.Win
+{
+	public interface ICommand : ICommandResult
+	{
+		ICommand Execute();
+	}
+}

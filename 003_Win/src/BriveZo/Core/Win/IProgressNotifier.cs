@@ -1,0 +1,7 @@
+namespace BriveZo.Core.Win
+{
+	public interface IProgressNotifier
+	{
+		void DisplayProgress(int value);
+	}
+}

@@ -1,0 +1,7 @@
+namespace BriveZo.Core.Win
+{
+	public interface IRuntimeConfiguration
+	{
+		bool SendErrorReportDialogOnFatalException { get; }
+	}
+}

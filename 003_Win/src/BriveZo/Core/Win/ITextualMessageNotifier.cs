@@ -1,0 +1,7 @@
+namespace BriveZo.Core.Win
+{
+	public interface ITextualMessageNotifier
+	{
+		void DisplayMessage(string message);
+	}
+}

@@ -1,0 +1,9 @@
+namespace BriveZo.Core.Win.Logging
+{
+	public enum ApplicationEventType
+	{
+		Information,
+		Warning,
+		Error
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace BriveZo.Core.Win.Presentation
+{
+	public interface ISplashScreen : ITextualMessageNotifier, IDisposable
+	{
+		void Show();
+		void Close();
+	}
+}
