@@ -72,22 +72,7 @@ namespace Commons.Text
             {
                 return Position;
             }
-            int b;
-            while ((b = ReadByte()) >= 0)
-            {
-                if (b == '\n')
-                {
-                    break;
-                }
-                if (b == '\r')
-                {
-                    if (PeekByte() == '\n')
-                    {
-                        ReadByte();
-                    }
-                    break;
-                }
-            }
+            ReadLineBytes(null);
             return Position;
         }
 
@@ -115,12 +100,19 @@ namespace Commons.Text
             }
             bool atStart = Position == 0;
             MemoryStream line = new MemoryStream();
+            ReadLineBytes(line);
+            return Decode(line.GetBuffer(), (int)line.Length, atStart);
+        }
+
+        /// <summary>Reads up to and past the next line break, keeping the line's bytes in <paramref name="line"/> when given.</summary>
+        private void ReadLineBytes(MemoryStream line)
+        {
             int b;
             while ((b = ReadByte()) >= 0)
             {
                 if (b == '\n')
                 {
-                    break;
+                    return;
                 }
                 if (b == '\r')
                 {
@@ -128,11 +120,13 @@ namespace Commons.Text
                     {
                         ReadByte();
                     }
-                    break;
+                    return;
                 }
-                line.WriteByte((byte)b);
+                if (line != null)
+                {
+                    line.WriteByte((byte)b);
+                }
             }
-            return Decode(line.GetBuffer(), (int)line.Length, atStart);
         }
 
         protected override void Dispose(bool disposing)
