@@ -1,5 +1,6 @@
-// Stand-in for SharpMap (not served), a plain renderer: a polygon: an outer ring and holes, each a list of points
-// (the ring closes itself), filled with the style's Fill and outlined with its Outline.
+// Stand-in for SharpMap (not served), a plain renderer: a polygon: an outer ring and further rings (holes, or the
+// other islands of a shapefile record), each a list of points that closes itself; filled even-odd with the
+// style's Fill and outlined with its Outline.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -25,8 +26,8 @@ namespace SharpMap.Geometries
 
         public override BoundingBox GetBoundingBox()
         {
-            return new BoundingBox(ExteriorRing.Min(p => p.X), ExteriorRing.Min(p => p.Y),
-                ExteriorRing.Max(p => p.X), ExteriorRing.Max(p => p.Y));
+            List<Point> points = ExteriorRing.Concat(InteriorRings.SelectMany(r => r)).ToList();
+            return new BoundingBox(points.Min(p => p.X), points.Min(p => p.Y), points.Max(p => p.X), points.Max(p => p.Y));
         }
 
         internal override void Render(Graphics graphics, Map map, Styles.VectorStyle style)
