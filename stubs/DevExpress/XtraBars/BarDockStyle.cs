@@ -1,0 +1,13 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraBars
+{
+    public enum BarDockStyle
+    {
+        None,
+        Left,
+        Top,
+        Right,
+        Bottom,
+        Standalone
+    }
+}

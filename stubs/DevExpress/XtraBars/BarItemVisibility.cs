@@ -1,0 +1,11 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraBars
+{
+    public enum BarItemVisibility
+    {
+        Always,
+        Never,
+        OnlyInCustomizing,
+        OnlyInRuntime
+    }
+}

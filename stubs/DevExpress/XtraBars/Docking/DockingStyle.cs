@@ -1,0 +1,13 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraBars.Docking
+{
+    public enum DockingStyle
+    {
+        Float,
+        Top,
+        Bottom,
+        Left,
+        Right,
+        Fill
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraBars
+{
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+}
