@@ -1,0 +1,7 @@
+// Stand-in for DevExpress (not served): a plain chart drawn with System.Drawing.
+namespace DevExpress.XtraCharts
+{
+    public class AxisY : Axis2D
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress (not served): a plain chart drawn with System.Drawing.
+namespace DevExpress.XtraCharts
+{
+    public enum ViewType
+    {
+        Line, Bar, Area
+    }
+}

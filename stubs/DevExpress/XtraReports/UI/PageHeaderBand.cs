@@ -1,0 +1,8 @@
+// Stand-in for DevExpress (not served): a plain report renderer drawing with System.Drawing.
+namespace DevExpress.XtraReports.UI
+{
+    /// <summary>Printed at the top of every page (of the report that makes the pages).</summary>
+    public class PageHeaderBand : Band
+    {
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for DevExpress (not served): a plain report renderer drawing with System.Drawing.
+namespace DevExpress.XtraReports.UI
+{
+    /// <summary>Starts a new page where it stands.</summary>
+    public class XRPageBreak : XRControl
+    {
+        internal override bool Flows
+        {
+            get { return true; }
+        }
+
+        internal override void Flow(ReportWriter writer, DataContext context, int x)
+        {
+            writer.NewPage();
+        }
+    }
+}
