@@ -1,0 +1,18 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using System;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int PrevFocusedRowHandle { get; private set; }
+
+        public int FocusedRowHandle { get; private set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsMenu
+    {
+        public bool ShowGroupSummaryEditorItem { get; set; }
+    }
+}
