@@ -1,0 +1,9 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraWizard
+{
+    public enum Direction
+    {
+        Forward,
+        Backward
+    }
+}
