@@ -213,12 +213,24 @@ namespace DevExpress.XtraCharts
         {
             var values = series.SelectMany(s => s.Points).Select(p => p.Value).Concat(lines.Select(l => ToDouble(l.AxisValue))).Where(v => !double.IsNaN(v) && !double.IsInfinity(v)).ToList();
             var min = axis.Range.MinValue != null ? ToDouble(axis.Range.MinValue) : Math.Min(0, values.Count > 0 ? values.Min() : 0);
-            var max = axis.Range.MaxValue != null ? ToDouble(axis.Range.MaxValue) : (values.Count > 0 ? values.Max() : 1) * 1.05;
+            var max = axis.Range.MaxValue != null ? ToDouble(axis.Range.MaxValue) : RoundUp(values.Count > 0 ? values.Max() : 1);
             if (double.IsNaN(min))
                 min = 0;
             if (double.IsNaN(max) || max <= min)
                 max = min + 1;
             return new[] { min, max };
+        }
+
+        /// <summary>The next of 1, 2, 2.5, 5 times a power of ten at or above the value.</summary>
+        private static double RoundUp(double value)
+        {
+            if (value <= 0)
+                return value;
+            var power = Math.Pow(10, Math.Floor(Math.Log10(value)));
+            foreach (var step in new[] { 1, 2, 2.5, 5, 10 })
+                if (step * power >= value)
+                    return step * power;
+            return value;
         }
 
         private static IEnumerable<DateTime> DateTicks(DateTime from, DateTime to, DateTimeMeasurementUnit unit, int most)

@@ -9,7 +9,8 @@
 //     </ReportHeader>
 //     <Detail Height="20">
 //       <Label Name="chartTitle" Bounds="0,0,300,20" Binding="Connections" FormatString="{0:#,##0} connections" />
-//       <Chart Name="chart" Bounds="0,30,650,300" DataMember="PlayersData">
+//       <Chart Name="chart" Bounds="0,30,650,300" DataMember="PlayersData">   (SeriesDataMember="PrimaryKey": the first
+//                                                                 series is drawn once for each value of that field)
 //         <Series Name="Players" LegendText="Players" View="Bar" ArgumentDataMember="PrimaryKey" ValueDataMember="Value" />
 //         <Series Name="Fixed" View="Line" Color="Red"><Point Argument="A" Value="3" /><Point Argument="B" Value="5" /></Series>
 //         <AxisX DateTimeScaleMode="Manual" DateTimeGridAlignment="Day" DateTimeOptions.Format="Custom" DateTimeOptions.FormatString="dd.MM" />

@@ -22,22 +22,38 @@ namespace DevExpress.XtraReports.UI
 
         public string DataMember { get; set; }
 
+        /// <summary>Names a field of the rows: the first series then stands as a pattern, drawn once for each of its values.</summary>
+        public string SeriesDataMember { get; set; }
+
         internal override void Draw(Graphics g, Rectangle bounds, DataContext context)
         {
+            var drawn = new List<Series>(Series);
             foreach (var series in Series)
             {
                 if (string.IsNullOrEmpty(series.ArgumentDataMember) || string.IsNullOrEmpty(series.ValueDataMember) || context == null)
                     continue;
                 series.Points.Clear();
+                var split = !string.IsNullOrEmpty(SeriesDataMember) && series == Series[0];
+                if (split)
+                    drawn.Remove(series);
                 var member = string.IsNullOrEmpty(series.DataMember) ? DataMember : series.DataMember;
                 foreach (var row in DataContext.ToList(context.Resolve(member)))
                 {
-                    object argument, value;
-                    if (DataContext.TryGet(row, series.ArgumentDataMember, out argument) && DataContext.TryGet(row, series.ValueDataMember, out value) && !double.IsNaN(ChartPainter.ToDouble(value)))
-                        series.Points.Add(new SeriesPoint(argument, ChartPainter.ToDouble(value)));
+                    object argument, value, name;
+                    if (!DataContext.TryGet(row, series.ArgumentDataMember, out argument) || !DataContext.TryGet(row, series.ValueDataMember, out value) || double.IsNaN(ChartPainter.ToDouble(value)))
+                        continue;
+                    var target = series;
+                    if (split && DataContext.TryGet(row, SeriesDataMember, out name))
+                    {
+                        var text = System.Convert.ToString(name);
+                        target = drawn.Find(s => s.Name == text && !Series.Contains(s));
+                        if (target == null)
+                            drawn.Insert(drawn.Count - Series.Count + 1, target = new Series(text, series.View));
+                    }
+                    target.Points.Add(new SeriesPoint(argument, ChartPainter.ToDouble(value)));
                 }
             }
-            ChartPainter.Draw(g, bounds, Diagram, Series, Font);
+            ChartPainter.Draw(g, bounds, Diagram, drawn, Font);
             DrawFrame(g, bounds);
         }
     }
