@@ -17,6 +17,7 @@ namespace DevExpress.XtraReports.UI
         private readonly Size size;
         private readonly int footerHeight;
         private Bitmap bitmap;
+        private bool breakWaiting;
 
         public ReportWriter(XtraReport report, DataContext context)
         {
@@ -46,15 +47,23 @@ namespace DevExpress.XtraReports.UI
             get { return size.Height - report.Margins.Bottom - footerHeight; }
         }
 
-        /// <summary>Starts a new page unless the height fits below the current line (or the page is still empty).</summary>
+        /// <summary>Starts a new page unless the height fits below the current line (or the page is still empty),
+        /// or when a page break waits.</summary>
         public void EnsureSpace(int height)
         {
-            if (Graphics == null || (Y + height > Bottom && Y > Top))
+            if (Graphics == null || breakWaiting || (Y + height > Bottom && Y > Top))
                 NewPage();
+        }
+
+        /// <summary>Makes the next printed line start a new page (so a break at the end adds no empty page).</summary>
+        public void BreakPage()
+        {
+            breakWaiting = true;
         }
 
         public void NewPage()
         {
+            breakWaiting = false;
             FinishPage();
             bitmap = new Bitmap(size.Width, size.Height);
             bitmap.SetResolution(100f, 100f);

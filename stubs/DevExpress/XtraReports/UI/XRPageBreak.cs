@@ -1,7 +1,7 @@
 // Stand-in for DevExpress (not served): a plain report renderer drawing with System.Drawing.
 namespace DevExpress.XtraReports.UI
 {
-    /// <summary>Starts a new page where it stands.</summary>
+    /// <summary>Makes what follows it start on a new page.</summary>
     public class XRPageBreak : XRControl
     {
         internal override bool Flows
@@ -11,7 +11,7 @@ namespace DevExpress.XtraReports.UI
 
         internal override void Flow(ReportWriter writer, DataContext context, int x)
         {
-            writer.NewPage();
+            writer.BreakPage();
         }
     }
 }
