@@ -169,7 +169,7 @@ namespace DevExpress.XtraCharts
             foreach (var item in lines.Where(l => l.Line.Visible && l.Line.ShowBehind == behind))
             {
                 var line = item.Line;
-                float? position = item.Vertical ? xOf(line.AxisValue is string && !(line.AxisValue is DateTime) ? ParseValue((string)line.AxisValue) : line.AxisValue) : (float?)null;
+                float? position = item.Vertical ? xOf(line.AxisValue is string ? ParseValue((string)line.AxisValue) : line.AxisValue) : (float?)null;
                 if (!item.Vertical)
                 {
                     var v = ToDouble(line.AxisValue);

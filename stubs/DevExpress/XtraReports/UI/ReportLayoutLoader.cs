@@ -57,7 +57,7 @@ using DevExpress.XtraPivotGrid;
 
 namespace DevExpress.XtraReports.UI
 {
-    /// <summary>Reads the layout format described above into a report.</summary>
+    /// <summary>Reads the layout format described above into a report, in place of its bands.</summary>
     internal static class ReportLayoutLoader
     {
         private static readonly Dictionary<string, Type> Elements = new Dictionary<string, Type>
@@ -76,6 +76,7 @@ namespace DevExpress.XtraReports.UI
             var root = XDocument.Load(stream).Root;
             if (root.Name.LocalName != "Report")
                 throw new FormatException("A report layout starts with <Report>, not <" + root.Name.LocalName + ">.");
+            report.Bands.Clear();
             Apply(root, report);
         }
 
