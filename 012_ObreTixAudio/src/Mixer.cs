@@ -68,7 +68,7 @@ namespace ObreTix.Audio
                 int option = (deviceId == WinApi.WaveMapper) ? WinApi.CALLBACK_NULL : 4;
                 if (isRecorder)
                     RecorderEx.CheckInError(
-                        WinApi.waveInOpen(ref hWaveDevice, (uint)deviceId, format, IntPtr.Zero, IntPtr.Zero, option));
+                        WinApi.waveInOpen(out hWaveDevice, (uint)deviceId, format, IntPtr.Zero, IntPtr.Zero, option));
                 else
                     PlayerEx.CheckOutError(
                         WinApi.waveOutOpen(ref hWaveDevice, (uint)deviceId, format, IntPtr.Zero, IntPtr.Zero, option));

@@ -16,21 +16,6 @@ using System.Drawing;
 
 namespace ObreTix.Audio
 {
-	/// <summary>Device state.</summary>
-	public enum DeviceState
-	{
-		/// <summary>Device is closed.</summary>
-		Closed,
-		/// <summary>Device is opened.</summary>
-		Opened,
-		/// <summary>The playback is in progress.</summary>
-		InProgress,
-		/// <summary>The playback is paused.</summary>
-		Paused,
-		/// <summary>The playback is stopped.</summary>
-		Stopped
-	}
-	
 	/// <summary>
 	/// The PlayerEx represents an audio player.
 	/// The PlayerEx plays an audio format in PCM, IMA ADPCM, 
