@@ -497,11 +497,11 @@ namespace ObreTix.Audio
 		private bool IsPlayingEnd()
 		{
 			// Playback counts as ended only when the queue is empty and every header is either
-			// unused (flags 0) or done.
+			// unused (flags 0, or prepared and never written) or done.
 			if(_queue.Count>0) return false;
 			foreach(WinApi.WaveHdr whdr in hdrArr)
 			{
-				if(whdr.dwFlags != 0 && (whdr.dwFlags & WhdrDone) != WhdrDone)
+				if(whdr.dwFlags != 0 && whdr.dwFlags != WhdrPrepared && (whdr.dwFlags & WhdrDone) != WhdrDone)
 					return false;
 			}
 			return true;

@@ -21,9 +21,9 @@ namespace ObreTix.Audio
 		/// <returns></returns>
 		public static Int16 Db2Short(double dB) 
 		{
-			// Uses 10^(dB/10) scaled to short.MaxValue: 0 dB gives 32767, and -20 dB gives 0.01 of
-			// that, truncated to 327.
-			double DbToAmp = Math.Pow(10.0,dB/10.0);
+			// Uses the amplitude ratio 10^(dB/20) scaled to short.MaxValue: 0 dB gives 32767, and
+			// -20 dB gives 0.1 of that, truncated to 3276.
+			double DbToAmp = Math.Pow(10.0,dB/20.0);
 			return (Int16) (short.MaxValue * DbToAmp); 
 		}
 

@@ -85,7 +85,8 @@ namespace ObreTix.Audio
         }
         public override long WriteData(byte[] buffer, long position)
         {
-            int waveStartIndex = 48;
+            // RIFF header (12), "fmt " chunk header (8), the format, "data" chunk header (8).
+            int waveStartIndex = _FormatHeader.Length + 28;
                        
             int buffLength = buffer.Length;
             if (buffLength == 0)
