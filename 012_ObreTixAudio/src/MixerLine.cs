@@ -129,7 +129,7 @@ namespace ObreTix.Audio
 					
 						for(int i=0;i<_mxl.cControls;i++)
 						{
-							WinApi.MIXERCONTROL mc = (WinApi.MIXERCONTROL)Marshal.PtrToStructure((IntPtr)(mixerControlsPtr.ToInt32()+cbmxctrl*i), Helper.typeOfMIXERCONTROL);
+							WinApi.MIXERCONTROL mc = (WinApi.MIXERCONTROL)Marshal.PtrToStructure((IntPtr)(mixerControlsPtr.ToInt64()+cbmxctrl*i), Helper.typeOfMIXERCONTROL);
 							MixerControl mcontrol = CreateMixerControl(mc);
 							mcs[i] = mcontrol;
 						}

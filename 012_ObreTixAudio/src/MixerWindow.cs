@@ -13,6 +13,7 @@ namespace ObreTix.Audio
         public MixerWindow()
         {
             CreateParams param = new CreateParams();
+            param.Caption = string.Empty; // Mono's X11 window creation refuses a null caption
             CreateHandle(param);
         }
 

@@ -20,6 +20,7 @@ namespace ObreTix.Audio
 		internal PlayerWindow()
 		{
 			CreateParams cp = new CreateParams();
+			cp.Caption = string.Empty;
 			this.CreateHandle(cp);
 		}
 
