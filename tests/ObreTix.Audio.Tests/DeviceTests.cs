@@ -15,7 +15,6 @@ namespace ObreTix.Audio.Tests
 		public void PlayerExReportsTheEndOfASoundShorterThanTwoBuffers()
 		{
 			PlayerEx player = new PlayerEx(true);
-			GC.Collect(); // the device writes into the player's headers: keep them where they are
 			List<DoneEventArgs> done = new List<DoneEventArgs>();
 			ManualResetEvent ended = new ManualResetEvent(false);
 			player.Done += delegate(object sender, DoneEventArgs e)
@@ -34,10 +33,32 @@ namespace ObreTix.Audio.Tests
 		}
 
 		[Fact]
+		public void PlayerExMixesBuffersAndScalesTheVolume()
+		{
+			PlayerEx player = new PlayerEx(true);
+			player.VolumeScale = 50;
+			byte[] played = null;
+			ManualResetEvent ended = new ManualResetEvent(false);
+			player.Done += delegate(object sender, DoneEventArgs e) { played = e.Data; ended.Set(); };
+			player.OpenPlayer(AudioCompressionManager.GetPcmFormat(1, 16, 8000));
+			player.AddMixData(Samples(1000, 30000), Samples(3000, 10000));
+
+			Assert.True(ended.WaitOne(5000));
+			player.ClosePlayer();
+			Assert.Equal(Samples(2000, 16383), played);
+		}
+
+		static byte[] Samples(params short[] values)
+		{
+			byte[] bytes = new byte[values.Length * 2];
+			Buffer.BlockCopy(values, 0, bytes, 0, bytes.Length);
+			return bytes;
+		}
+
+		[Fact]
 		public void RecorderExDeliversTheMicrophoneTone()
 		{
 			RecorderEx recorder = new RecorderEx(true);
-			GC.Collect();
 			recorder.Format = AudioCompressionManager.GetPcmFormat(1, 8, 8000);
 			recorder.BufferSizeInMS = 100;
 			Assert.Equal(0, recorder.GetMixerNo());
