@@ -16,21 +16,6 @@ using System.Drawing;
 
 namespace ObreTix.Audio
 {
-	/// <summary>Device state.</summary>
-	public enum DeviceState
-	{
-		/// <summary>Device is closed.</summary>
-		Closed,
-		/// <summary>Device is opened.</summary>
-		Opened,
-		/// <summary>The playback is in progress.</summary>
-		InProgress,
-		/// <summary>The playback is paused.</summary>
-		Paused,
-		/// <summary>The playback is stopped.</summary>
-		Stopped
-	}
-	
 	/// <summary>
 	/// The PlayerEx represents an audio player.
 	/// The PlayerEx plays an audio format in PCM, IMA ADPCM, 
@@ -512,11 +497,11 @@ namespace ObreTix.Audio
 		private bool IsPlayingEnd()
 		{
 			// Playback counts as ended only when the queue is empty and every header is either
-			// unused (flags 0) or done.
+			// unused (flags 0, or prepared and never written) or done.
 			if(_queue.Count>0) return false;
 			foreach(WinApi.WaveHdr whdr in hdrArr)
 			{
-				if(whdr.dwFlags != 0 && (whdr.dwFlags & WhdrDone) != WhdrDone)
+				if(whdr.dwFlags != 0 && whdr.dwFlags != WhdrPrepared && (whdr.dwFlags & WhdrDone) != WhdrDone)
 					return false;
 			}
 			return true;
