@@ -1,0 +1,12 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraScheduler
+{
+    public enum UsedAppointmentType
+    {
+        None,
+        All,
+        Recurring,
+        NonRecurring,
+        Custom
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+namespace DevExpress.XtraScheduler
+{
+    public class WorkWeekView : DayView
+    {
+    }
+}
