@@ -107,6 +107,13 @@ namespace DevExpress.XtraTreeList.Nodes
             set { stateImageIndex = value; UpdateImages(); }
         }
 
+        /// <summary>The value in a column given as a column, its index or its field name.</summary>
+        public object this[object column]
+        {
+            get { return GetValue(column); }
+            set { SetValue(column is int ? (int)column : column is TreeListColumn ? ((TreeListColumn)column).AbsoluteIndex : TreeList.ColumnIndexOf(column as string), value); }
+        }
+
         /// <summary>The value in the column of the given index.</summary>
         public object GetValue(int columnIndex)
         {
@@ -126,6 +133,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void SetValue(int columnIndex, object value)
         {
+            if (columnIndex < 0)
+                return;
             if (columnIndex >= values.Length)
                 System.Array.Resize(ref values, columnIndex + 1);
             values[columnIndex] = value;
