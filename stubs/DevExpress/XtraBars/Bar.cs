@@ -1,4 +1,5 @@
 // Stand-in for DevExpress (not served): a thin class over Windows Forms with only the members the code uses.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -84,8 +85,13 @@ namespace DevExpress.XtraBars
         /// <summary>The size the bar takes in its dock: the bar control's width and the height its items need.</summary>
         protected internal virtual Size CalcBarEndSize()
         {
-            Size preferred = BarControl.GetPreferredSize(Size.Empty);
-            return new Size(BarControl.Width, preferred.Height);
+            int height = BarControl.Font.Height + 8;
+            foreach (ToolStripItem item in BarControl.Items)
+            {
+                if (item.Available)
+                    height = Math.Max(height, item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical + BarControl.Padding.Vertical);
+            }
+            return new Size(BarControl.Width, height);
         }
 
         /// <summary>Called after each change of the bar, once the bar is laid out.</summary>
