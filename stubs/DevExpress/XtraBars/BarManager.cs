@@ -84,6 +84,8 @@ namespace DevExpress.XtraBars
                 return;
             foreach (Bar bar in Bars)
                 bar.Changed();
+            foreach (BarDockControl dock in DockControls)
+                dock.UpdateSize();
         }
 
         /// <summary>Starts watching the keyboard once an item has a shortcut.</summary>
