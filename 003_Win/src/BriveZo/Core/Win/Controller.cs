@@ -66,7 +66,6 @@ namespace BriveZo.Core.Win
 				try
 				{
 					OnProcessing(command);
-					if (command.HasError) OnExceptionEncountered(command, command.Error);
 				}
 				catch (Exception exception)
 				{
@@ -76,6 +75,7 @@ namespace BriveZo.Core.Win
 				{
 					lock (queue) callbacks.Remove(command);
 				}
+				if (command.HasError) OnExceptionEncountered(command, command.Error);
 			}
 			OnIdle();
 		}
