@@ -50,7 +50,7 @@ namespace BriveZo.Core.Win.Licensing
 			return UpdateLicenseInfo(license);
 		}
 
-		public LicenseInfo UpdateLicenseInfo(AuthenticatedLicense license)
+		public virtual LicenseInfo UpdateLicenseInfo(AuthenticatedLicense license)
 		{
 			// first, check that a null license returns an Evaluation license type
 			if (license == null || (license != null && license.Status != AuthenticatedLicenseStatus.Authenticated) || String.IsNullOrEmpty(license.ProductInfo))
