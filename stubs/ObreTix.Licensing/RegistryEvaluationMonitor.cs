@@ -9,6 +9,7 @@ namespace ObreTix.Licensing
 	public class RegistryEvaluationMonitor
 	{
 		public const string FirstUseValueName = "EvaluationStart";
+		private const string DateFormat = "yyyy-MM-dd";
 
 		private readonly RegistryKey root;
 		private readonly string keyPath;
@@ -29,18 +30,16 @@ namespace ObreTix.Licensing
 		{
 			get
 			{
-				DateTime firstUse;
-				using (RegistryKey key = root.CreateSubKey(keyPath))
+				object stored;
+				using (RegistryKey key = root.OpenSubKey(keyPath)) stored = key == null ? null : key.GetValue(FirstUseValueName);
+				if (stored == null)
 				{
-					object stored = key.GetValue(FirstUseValueName);
-					if (stored == null)
-					{
-						if (!recordFirstUse) return 0;
-						key.SetValue(FirstUseValueName, DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-						return 0;
-					}
-					if (!DateTime.TryParseExact(stored.ToString(), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out firstUse)) return int.MaxValue;
+					if (!recordFirstUse) return 0;
+					using (RegistryKey key = root.CreateSubKey(keyPath)) key.SetValue(FirstUseValueName, DateTime.Today.ToString(DateFormat, CultureInfo.InvariantCulture));
+					return 0;
 				}
+				DateTime firstUse;
+				if (!DateTime.TryParseExact(stored.ToString(), DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out firstUse)) return int.MaxValue;
 				if (firstUse > DateTime.Today) return int.MaxValue;
 				return (DateTime.Today - firstUse).Days;
 			}

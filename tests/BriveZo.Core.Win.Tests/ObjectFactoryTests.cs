@@ -11,13 +11,13 @@ namespace BriveZo.Core.Win.Tests
 {
 	public class ObjectFactoryTests
 	{
-		public sealed class ReportingHandler : ExceptionHandler
+		internal sealed class ReportingHandler : ExceptionHandler
 		{
 			public Exception Handled;
 			protected override void OnHandleException(Exception exception) { Handled = exception; }
 		}
 
-		public sealed class QuietHandler : ExceptionHandler
+		internal sealed class QuietHandler : ExceptionHandler
 		{
 			protected override void OnHandleException(Exception exception) { }
 		}
