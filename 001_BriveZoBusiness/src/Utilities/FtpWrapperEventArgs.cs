@@ -1,0 +1,9 @@
+using System;
+
+namespace BriveZo.Business.Utilities
+{
+    /// <summary>Event data of the FTP wrapper's events</summary>
+    public class FtpWrapperEventArgs : EventArgs
+    {
+    }
+}
