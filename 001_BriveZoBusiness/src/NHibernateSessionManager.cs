@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.Remoting.Messaging;
 using System.Web;
 using NHibernate;
-using NHibernate.ByteCode.Castle;
 using NHibernate.Dialect;
 using NHibernate.Driver;
 using NHibernate.Mapping.Attributes;
@@ -343,16 +342,6 @@ namespace BriveZo.Business {
 				Instance.SessionFactory.Close();
 				Instance.SessionFactory.Dispose();
 			}
-		}
-		#endregion
-
-		#region CreateProxyFactory
-		/// <summary>
-		/// Creates the proxy factory.
-		/// </summary>
-		/// <returns>the proxy</returns>
-		private static ProxyFactory CreateProxyFactory() {
-			return new ProxyFactory();
 		}
 		#endregion
 

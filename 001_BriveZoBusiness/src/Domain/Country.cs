@@ -212,7 +212,7 @@ namespace BriveZo.Business.Domain
                 ISession session = NHibernateSessionManager.Instance.GetSession();
                 // Sorted ascending by the property named by Resources.NameField.
                 IList<Country> result = session.CreateCriteria(typeof (Country))
-                    .AddOrder(new Order(Core.Win.Resources.NameField, true))
+                    .AddOrder(new Order(BriveZo.Core.Win.Resources.NameField, true))
                     .List<Country>();
                 return result;
             }
@@ -221,7 +221,7 @@ namespace BriveZo.Business.Domain
             {
                 // Runs the SQL text from Resources directly and returns the affected row count;
                 // Country objects already loaded in the session are not updated or removed.
-                ISQLQuery query = NHibernateSessionManager.Instance.GetSession().CreateSQLQuery(Core.Win.Resources.DeleteAllCountry);
+                ISQLQuery query = NHibernateSessionManager.Instance.GetSession().CreateSQLQuery(BriveZo.Core.Win.Resources.DeleteAllCountry);
                 return query.ExecuteUpdate();
             }
 
@@ -229,7 +229,7 @@ namespace BriveZo.Business.Domain
             {
                 // Takes the same direct SQL path, using the statement stored under
                 // DeleteAllCountryNotReferenced.
-                ISQLQuery query = NHibernateSessionManager.Instance.GetSession().CreateSQLQuery(Core.Win.Resources.DeleteAllCountryNotReferenced);
+                ISQLQuery query = NHibernateSessionManager.Instance.GetSession().CreateSQLQuery(BriveZo.Core.Win.Resources.DeleteAllCountryNotReferenced);
                 return query.ExecuteUpdate();
             }
 
@@ -237,7 +237,7 @@ namespace BriveZo.Business.Domain
             {
                 ISession session = NHibernateSessionManager.Instance.GetSession();
                 ICriteria criteria = session.CreateCriteria(typeof(Country));
-                criteria.Add(Restrictions.Eq(Core.Win.Resources.CodeField, code));
+                criteria.Add(Restrictions.Eq(BriveZo.Core.Win.Resources.CodeField, code));
                 // Null when nothing matches; UniqueResult throws if more than one row matches the
                 // property named by Resources.CodeField.
                 Country country = criteria.UniqueResult<Country>();

@@ -82,7 +82,7 @@ namespace BriveZo.Business.Domain
             // Uses List rather than UniqueResult, so several rows with one name yield whichever
             // comes first, in no guaranteed order.
             IList<DatabaseSetting> results = session.CreateCriteria(typeof(DatabaseSetting))
-                .Add(Restrictions.Eq(Core.Win.Resources.NameField, name)).List<DatabaseSetting>();
+                .Add(Restrictions.Eq(BriveZo.Core.Win.Resources.NameField, name)).List<DatabaseSetting>();
             // Null when no row has this name.
             if (results.Count > 0)
             {
@@ -131,7 +131,7 @@ namespace BriveZo.Business.Domain
             DatabaseSetting existingSetting = null;
 
             IList<DatabaseSetting> results = session.CreateCriteria(typeof(DatabaseSetting))
-                .Add(Restrictions.Eq(Core.Win.Resources.NameField, name)).List<DatabaseSetting>();
+                .Add(Restrictions.Eq(BriveZo.Core.Win.Resources.NameField, name)).List<DatabaseSetting>();
             if (results.Count > 0)
             {
                 existingSetting = results[0];

@@ -12,6 +12,9 @@ namespace BriveZo.Business.Domain {
         Download = 2,
 
         [Description("Delete file")]
-        Delete = 3
+        Delete = 3,
+
+        [Description("Local file, no transfer")]
+        NotRemote = 4
     }
 }

@@ -104,5 +104,56 @@ namespace BriveZo.Business.Domain {
 
         /// <summary>The minimum time unit in use is seconds</summary>
         Seconds = 6,
+
+        /// <summary>The minimum time unit in use is weeks</summary>
+        Weekly = 7,
+
+        /// <summary>The time unit in use is parts of the day</summary>
+        Daypart = 8,
+
+        /// <summary>Each session on its own, no time unit</summary>
+        Session = 9,
+
+        /// <summary>The whole period as one</summary>
+        Period = 10,
+
+        /// <summary>The minimum time unit in use is quarters of an hour</summary>
+        Every15min = 11,
+
+        /// <summary>The minimum time unit in use is half hours</summary>
+        HalfHour = 12,
+
+        /// <summary>Values sampled at the monitoring interval</summary>
+        Sampled = 13,
+
+        /// <summary>The minimum time unit in use is ten seconds</summary>
+        TenSeconds = 14,
+
+        /// <summary>The minimum time unit in use is ten minutes</summary>
+        TenMinutes = 15,
+
+        /// <summary>The minimum time unit in use is four hours</summary>
+        FourHours = 16,
+
+        /// <summary>Values as the servers give them in real time</summary>
+        Realtime = 17,
+
+        /// <summary>Values of the live streams as they are measured</summary>
+        Live = 18,
+
+        // Other names callers use for the same precisions
+        Unknown = None,
+        Default = None,
+        Year = Years,
+        Yearly = Years,
+        Month = Months,
+        Monthly = Months,
+        Day = Days,
+        Daily = Days,
+        Hour = Hours,
+        Hourly = Hours,
+        Minute = Minutes,
+        Second = Seconds,
+        QuarterHour = Every15min,
     }
 }

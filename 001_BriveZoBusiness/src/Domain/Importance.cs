@@ -8,6 +8,16 @@ namespace BriveZo.Business.Domain {
 
         Minor = 2,
 
-        Trivial = 3
+        Trivial = 3,
+
+        // Other names callers use for the same importances
+        VeryImportant = Critical,
+        High = Critical,
+        Important = Major,
+        Medium = Major,
+        NotImportant = Minor,
+        Low = Minor,
+        NotToReport = Trivial,
+        Low2 = Trivial
     }
 }

@@ -22,7 +22,16 @@ namespace BriveZo.Business.Domain {
         [Description("Other")]
         Other = 50,
 
+        [Description("Shoutcast")]
+        Shoutcast = 6,
+
+        [Description("WheatStone")]
+        WheatStone = 7,
+
         [Description("Unknown")]
-        Unknown = 99
+        Unknown = 99,
+
+        // Other names callers use for the same types
+        Web = Browser
     }
 }

@@ -16,7 +16,9 @@ namespace BriveZo.Business.Domain
         None = 0,
         Live = 1,
         PseudoLive = 2,
-        Hybrid = 3
+        Hybrid = 3,
+        OnDemand = 4,
+        Scdn = 5
     }
     #endregion
 

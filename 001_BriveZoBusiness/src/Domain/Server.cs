@@ -6,7 +6,6 @@ using log4net;
 using System.Text.RegularExpressions;
 using System.Text;
 using System.Net;
-using BriveZo.Business.Exceptions;
 using NHibernate;
 using BriveZo.Resources.Properties;
 using NHibernate.Criterion;
@@ -18,7 +17,6 @@ using BriveZo.Business.Domain.Base;
 using BriveZo.Business.Exceptions.Base;
 using NHibernate.Mapping.Attributes;
 using BriveZo.Business.Domain.Interfaces;
-using BriveZo.Business.Persistence;
 
 namespace BriveZo.Business.Domain
 {

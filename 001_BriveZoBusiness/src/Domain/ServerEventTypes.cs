@@ -60,6 +60,18 @@ namespace BriveZo.Business.Domain {
         CommentInformation = 64,
         AdminConnection = 65,
 
+        /// <summary>The server reported an error</summary>
+        [Description("Error")]
+        Error = 70,
+
+        /// <summary>The server rejected a request</summary>
+        [Description("Rejected request")]
+        Reject = 71,
+
+        /// <summary>The server served a request</summary>
+        [Description("Served request")]
+        Service = 72,
+
         /// <summary>Unknown event</summary>
         [Description("Unknown type event")]
         Unknown = 99

@@ -14,6 +14,9 @@ namespace BriveZo.Business.Domain {
         Down = 2,
 
         [Description("Up")]
-        Up = 3
+        Up = 3,
+
+        // Other names callers use for the same states
+        Offline = Down
     }
 }

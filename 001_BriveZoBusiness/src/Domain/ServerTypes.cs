@@ -43,6 +43,25 @@ namespace BriveZo.Business.Domain {
         BriveZoProxy = 99,
 
         [Description("W3C Generic Log Format")]
-        GenericW3C = 100
+        GenericW3C = 100,
+
+        [Description("Shoutcast v2")]
+        ShoutcastV2 = 14,
+
+        [Description("Local log files")]
+        Local = 15,
+
+        [Description("Stream")]
+        Stream = 16,
+
+        [Description("Audio")]
+        Audio = 17,
+
+        // Other names callers use for the same types
+        None = NotSet,
+        Unknown = NotSet,
+        ShoutCast = Shoutcast,
+        ShoutcastV1 = Shoutcast,
+        Windows = WindowsMedia
     }
 }

@@ -247,7 +247,7 @@ namespace BriveZo.Business.Domain
         }
         public static FactYear[] GeneratePeaks(DateTime from, DateTime to, Server stream)
         {
-            FactYear[] results = new FactYear[20];
+            FactYear[] results = new FactYear[DateTime.Now.Year - 1998];
             int i;
             for (i = 0; i < results.Length; i++)
             {

@@ -23,6 +23,8 @@ using EntityServer = BriveZo.Business.Domain.Server;
 
 namespace BriveZo.Business.Engines
 {
+    using Resources = BriveZo.Resources.Properties.Resources;
+
     public class CollectorEngine
     {
         #region Events
@@ -1070,10 +1072,8 @@ namespace BriveZo.Business.Engines
                 // ergänzen um Sourceeinträge des Servers
                 if (String.IsNullOrEmpty(server.Sources)) return retValue;
 
-                StringReader reader = new StringReader(server.Sources);
-                while (reader.Peek() >= 0)
+                foreach (string file in server.Sources.Split('|'))
                 {
-                    string file = reader.ReadLine();
                     if (Directory.Exists(Path.GetDirectoryName(file)))
                     {
                         string[] rFiles = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file));

@@ -1659,7 +1659,7 @@ namespace BriveZo.Business.Managers
 
             if (primaryKeys != null && primaryKeys.Count > 0)
             {
-                q.SetParameterList(v.ds(-976031954), ReportingHelper.zs(primaryKeys));
+                q.SetParameterList(v.ds(-976031954), ReportingHelper.GetDescriptionObjects(primaryKeys));
             }
 
             IList<object> queryResults = q.List<object>();
@@ -1826,7 +1826,7 @@ namespace BriveZo.Business.Managers
 
             if (primaryKeys != null && primaryKeys.Count > 0)
             {
-                q.SetParameterList(v.ds(-976031954), ReportingHelper.zs(primaryKeys));
+                q.SetParameterList(v.ds(-976031954), ReportingHelper.GetDescriptionObjects(primaryKeys));
             }
 
             IList<object> queryResults = q.List<object>();
@@ -2339,7 +2339,7 @@ namespace BriveZo.Business.Managers
                 item.Value = Convert.ToDouble(t[0]);
                 item.PrimaryKey = t[1].ToString();
 
-                if (primaryKeys == null)
+                if (primaryKeys == null || !primaryKeys.Contains(item.PrimaryKey))
                 {
                     dataToFill.Add(item);
                 }

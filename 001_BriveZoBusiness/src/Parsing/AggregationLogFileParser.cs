@@ -4,6 +4,7 @@ using log4net;
 
 using BriveZo.Business.Domain;
 using BriveZo.Business.Utilities;
+using Commons.Text;
 using BriveZo.Core.Win;
 using BriveZo.Business.Enums;
 
@@ -23,13 +24,13 @@ namespace BriveZo.Business.Parsing
         private int maxSessionDuration;
         private long _currentPosition;
         private IParser parser;
-        private FactYear[] facts = new FactYear[20];
+        private FactYear[] facts = new FactYear[DateTime.Now.Year - 1998];
 		private static readonly ILog log = LogManager.GetLogger(Resources.Constants.LogFileParserLogName);
 	
         private static readonly bool isDebugEnabled = log.IsDebugEnabled; // Thread Safe.
 
         private LogFormats format;
-        private Server server;
+        private Domain.Server server;
         private LookupService lookupService;
         private PlayerLookup playerLookup;
         public long CurrentPosition
@@ -38,7 +39,7 @@ namespace BriveZo.Business.Parsing
         }
 
 
-		public AggregationLogFileParser(IParser parser, int timeZoneFactor, int maxSessionDuration, Server server, LookupService lookupService, PlayerLookup playerLookup, IProgressNotifier notifier)
+		public AggregationLogFileParser(IParser parser, int timeZoneFactor, int maxSessionDuration, Domain.Server server, LookupService lookupService, PlayerLookup playerLookup, IProgressNotifier notifier)
 		{
             this.parser = parser;
             this.timeZoneFactor = timeZoneFactor;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using BriveZo.Business.Utilities;
+using Commons.Text;
 
 namespace BriveZo.Business.Parsing {
 

@@ -4,6 +4,7 @@ using BriveZo.Business.Domain;
 using BriveZo.Business.Enums;
 using System.IO;
 using BriveZo.Business.Utilities;
+using Commons.Text;
 using System.Windows.Forms;
 using BriveZo.Resources.Properties;
 #region Using
@@ -12,6 +13,8 @@ using System.ComponentModel;
 
 namespace BriveZo.Business.Parsing
 {
+    using Resources = BriveZo.Resources.Properties.Resources;
+
     public class LogFileParser
     {
         private static readonly ILog _log = LogManager.GetLogger("BriveZo.Services.Control.Parsers.LogFileParser");

@@ -8,6 +8,7 @@ using BriveZo.Business.Domain;
 using System.ComponentModel;
 using BriveZo.Business.Parsing.Playlist;
 using BriveZo.Business.Utilities;
+using Commons.Text;
 using System.IO;
 using BriveZo.Resources.Properties;
 #endregion
@@ -15,6 +16,8 @@ using BriveZo.Resources.Properties;
 
 namespace BriveZo.Business.Parsing
 {
+    using Resources = BriveZo.Resources.Properties.Resources;
+
     public class PlaylistFileParser
     {
         #region Fields
@@ -33,6 +36,7 @@ namespace BriveZo.Business.Parsing
         public PlaylistFileParser(IPlaylistParser parser, BackgroundWorker worker)
         {
             Parser = parser;
+            _bw = worker;
         }
 
         public IPlaylistParser Parser

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
 using BriveZo.Business.Domain.Summaries;
-using BriveZo.Business.Exceptions;
-using BriveZo.Collector.Geolocation;
 using BriveZo.Core.Win;
 using BriveZo.Resources.Properties;
 using log4net;
@@ -13,6 +11,8 @@ using System.Collections.Generic;
 
 namespace BriveZo.Business.Strategies
 {
+    using Resources = BriveZo.Resources.Properties.Resources;
+
     public class ContentStrategy : IProcessingStrategy
     {
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Threading;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
-using BriveZo.Business.Exceptions;
 using BriveZo.Collector.Strategies;
 using BriveZo.Core.Win;
 using BriveZo.Resources.Properties;

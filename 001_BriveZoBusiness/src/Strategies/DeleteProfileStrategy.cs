@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Threading;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
-using BriveZo.Business.Exceptions;
 using BriveZo.Core.Win;
 using BriveZo.Resources.Properties;
 using NHibernate;

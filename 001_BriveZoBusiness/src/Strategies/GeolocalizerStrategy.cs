@@ -11,7 +11,6 @@ using BriveZo.Business.Domain;
 using BriveZo.Business.Managers;
 using BriveZo.Business.Domain.Summaries;
 using NHibernate;
-using NHibernate.ByteCode;
 using NHibernate.Connection;
 using NHibernate.Cfg;
 using BriveZo.Resources.Properties;

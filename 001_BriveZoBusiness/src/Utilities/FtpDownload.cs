@@ -14,7 +14,7 @@ namespace BriveZo.Business.Utilities
     public class FtpDownload
     {
         private static readonly ILog log = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
-        private static readonly Core.Win.Logging.Logger logger = new Core.Win.Logging.Logger();
+        private static readonly BriveZo.Core.Win.Logging.Logger logger = new BriveZo.Core.Win.Logging.Logger();
 
         private BackgroundWorker backgroundWorker;
         private DoWorkEventArgs e;
@@ -221,8 +221,8 @@ namespace BriveZo.Business.Utilities
             try
             {
                 ftpClient = new Ftp();
-                ftpClient.Connect(this.server.FtpHost, this.server.FtpPort);
-                ftpClient.Login(this.server.FtpLogin, this.server.FtpPassword);
+                ftpClient.Connect(server.FtpHost, server.FtpPort);
+                ftpClient.Login(server.FtpLogin, server.FtpPassword);
                 ftpClient.SetTransferType(FtpTransferType.Binary);
 
                 folder = server.FtpFilename.Replace(Path.GetFileName(server.FtpFilename), string.Empty);

@@ -99,6 +99,195 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The log file settings of a server have changed; its log files are searched again..
+        /// </summary>
+        public static string CheckLogFilesPropertiesChanged {
+            get {
+                return ResourceManager.GetString("CheckLogFilesPropertiesChanged", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log file is listed but no longer exists on disk..
+        /// </summary>
+        public static string CollectorBadApprehensionOfLogs {
+            get {
+                return ResourceManager.GetString("CollectorBadApprehensionOfLogs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Server {0}: the log file {1} is still being parsed..
+        /// </summary>
+        public static string CollectorCommand {
+            get {
+                return ResourceManager.GetString("CollectorCommand", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log collector was stopped..
+        /// </summary>
+        public static string CollectorDoWorkCancel {
+            get {
+                return ResourceManager.GetString("CollectorDoWorkCancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while parsing the log file, see the event log for more details..
+        /// </summary>
+        public static string CollectorDoWorkError {
+            get {
+                return ResourceManager.GetString("CollectorDoWorkError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log collector stopped after an unexpected error..
+        /// </summary>
+        public static string CollectorEngineGeneralException {
+            get {
+                return ResourceManager.GetString("CollectorEngineGeneralException", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log collector is already running..
+        /// </summary>
+        public static string CollectorIsInProcess {
+            get {
+                return ResourceManager.GetString("CollectorIsInProcess", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while reading the last entry of the log file..
+        /// </summary>
+        public static string CollectorLastLogEntryOther {
+            get {
+                return ResourceManager.GetString("CollectorLastLogEntryOther", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while parsing the log file {0} (id {1})..
+        /// </summary>
+        public static string CollectorLogError {
+            get {
+                return ResourceManager.GetString("CollectorLogError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log file {0} was not found..
+        /// </summary>
+        public static string CollectorLogFileNotFound {
+            get {
+                return ResourceManager.GetString("CollectorLogFileNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log source {0} of server {1} no longer exists..
+        /// </summary>
+        public static string CollectorLogVanished {
+            get {
+                return ResourceManager.GetString("CollectorLogVanished", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while parsing the log file {0} of server {1}..
+        /// </summary>
+        public static string CollectorMgrLogRecordError {
+            get {
+                return ResourceManager.GetString("CollectorMgrLogRecordError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The server {0} (id {1}) could not be locked for parsing..
+        /// </summary>
+        public static string CollectorMgrLogRecordLockError {
+            get {
+                return ResourceManager.GetString("CollectorMgrLogRecordLockError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The server {0} (id {1}) could not be unlocked after parsing..
+        /// </summary>
+        public static string CollectorMgrLogRecordUnLockError {
+            get {
+                return ResourceManager.GetString("CollectorMgrLogRecordUnLockError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while searching new log files of server {0} (id {1})..
+        /// </summary>
+        public static string CollectorNewLogFiles {
+            get {
+                return ResourceManager.GetString("CollectorNewLogFiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The log file {0} of server {1} (id {2}) could not be recorded..
+        /// </summary>
+        public static string CollectorNewSourceFileEntryFail {
+            get {
+                return ResourceManager.GetString("CollectorNewSourceFileEntryFail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The server {0} is being parsed by another collector; next try in {1} seconds ({2})..
+        /// </summary>
+        public static string CollectorServerParsingLocked {
+            get {
+                return ResourceManager.GetString("CollectorServerParsingLocked", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The server {0} could not be locked for parsing..
+        /// </summary>
+        public static string CollectorServerParsingLockFailed {
+            get {
+                return ResourceManager.GetString("CollectorServerParsingLockFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Profiles or log files have changed; the log collector reloads them..
+        /// </summary>
+        public static string CollectorUpdate {
+            get {
+                return ResourceManager.GetString("CollectorUpdate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to WorkerTimeLoader.
+        /// </summary>
+        public static string DatabaseCommandDownloadWorkerCycleFrequencyName {
+            get {
+                return ResourceManager.GetString("DatabaseCommandDownloadWorkerCycleFrequencyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to WorkerTimeMonitor.
+        /// </summary>
+        public static string DatabaseCommandMonitoringWorkerCycleFrequencyName {
+            get {
+                return ResourceManager.GetString("DatabaseCommandMonitoringWorkerCycleFrequencyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap _do {
@@ -108,6 +297,15 @@ namespace BriveZo.Resources.Properties {
                 // side only.
                 object obj = ResourceManager.GetObject("icon_32_do", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The read position of the log file {0} of server {1} could not be loaded..
+        /// </summary>
+        public static string ErrorMarkerControllerMarker {
+            get {
+                return ResourceManager.GetString("ErrorMarkerControllerMarker", resourceCulture);
             }
         }
         
@@ -2593,6 +2791,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to An error occured while loading the profiles..
+        /// </summary>
+        public static string LoadGlobalProfiles {
+            get {
+                return ResourceManager.GetString("LoadGlobalProfiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Loading average session duration....
         /// </summary>
         public static string LoadingAverageDuration {
@@ -2910,6 +3117,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The beginning of the log file has changed; it is parsed again from the start..
+        /// </summary>
+        public static string LogFileReferenceBroken {
+            get {
+                return ResourceManager.GetString("LogFileReferenceBroken", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Server file size&apos;s {0}, Download file size&apos;s {1}.
         /// </summary>
         public static string LogFileSizeLength {
@@ -2918,6 +3134,15 @@ namespace BriveZo.Resources.Properties {
                 // string.Format(Resources.LogFileSizeLength, 500, 300) gives Server file size's
                 // 500, Download file size's 300, and passing one argument throws FormatException.
                 return ResourceManager.GetString("LogFileSizeLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occured while loading the log file record..
+        /// </summary>
+        public static string LogGetLog {
+            get {
+                return ResourceManager.GetString("LogGetLog", resourceCulture);
             }
         }
         
@@ -2932,6 +3157,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Line {0} of the countries file could not be imported: {1}.
+        /// </summary>
+        public static string LogImportingCountryRowError {
+            get {
+                return ResourceManager.GetString("LogImportingCountryRowError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Updating IP-Country mapping table....
         /// </summary>
         public static string LogImportingIPCountries {
@@ -2942,12 +3176,30 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Line {0} of the locations file could not be imported: {1}.
+        /// </summary>
+        public static string LogImportingLocationRowError {
+            get {
+                return ResourceManager.GetString("LogImportingLocationRowError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Importing players....
         /// </summary>
         public static string LogImportingPlayers {
             get {
                 // No placeholders; returned as stored.
                 return ResourceManager.GetString("LogImportingPlayers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} ({1}%).
+        /// </summary>
+        public static string LogImportingPlayersEta {
+            get {
+                return ResourceManager.GetString("LogImportingPlayersEta", resourceCulture);
             }
         }
         
@@ -2963,12 +3215,30 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0} ({1}%).
+        /// </summary>
+        public static string LogImportingTagsEta {
+            get {
+                return ResourceManager.GetString("LogImportingTagsEta", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Latest length greater..
         /// </summary>
         public static string LogLastLengthGreater {
             get {
                 // Fixed text with no format item.
                 return ResourceManager.GetString("LogLastLengthGreater", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Loading the log file....
+        /// </summary>
+        public static string LogLoadFile {
+            get {
+                return ResourceManager.GetString("LogLoadFile", resourceCulture);
             }
         }
         
@@ -3390,6 +3660,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The log collector stopped: a log file or its state could not be read..
+        /// </summary>
+        public static string MgrRssCheckStateFileNotExistent {
+            get {
+                return ResourceManager.GetString("MgrRssCheckStateFileNotExistent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         public static System.Drawing.Bitmap mh {
@@ -3716,6 +3995,24 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 1 new log file found..
+        /// </summary>
+        public static string NoLogFileFound {
+            get {
+                return ResourceManager.GetString("NoLogFileFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} new log files found..
+        /// </summary>
+        public static string NoLogFilesFound {
+            get {
+                return ResourceManager.GetString("NoLogFilesFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No new version is available..
         /// </summary>
         public static string NoNewVersionAvailable {
@@ -3842,6 +4139,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Parsing {0}....
+        /// </summary>
+        public static string ParsingFile {
+            get {
+                return ResourceManager.GetString("ParsingFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Pause For.
         /// </summary>
         public static string PauseFor {
@@ -3859,6 +4165,15 @@ namespace BriveZo.Resources.Properties {
                 // Null on a missing entry.
                 object obj = ResourceManager.GetObject("icon_32_pe", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to PEAKS_.
+        /// </summary>
+        public static string PeakFactsServerKeyPrefix {
+            get {
+                return ResourceManager.GetString("PeakFactsServerKeyPrefix", resourceCulture);
             }
         }
         
@@ -4185,6 +4500,15 @@ namespace BriveZo.Resources.Properties {
             get {
                 // Full sentence; no placeholders.
                 return ResourceManager.GetString("ReferenceDataDesc", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 2011.7.25.666.
+        /// </summary>
+        public static string ReferenceDataVersion {
+            get {
+                return ResourceManager.GetString("ReferenceDataVersion", resourceCulture);
             }
         }
         
@@ -4522,6 +4846,24 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Checking the sessions of '{0}'....
+        /// </summary>
+        public static string StatusCheckingUpdates {
+            get {
+                return ResourceManager.GetString("StatusCheckingUpdates", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Peaks of '{0}' are up to date..
+        /// </summary>
+        public static string StatusCreatingPeak {
+            get {
+                return ResourceManager.GetString("StatusCreatingPeak", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Exporting to file....
         /// </summary>
         public static string StatusExportingToFile {
@@ -4558,6 +4900,33 @@ namespace BriveZo.Resources.Properties {
             get {
                 // Short status text.
                 return ResourceManager.GetString("StatusFlushing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The geolocation file {0} is not valid..
+        /// </summary>
+        public static string StatusInvalidGeolocationFile {
+            get {
+                return ResourceManager.GetString("StatusInvalidGeolocationFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} sessions of '{1}' need their peaks updated..
+        /// </summary>
+        public static string StatusPeakToBeUpdated {
+            get {
+                return ResourceManager.GetString("StatusPeakToBeUpdated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Peaks of '{0}' are up to date..
+        /// </summary>
+        public static string StatusPeakUpToDate {
+            get {
+                return ResourceManager.GetString("StatusPeakUpToDate", resourceCulture);
             }
         }
         
@@ -4618,6 +4987,15 @@ namespace BriveZo.Resources.Properties {
             get {
                 // Two sentences, no placeholders.
                 return ResourceManager.GetString("StatusUpdatingTags", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Verifying the peaks of '{0}'....
+        /// </summary>
+        public static string StatusVerifyingPeak {
+            get {
+                return ResourceManager.GetString("StatusVerifyingPeak", resourceCulture);
             }
         }
         
@@ -4860,6 +5238,15 @@ namespace BriveZo.Resources.Properties {
             get {
                 // Single-word period label.
                 return ResourceManager.GetString("Today", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Too many consecutive lines could not be parsed; parsing stopped..
+        /// </summary>
+        public static string TooManyConsecutiveErrors {
+            get {
+                return ResourceManager.GetString("TooManyConsecutiveErrors", resourceCulture);
             }
         }
         

@@ -163,10 +163,10 @@ namespace BriveZo.Business.Core.Commands {
 
             if (localReferenceDataVersion > databaseReferenceDataVersion) {
                 var locationsImporter = new Strategies.LocationsImporter();
-                locationsImporter.ImportLocations(ApplicationInfo.ReferenceDataDirectory + @"\Locations.txt", Notifier);
+                locationsImporter.ImportLocations(GetLocationsReferenceDataDirectory(), Notifier);
 
                 var playersImporter = new Strategies.PlayersImporter();
-                playersImporter.ImportAll(ApplicationInfo.ReferenceDataDirectory + @"\Players.txt", Notifier);
+                playersImporter.ImportAll(GetPlayersReferenceDataDirectory(), Notifier);
                 
                 VersionChecker.SetDatabaseReferenceDataVersion(localReferenceDataVersion);
             }

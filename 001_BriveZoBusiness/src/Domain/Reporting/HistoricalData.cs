@@ -47,12 +47,12 @@ namespace BriveZo.Business.Domain.Reporting
 
         internal void MergeWith(HistoricalData item)
         {
-            MergeObject(this.PrimaryKey, item.PrimaryKey);
-            MergeObject(this.BinaryData, item.BinaryData);
-            MergeObject(this.Description, item.Description);
-            MergeObject(this.Details, item.Details);
-            MergeObject(this.SecondaryKey, item.SecondaryKey);
-            MergeObject(this.TimeStamp, item.TimeStamp);
+            this.PrimaryKey = MergeObject(this.PrimaryKey, item.PrimaryKey);
+            this.BinaryData = MergeObject(this.BinaryData, item.BinaryData);
+            this.Description = MergeObject(this.Description, item.Description);
+            this.Details = MergeObject(this.Details, item.Details);
+            this.SecondaryKey = MergeObject(this.SecondaryKey, item.SecondaryKey);
+            this.TimeStamp = MergeObject(this.TimeStamp, item.TimeStamp);
 
             if (this.Value == 0 && item.Value > 0)
                 this.Value = item.Value;
@@ -80,12 +80,13 @@ namespace BriveZo.Business.Domain.Reporting
                 this.Value4Compared = item.Value4Compared;
         }
 
-        private void MergeObject(object first, object second)
+        private static T MergeObject<T>(T first, T second)
         {
             // if first value is null then put the second, 
             // if second value is null then leave first value untouch it, 
             if (first == null && second != null)
-                first = second;
+                return second;
+            return first;
         }
 
         #endregion
@@ -684,9 +685,9 @@ namespace BriveZo.Business.Domain.Reporting
             int result = 0;
 
             if (_desc)
-                result = aux1.Value.CompareTo(aux2.Value);
-            else
                 result = aux2.Value.CompareTo(aux1.Value);
+            else
+                result = aux1.Value.CompareTo(aux2.Value);
             if (result != 0)
                 return result;
             else

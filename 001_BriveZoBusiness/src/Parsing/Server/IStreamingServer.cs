@@ -56,14 +56,14 @@ namespace BriveZo.Business.Parsing.Server {
         #region Public methods
 
         /// <summary>Return the status of the server</summary>
-        ServerStatus GetServerStatus(Server server);
+        ServerStatus GetServerStatus(Domain.Server server);
 
         /// <summary>Create the stream URL given a streaming server and a relay url with additionnal informations</summary>
-        string GetStreamUrl(Server server);
+        string GetStreamUrl(Domain.Server server);
 
         /// <summary>Create the uri of the xml flow given a streaming server and a relay url with additionnal informations</summary>
         /// <param name="server">The server to query for messages</param>
-        List<Uri> GetXmlUri(Server server);
+        List<Uri> GetXmlUri(Domain.Server server);
         /// <summary>List of current listeners</summary>
         IList<IListener> ServerListeners {
             get;
@@ -76,7 +76,7 @@ namespace BriveZo.Business.Parsing.Server {
         /// <param name="server">The server to query</param>
         /// <param name="logFilesFolder">The directory used to stock log files</param>
         /// <returns>The full path name to the file</returns>
-        string DownloadLogFromAdminPage(Server server, string logFilesFolder, BackgroundWorker worker);
+        string DownloadLogFromAdminPage(Domain.Server server, string logFilesFolder, BackgroundWorker worker);
         IDictionary<string, string> Properties { get; }
         #endregion Public methods
     }

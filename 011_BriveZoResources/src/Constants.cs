@@ -1,0 +1,15 @@
+namespace BriveZo.Resources
+{
+	/// <summary>Fixed names used by the log parsers</summary>
+	public static class Constants
+	{
+		/// <summary>Name of the log parsers' logger</summary>
+		public const string LogFileParserLogName = "LogFileParser";
+
+		/// <summary>Ending of the folder name kept beside a parsed file for debugging</summary>
+		public const string DP1 = ".debug";
+
+		/// <summary>Ending of the file name where lines the parser rejects are written while debugging</summary>
+		public const string DP2 = ".err.txt";
+	}
+}
