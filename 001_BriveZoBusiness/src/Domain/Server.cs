@@ -14,7 +14,6 @@ using System.Net.Mail;
 using System.IO;
 using System.Net.Sockets;
 using BriveZo.Business.Domain.Base;
-using BriveZo.Business.Exceptions.Base;
 using NHibernate.Mapping.Attributes;
 using BriveZo.Business.Domain.Interfaces;
 

@@ -7,9 +7,6 @@ using NHibernate;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
 using BriveZo.Core.Win;
-using BriveZo.Core.Win.Content;
-using BriveZo.Core.Win.Core;
-using BriveZo.Core.Win.Database;
 using BriveZo.Core.Win.Logging;
 
 namespace BriveZo.Business.Strategies {

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using NHibernate;
 using BriveZo.Business.Domain;
 using BriveZo.Core.Win;
-using BriveZo.Core.Win.Content;
-using BriveZo.Core.Win.Core;
-using BriveZo.Core.Win.Database;
 using BriveZo.Core.Win.Logging;
 
 namespace BriveZo.Business.Strategies {

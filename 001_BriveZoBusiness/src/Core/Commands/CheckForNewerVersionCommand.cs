@@ -10,7 +10,6 @@ namespace BriveZo.Business.Core.Commands {
     using System.Web;
     using System.Windows.Forms;
     using BriveZo.Business.Domain;
-    using BriveZo.Core.Win.Validation;
 
 
     public class CheckForNewerVersionCommand : Command {

@@ -3,7 +3,6 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Core.Win;
     using System.IO;
     using System.Reflection;
-    using BriveZo.Core.Win.Validation;
 
     public class ExtractReferenceDataCommand : Command {
         private string m_TargetFolder;

@@ -3,7 +3,6 @@ namespace BriveZo.Business.Core.Commands {
     using System.Text.RegularExpressions;
     using BriveZo.Core.Win;
     using BriveZo.Core.Win.Logging;
-    using BriveZo.Core.Win.Validation;
     using BriveZo.Business.Domain;
 
     public sealed class GetMostRecentProductVersionCommand : Command<ProductVersion> {

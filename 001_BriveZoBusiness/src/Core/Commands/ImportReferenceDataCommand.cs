@@ -6,7 +6,6 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Domain.Base;
     using BriveZo.Resources;
     using BriveZo.Resources.Properties;
-    using BriveZo.Core.Win.Validation;
 
     public sealed class ImportReferenceDataCommand : Command<ReferenceDataImportResults> {
         private string m_PlayersDataDirectory;

@@ -4,7 +4,6 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Core.Commands.DatabaseSchemaInitializerCommand;
     using BriveZo.Core.Win;
     using BriveZo.Resources.Properties;
-    using BriveZo.Core.Win.Validation;
     using BriveZo.Business.Utilities;
 
     public class InitializeDatabaseCommand : Command {

@@ -3,7 +3,6 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Core.Extensibility;
     using BriveZo.Core.Win;
     using BriveZo.Resources.Properties;
-    using BriveZo.Core.Win.Validation;
 
     public sealed class TestDatabaseSessionCommand : Command {
         private string m_ConnectionString;
