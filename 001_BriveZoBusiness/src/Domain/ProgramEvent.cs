@@ -104,7 +104,7 @@ namespace BriveZo.Business.Domain
             }
         }
 
-        [ManyToOne(Access = "property", Column = "ChannelId", NotNull = true, ClassType = typeof(MediaProgram), Fetch = FetchMode.Join)]
+        [ManyToOne(Access = "property", Column = "ChannelId", NotNull = true, ClassType = typeof(MediaProgram), Fetch = NHibernate.Mapping.Attributes.FetchMode.Join)]
         public virtual MediaProgram Program
         {
             get

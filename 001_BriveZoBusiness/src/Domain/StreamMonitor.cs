@@ -29,7 +29,7 @@ namespace BriveZo.Business.Domain
 
         #region Properties
 
-        [ManyToOne(Access = "property", Column = "StreamId", NotNull = false, ClassType = typeof(Server), Fetch = FetchMode.Join, Index = "IDX_STREAMMON_SERVERID")]
+        [ManyToOne(Access = "property", Column = "StreamId", NotNull = false, ClassType = typeof(Server), Fetch = NHibernate.Mapping.Attributes.FetchMode.Join, Index = "IDX_STREAMMON_SERVERID")]
         public virtual Server Stream
         {
             get;

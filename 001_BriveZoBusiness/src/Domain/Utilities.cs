@@ -19,9 +19,9 @@ namespace BriveZo.Business.Domain
         }
 
         /// <summary>A size in bytes, rounded to a whole number of the largest unit below it</summary>
-        public static string FormatBytesInteger(long bytes)
+        public static string FormatBytesInteger(decimal bytes)
         {
-            double value = bytes;
+            double value = (double)bytes;
             int unit = 0;
             while (Math.Abs(value) >= 1024 && unit < ByteUnits.Length - 1)
             {
@@ -50,10 +50,10 @@ namespace BriveZo.Business.Domain
             return string.Format("{0}.{1}.{2}.{3}", (numericIP >> 24) & 255, (numericIP >> 16) & 255, (numericIP >> 8) & 255, numericIP & 255);
         }
 
-        /// <summary>The text with each character a Windows path can't hold replaced by '_'</summary>
-        public static string ReplaceInvalidPathChars(string path)
+        /// <summary>The text with each character a Windows path can't hold replaced by <paramref name="replacement"/></summary>
+        public static string ReplaceInvalidPathChars(string path, char replacement)
         {
-            return new string(path.Select(c => InvalidPathChars.Contains(c) ? '_' : c).ToArray());
+            return new string(path.Select(c => InvalidPathChars.Contains(c) ? replacement : c).ToArray());
         }
     }
 }

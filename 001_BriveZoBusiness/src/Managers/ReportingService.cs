@@ -6,6 +6,7 @@ using System.Linq;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Reporting;
 using BriveZo.Business.Domain.Summaries;
+using ProfilePagingType = BriveZo.Business.Domain.ProfileType;
 
 namespace BriveZo.Business.Managers
 {

@@ -236,7 +236,6 @@ namespace BriveZo.Business.Managers
         {
             serverSession.End = end;
             serverSession.Duration = Math.Max(0L, (long)(end - serverSession.Begin.Value).TotalSeconds);
-            serverSession.Type = ServerEventTypes.ViewerFull;
         }
 
         private static void Geolocate(ServerSession serverSession, GeoLocation location)

@@ -10,6 +10,7 @@ using BriveZo.Core.Win;
 using BriveZo.Core.Win.Logging;
 using BriveZo.Business.Domain.Base;
 using BriveZo.Resources;
+using Properties = BriveZo.Resources.Properties;
 using log4net;
 
 namespace BriveZo.Business.Strategies

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Collections.Generic;
 using BriveZo.Business.Domain;
 using BriveZo.Resources;
+using Properties = BriveZo.Resources.Properties;
 using System.Text.RegularExpressions;
 
 namespace BriveZo.Business.Utilities

@@ -5,6 +5,7 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Core.Win.Logging;
     using BriveZo.Core.Win.Presentation.Forms.NewVersionAvailable.View;
     using BriveZo.Resources.Properties;
+    using Resources = BriveZo.Resources.Properties.Resources;
     using System.Diagnostics;
     using System.Reflection;
     using System.Web;

@@ -3,6 +3,7 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Domain;
     using BriveZo.Core.Win;
     using BriveZo.Resources.Properties;
+    using Resources = BriveZo.Resources.Properties.Resources;
 
     public sealed class GetDatabaseVersionCommand : Command<DatabaseSetting> {
         #region Constructors

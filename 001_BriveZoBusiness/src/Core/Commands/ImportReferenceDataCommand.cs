@@ -6,6 +6,7 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Domain.Base;
     using BriveZo.Resources;
     using BriveZo.Resources.Properties;
+    using Resources = BriveZo.Resources.Properties.Resources;
 
     public sealed class ImportReferenceDataCommand : Command<ReferenceDataImportResults> {
         private string m_PlayersDataDirectory;

@@ -4,6 +4,7 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Core.Commands.DatabaseSchemaInitializerCommand;
     using BriveZo.Core.Win;
     using BriveZo.Resources.Properties;
+    using Resources = BriveZo.Resources.Properties.Resources;
     using BriveZo.Business.Utilities;
 
     public class InitializeDatabaseCommand : Command {

@@ -1,6 +1,6 @@
 namespace BriveZo.Core.Win
 {
-	public interface IProgressNotifier
+	public interface IProgressNotifier : ITextualMessageNotifier
 	{
 		void DisplayProgress(int value);
 	}
