@@ -83,87 +83,87 @@ namespace BriveZo.Business.Parsing
             switch (server.Type)
             {
                 case ServerTypes.Shoutcast:
-                    ShoutcastW3CParser w3cParser = new ShoutcastW3CParser();
-                    if (w3cParser.ParseFormat(reader) != W3CDirectives.NONE)
+                    GenericW3CParser w3cParser = new GenericW3CParser();
+                    if (w3cParser.MatchesFormat(reader) != W3CBaseParser.W3CHeaderType.NoHeader)
                     {
                         parser = w3cParser;
                         parser.Tolerance = server.OverlapsTolerance;
                         parser.StreamType = server.MediaProgram.Profile.Type;
                         return LogFormats.W3CShoutCast;
                     }
-                    parser = new ShoutcastParser();
+                    parser = new ShoutCastParser();
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.ShoutCast;
 
                 case ServerTypes.Icecast:
-                    parser = new ShoutcastW3CParser(new IceCastStrategy(server.Mount, server.MediaProgram.Profile.Type == ProfileType.OnDemand), server.Mount);
+                    parser = new GenericW3CParser(new IceCastFormat(server.Mount, server.MediaProgram.Profile.Type == ProfileType.OnDemand), server.Mount);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3CIceCast;
 
                 case ServerTypes.WindowsMedia:
-                    parser = new ShoutcastW3CParser(new WMSStrategy(server.Mount), null);
+                    parser = new GenericW3CParser(new WindowsMediaServicesExtendedLogFormat(server.Mount), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.NcsaCombined:
-                    parser = new ShoutcastW3CParser(new ApacheStrategy(server.Mount), server.Mount);
+                    parser = new GenericW3CParser(new ApacheLogFormat(server.Mount), server.Mount);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.WowzaMediaServer:
-                    parser = new ShoutcastW3CParser(new WowzaStrategy(server.Mount), server.Mount);
+                    parser = new GenericW3CParser(new WowzaMediaServerFormat(server.Mount), server.Mount);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
             
                 case ServerTypes.vBrickEthernetTvPortalServer:
-                    parser = new ShoutcastW3CParser(new vBrickStrategy(), null);
+                    parser = new GenericW3CParser(new vBrickOcastFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.Red5:
-                    parser = new ShoutcastW3CParser(new Red5Strategy(), null);
+                    parser = new GenericW3CParser(new RedFiveFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.QuickTimeStreamingServer:
-                    parser = new ShoutcastW3CParser(new QuickTimeStrategy(), null);
+                    parser = new GenericW3CParser(new QuickTimeServerFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.HelixUniversalServer:
-                    parser = new ShoutcastW3CParser(new HelixUniversalStrategy(), null);
+                    parser = new GenericW3CParser(new HelixUniversalServer(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.FlumotionStreamingServer:
-                    parser = new ShoutcastW3CParser(new FlumotionStrategy(), null);
+                    parser = new GenericW3CParser(new FlumotionStreamingServerFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.FlashMediaServer:
-                    parser = new ShoutcastW3CParser(new FlashStrategy(server.Mount), null);
+                    parser = new GenericW3CParser(new FlashMediaServerFormat(server.Mount), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.DarwingStreamingServer:
-                    parser = new ShoutcastW3CParser(new DarwinStrategy(), null);
+                    parser = new GenericW3CParser(new DarwinStreamingServerFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
 
                 case ServerTypes.GenericW3C:
-                    parser = new ShoutcastW3CParser(new GenericW3CStrategy(), null);
+                    parser = new GenericW3CParser(new GenericServerFormat(), null);
                     parser.Tolerance = server.OverlapsTolerance;
                     parser.StreamType = server.MediaProgram.Profile.Type;
                     return LogFormats.W3C;
