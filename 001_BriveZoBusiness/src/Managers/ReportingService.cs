@@ -6,6 +6,7 @@ using System.Linq;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Reporting;
 using BriveZo.Business.Domain.Summaries;
+using ProfilePagingType = BriveZo.Business.Domain.ProfileType;
 
 namespace BriveZo.Business.Managers
 {
@@ -1659,7 +1660,7 @@ namespace BriveZo.Business.Managers
 
             if (primaryKeys != null && primaryKeys.Count > 0)
             {
-                q.SetParameterList(v.ds(-976031954), ReportingHelper.zs(primaryKeys));
+                q.SetParameterList(v.ds(-976031954), ReportingHelper.GetDescriptionObjects(primaryKeys));
             }
 
             IList<object> queryResults = q.List<object>();
@@ -1826,7 +1827,7 @@ namespace BriveZo.Business.Managers
 
             if (primaryKeys != null && primaryKeys.Count > 0)
             {
-                q.SetParameterList(v.ds(-976031954), ReportingHelper.zs(primaryKeys));
+                q.SetParameterList(v.ds(-976031954), ReportingHelper.GetDescriptionObjects(primaryKeys));
             }
 
             IList<object> queryResults = q.List<object>();
@@ -2339,7 +2340,7 @@ namespace BriveZo.Business.Managers
                 item.Value = Convert.ToDouble(t[0]);
                 item.PrimaryKey = t[1].ToString();
 
-                if (primaryKeys == null)
+                if (primaryKeys == null || !primaryKeys.Contains(item.PrimaryKey))
                 {
                     dataToFill.Add(item);
                 }
