@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BriveZo.Core.Win;
 using BriveZo.Core.Win.Controls;
+using BriveZo.Core.Win.Presentation.Forms.ListItemSelector.View;
 using DevExpress.XtraBars;
 using DevExpress.XtraReports.UI;
 using log4net;
@@ -506,7 +507,7 @@ namespace BriveZo.Reporter.Presentation
 
 
 
-            selector.sv(ResourceStrings.GetString(2007291242));
+            selector.Title = ResourceStrings.GetString(2007291242);
 
 
 
@@ -546,15 +547,15 @@ namespace BriveZo.Reporter.Presentation
 
 
 
-            selector.sy(profiles, ResourceStrings.GetString(2007283052), ResourceStrings.GetString(2007290887));
+            selector.LoadItems(profiles, ResourceStrings.GetString(2007283052), ResourceStrings.GetString(2007290887));
 
 
 
-            if (selector.sw() != null)
+            if (selector.SelectedItem != null)
 
             {
 
-                this.SetSelectedProfile(selector.sw());
+                this.SetSelectedProfile(selector.SelectedItem);
 
             }
 
@@ -566,13 +567,13 @@ namespace BriveZo.Reporter.Presentation
 
                 {
 
-                    if (!selector.sw().HasCredentials() || new AuthenticateDialogForm(selector.sw().Username,
+                    if (!selector.SelectedItem.HasCredentials() || new AuthenticateDialogForm(selector.SelectedItem.Username,
 
-                        selector.sw().Password).ShowDialog() == DialogResult.OK)
+                        selector.SelectedItem.Password).ShowDialog() == DialogResult.OK)
 
                     {
 
-                        this.SetSelectedProfile(selector.sw());
+                        this.SetSelectedProfile(selector.SelectedItem);
 
                     }
 
