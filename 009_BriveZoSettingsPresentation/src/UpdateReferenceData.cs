@@ -10,7 +10,7 @@ namespace BriveZo.Settings.Presentation
 	/// the reference data directory, then imports its players and locations into the database, each when
 	/// asked; shows their progress and closes when done.
 	/// </summary>
-	public class UpdateReferenceData : BackgroundProcessForm, IProcessingStrategy, IProgressNotifier, ITextualMessageNotifier
+	public class UpdateReferenceData : BackgroundProcessForm, IProcessingStrategy, IProgressNotifier
 	{
 		private readonly string referenceDataDirectory;
 		private readonly bool extract;
