@@ -80,7 +80,7 @@ namespace BriveZo.Business.Parsing
             if (line.StartsWith("#"))
             {
                 if (line.StartsWith(FieldsDirective))
-                    this.RecordFormat.SetHeaders(W3CRecordFormat.SplitFields(line.Substring(FieldsDirective.Length).Trim(), ' '));
+                    this.RecordFormat.SetHeaders(new List<string>(line.Substring(FieldsDirective.Length).Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)));
 
                 return new ServerEvent(ServerEventTypes.CommentInformation, line);
             }
@@ -89,7 +89,15 @@ namespace BriveZo.Business.Parsing
             if (!this.RecordFormat.Accepts(record))
                 return null;
 
-            return ToSession(record, line, timeZoneFactor);
+            try
+            {
+                return ToSession(record, line, timeZoneFactor);
+            }
+            catch (Exception ex)
+            {
+                // a line without the fields of a record (no date, an address or number that doesn't read)
+                throw new ParsingException("Not a record of the log's fields.", line, ex);
+            }
         }
 
         #endregion
