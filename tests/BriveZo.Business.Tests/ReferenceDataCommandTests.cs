@@ -12,6 +12,13 @@ namespace BriveZo.Business.Tests
         private readonly string zipFile = Path.Combine(Path.GetDirectoryName(typeof(ExtractReferenceDataCommand).Assembly.Location), "ReferenceData.zip");
         private readonly string target = Path.Combine(Path.GetTempPath(), "brivezo-reference-" + Guid.NewGuid().ToString("N"));
 
+        public ReferenceDataCommandTests()
+        {
+            // the shipped archive stays for the tests that import it
+            if (File.Exists(zipFile))
+                File.Move(zipFile, zipFile + ".shipped");
+        }
+
         private void WriteZip(string entryName, string content)
         {
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(zipFile)))
@@ -48,6 +55,8 @@ namespace BriveZo.Business.Tests
         public void Dispose()
         {
             File.Delete(zipFile);
+            if (File.Exists(zipFile + ".shipped"))
+                File.Move(zipFile + ".shipped", zipFile);
             if (Directory.Exists(target))
                 Directory.Delete(target, true);
         }

@@ -92,7 +92,7 @@ namespace BriveZo.Business.Strategies
 
         public void ImportPlayerTags(string baseDirectory, IProgressNotifier notifier)
         {
-            StreamReader reader = new StreamReader(baseDirectory + "def_codes_joueurs.txt", Encoding.Default);
+            StreamReader reader = new StreamReader(Path.Combine(baseDirectory, "def_codes_joueurs.txt"), Encoding.Default);
             try
             {
                 long length = reader.BaseStream.Length;
@@ -227,7 +227,7 @@ namespace BriveZo.Business.Strategies
             StreamReader reader = null;
             try
             {
-                string fileName = baseDirectory + "joueurs.txt";
+                string fileName = Path.Combine(baseDirectory, "joueurs.txt");
                 reader = new StreamReader(fileName, Encoding.Default);
                 long length = reader.BaseStream.Length;
                 bool cancelled = false;
