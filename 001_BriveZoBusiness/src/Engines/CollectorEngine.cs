@@ -1072,8 +1072,10 @@ namespace BriveZo.Business.Engines
                 // ergänzen um Sourceeinträge des Servers
                 if (String.IsNullOrEmpty(server.Sources)) return retValue;
 
-                foreach (string file in server.Sources.Split('|'))
+                StringReader reader = new StringReader(server.Sources);
+                while (reader.Peek() >= 0)
                 {
+                    string file = reader.ReadLine();
                     if (Directory.Exists(Path.GetDirectoryName(file)))
                     {
                         string[] rFiles = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file));
