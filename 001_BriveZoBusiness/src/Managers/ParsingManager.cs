@@ -29,7 +29,9 @@ namespace BriveZo.Business.Managers
             int overlapTolerance, bool checkForExistingSessions, int batchSize)
         {
             LogFileParser parser = new LogFileParser(server.GetTimeZoneFactor(), this.worker, this.e, server);
-            parser.DetectParserToBeUsed(file);
+            // as the collector does: detecting the parser this way records the log's format, so that parsing from a
+            // position reads the fields directive first
+            parser.GetFirstDataLine(file);
             parser.Parser.Tolerance = overlapTolerance;
 
             long lastPosition;
