@@ -210,7 +210,7 @@ namespace BriveZo.Business.Managers
                     {
                         session.Flush();
                         if (worker != null && worker.WorkerReportsProgress)
-                            worker.ReportProgress((i + 1) * 100 / items.Count);
+                            worker.ReportProgress((i + 1) * 100 / items.Count, string.Format("{0} / {1}", i + 1, items.Count));
                     }
 
                     if (worker != null && worker.CancellationPending)
