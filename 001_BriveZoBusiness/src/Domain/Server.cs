@@ -769,14 +769,7 @@ namespace BriveZo.Business.Domain
         {
             get
             {
-                if (_type == ServerTypes.WowzaMediaServer)
-                {
-                    return string.Format("{0}:{1}", Host, Port.ToString());
-                }
-                else
-                {
-                    return string.Format("{0}:{1}", Host, Port.ToString());
-                }
+                return string.Format("http://{0}:{1}", Host, Port.ToString());
             }
         }
 

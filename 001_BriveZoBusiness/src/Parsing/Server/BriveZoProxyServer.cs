@@ -124,6 +124,7 @@ namespace BriveZo.Business.Parsing.Server
                 StreamInfo info = serializer.Deserialize<StreamInfo>(jsonString);
 
                 int listeners = info.ConcurrentUsers;
+                this.ServerUp = info.State == ServerState.Up;
 
                 ServerStatus serverStatus = new ServerStatus();
                 serverStatus.State = (this.ServerUp == true) ? ServerState.Up : ServerState.Down;

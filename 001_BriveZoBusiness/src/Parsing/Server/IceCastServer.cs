@@ -286,8 +286,8 @@ namespace BriveZo.Business.Parsing.Server
                                         this.CurrentContent = xmlReader.Value;
                                         break;
 
-                                    case "LISTENTERURL":
-                                        SetProperty("LISTENTERURL", xmlReader.Value);
+                                    case "LISTENERURL":
+                                        SetProperty("LISTENERURL", xmlReader.Value);
                                         break;
                                 }
 
@@ -374,7 +374,7 @@ namespace BriveZo.Business.Parsing.Server
 
             returnValue.MaxViewers = server.MaxViewers;
 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format(server.FullUrl, server.Mount));
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(server.FullUrl + server.Mount);
             request.Method = @"GET";
             request.Timeout = 10000;
             request.UserAgent = @"Mozilla/4.0";

@@ -85,7 +85,7 @@ namespace BriveZo.Business.Parsing.Server
 
         public string GetStreamUrl(Domain.Server server)
         {
-            return "http://" + server.FullUrl + "/;";
+            return server.FullUrl + "/;";
         }
 
         public List<Uri> GetXmlUri(Domain.Server server)

@@ -61,7 +61,7 @@ namespace BriveZo.Business.Parsing.Server
 
             try
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + server.FullUrl + server.Mount);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(server.FullUrl + server.Mount);
                 request.Method = "HEAD";
                 request.Timeout = 10000;
                 request.UserAgent = @"NSPlayer/9.0";
