@@ -125,8 +125,9 @@ namespace StreamingServers
                     return;
                 }
 
+                Client added = AddSource(connection, path, headers);
                 Write(stream, "HTTP/1.0 200 OK\r\n\r\n");
-                Relay(AddSource(connection, path, headers));
+                Relay(added);
                 return;
             }
 
@@ -152,17 +153,20 @@ namespace StreamingServers
                 return;
             }
 
+            if (method != "HEAD")
+            {
+                Client listener = new Client(connection, mount, Header(headers, "user-agent"));
+                lock (sync)
+                {
+                    listeners.Add(listener);
+                    peak = Math.Max(peak, listeners.FindAll(l => l.Mount == mount).Count);
+                }
+            }
+
             Write(stream, string.Format("HTTP/1.0 200 OK\r\nContent-Type: {0}\r\nicy-name: {1}\r\n\r\n",
                 source.ContentType ?? "application/octet-stream", source.Name));
             if (method == "HEAD")
                 return;
-
-            Client listener = new Client(connection, mount, Header(headers, "user-agent"));
-            lock (sync)
-            {
-                listeners.Add(listener);
-                peak = Math.Max(peak, listeners.FindAll(l => l.Mount == mount).Count);
-            }
 
             // The listener stays until it hangs up.
             byte[] buffer = new byte[1024];
