@@ -51,12 +51,12 @@ namespace BriveZo.Business.Tests
         }
 
         [Fact]
-        public void WindowsMediaServerIsUpWhileItsPublishingPointHasASource()
+        public void WindowsMediaStreamTestFindsItUpWhileItsPublishingPointHasASource()
         {
             Server server = StartServer(ServerTypes.WindowsMedia, "/live");
             Source(server);
 
-            Assert.Equal(ServerState.Up, ServerHelper.GetServerStatus(server).State);
+            Assert.Equal(ServerState.Up, ServerHelper.LoadStreamInfo(server).State);
         }
 
         [Theory]

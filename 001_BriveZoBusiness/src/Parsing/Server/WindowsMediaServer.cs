@@ -11,6 +11,7 @@ namespace BriveZo.Business.Parsing.Server
     public class WindowsMediaServer : IStreamingServer
     {
         private IList<IListener> _listeners;
+        private Domain.Server _server;
 
         public WindowsMediaServer()
         {
@@ -58,6 +59,14 @@ namespace BriveZo.Business.Parsing.Server
         {
             ServerStatus status = new ServerStatus();
             status.MaxViewers = server.MaxViewers;
+            status.State = Probe(server);
+            return status;
+        }
+
+        /// <summary>Asks the publishing point for its stream (HEAD): Up when it serves one</summary>
+        private Domain.ServerState Probe(Domain.Server server)
+        {
+            Domain.ServerState state;
 
             try
             {
@@ -68,16 +77,16 @@ namespace BriveZo.Business.Parsing.Server
 
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
-                    status.State = response.StatusCode == HttpStatusCode.OK ? Domain.ServerState.Up : Domain.ServerState.Down;
+                    state = response.StatusCode == HttpStatusCode.OK ? Domain.ServerState.Up : Domain.ServerState.Down;
                 }
             }
             catch (WebException ex)
             {
-                status.State = ex.Response is HttpWebResponse ? Domain.ServerState.Down : Domain.ServerState.Unreachable;
+                state = ex.Response is HttpWebResponse ? Domain.ServerState.Down : Domain.ServerState.Unreachable;
             }
 
-            this.ServerUp = status.State == Domain.ServerState.Up;
-            return status;
+            this.ServerUp = state == Domain.ServerState.Up;
+            return state;
         }
 
         public string GetStreamUrl(Domain.Server server)
@@ -87,12 +96,15 @@ namespace BriveZo.Business.Parsing.Server
 
         public List<Uri> GetXmlUri(Domain.Server server)
         {
+            _server = server;
             return new List<Uri>();
         }
 
+        /// <summary>No statistics page is read (GetXmlUri gives none): the stream of the server GetXmlUri was given is tried, no listener is known</summary>
         public void ParseXml(IList<string> xmls)
         {
-            // No statistics page is read (GetXmlUri gives none): no listener is known.
+            if (_server != null)
+                Probe(_server);
             this.CurrentListeners = "0";
         }
 
