@@ -384,7 +384,7 @@ namespace BriveZo.Business.Domain
             foreach (object[] ary in rows)
             {
                 HistoricalData data = new HistoricalData();
-                DateTime timestamp = ReportingHelper.GetDateStamp(HistoryPrecision.Minutes, ary, true);
+                DateTime timestamp = ReportingHelper.GetDateStamp(HistoryPrecision.Minutes, ary, false);
                 data.SetValue(Convert.ToDouble(ary[0]), HistoryDataValueType.Value);
                 data.PrimaryKey = ary[1].ToString();
                 data.TimeStamp = timestamp;
