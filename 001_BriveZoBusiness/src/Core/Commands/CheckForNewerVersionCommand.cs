@@ -5,12 +5,12 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Core.Win.Logging;
     using BriveZo.Core.Win.Presentation.Forms.NewVersionAvailable.View;
     using BriveZo.Resources.Properties;
+    using Resources = BriveZo.Resources.Properties.Resources;
     using System.Diagnostics;
     using System.Reflection;
     using System.Web;
     using System.Windows.Forms;
     using BriveZo.Business.Domain;
-    using BriveZo.Core.Win.Validation;
 
 
     public class CheckForNewerVersionCommand : Command {

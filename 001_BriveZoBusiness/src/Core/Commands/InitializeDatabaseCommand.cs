@@ -4,7 +4,7 @@ namespace BriveZo.Business.Core.Commands {
     using BriveZo.Business.Core.Commands.DatabaseSchemaInitializerCommand;
     using BriveZo.Core.Win;
     using BriveZo.Resources.Properties;
-    using BriveZo.Core.Win.Validation;
+    using Resources = BriveZo.Resources.Properties.Resources;
     using BriveZo.Business.Utilities;
 
     public class InitializeDatabaseCommand : Command {
@@ -163,10 +163,10 @@ namespace BriveZo.Business.Core.Commands {
 
             if (localReferenceDataVersion > databaseReferenceDataVersion) {
                 var locationsImporter = new Strategies.LocationsImporter();
-                locationsImporter.ImportLocations(ApplicationInfo.ReferenceDataDirectory + @"\Locations.txt", Notifier);
+                locationsImporter.ImportLocations(GetLocationsReferenceDataDirectory(), Notifier);
 
                 var playersImporter = new Strategies.PlayersImporter();
-                playersImporter.ImportAll(ApplicationInfo.ReferenceDataDirectory + @"\Players.txt", Notifier);
+                playersImporter.ImportAll(GetPlayersReferenceDataDirectory(), Notifier);
                 
                 VersionChecker.SetDatabaseReferenceDataVersion(localReferenceDataVersion);
             }
