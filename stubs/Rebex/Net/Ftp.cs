@@ -54,7 +54,7 @@ namespace Rebex.Net
             FtpListItem[] items = Run(() => Client.GetListing(remotePath), FtpExceptionStatus.ProtocolError);
             foreach (FtpListItem item in items)
             {
-                list.Add(new FtpItem(item.Name));
+                list.Add(new FtpItem(item.Name, item.Type == FtpObjectType.Directory));
             }
             return list;
         }
