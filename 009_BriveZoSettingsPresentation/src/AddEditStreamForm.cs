@@ -714,7 +714,7 @@ namespace BriveZo.Settings.Presentation
             this.btnGetFilename.Size = new System.Drawing.Size(88, 23);
             this.btnGetFilename.TabIndex = 12;
             this.btnGetFilename.Text = "Select logfile";
-            this.btnGetFilename.Click += new System.EventHandler(this.BtnTestFtpSettings_Click);
+            this.btnGetFilename.Click += new System.EventHandler(this.BtnGetFilename_Click);
             // 
             // chkFtpEnabled
             // 
@@ -731,7 +731,7 @@ namespace BriveZo.Settings.Presentation
             this.btnListPendingLogs.Size = new System.Drawing.Size(41, 21);
             this.btnListPendingLogs.TabIndex = 11;
             this.btnListPendingLogs.Text = "List ...";
-            this.btnListPendingLogs.Click += new System.EventHandler(this.BtnGetFilename_Click);
+            this.btnListPendingLogs.Click += new System.EventHandler(this.BtnTestFtpSettings_Click);
             // 
             // labelControl9
             // 

@@ -89,7 +89,7 @@ namespace BriveZo.Settings.Presentation
             {
                 string nameToSearch = string.Format(
                     "{0}{1}:{2}",
-                    timeSpan.TotalMinutes > 0 ? "GMT +" : "GMT -",
+                    timeSpan.TotalMinutes >= 0 ? "GMT +" : "GMT -",
                     timeSpan.Hours.ToString().TrimStart('-').PadLeft(2, '0'),
                     timeSpan.Minutes.ToString().TrimStart('-').PadLeft(2, '0'));
                 if (cmbServerTimeZone.Properties.Items[k].ToString().IndexOf(nameToSearch) > -1)
@@ -178,7 +178,7 @@ namespace BriveZo.Settings.Presentation
             txtServerHost.Enabled = fmbPort.Enabled = cmbServerType.Enabled = cmbServerTimeZone.Enabled = true;
             txtServerHost.Text = serverUri.Host;
             fmbPort.EditValue = serverUri.Port;
-            txtServerMount.Text = serverUri.Query;
+            txtServerMount.Text = serverUri.AbsolutePath;
             cmbServerType.SelectedIndex = GetServerCorrectType(serverUri);
             txtServerMount.Enabled = cmbServerType.SelectedItem.ToString() != ServerTypes.ShoutCast.ToString();
         }

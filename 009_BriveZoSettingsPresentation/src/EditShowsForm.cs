@@ -11,7 +11,7 @@ namespace BriveZo.Settings.Presentation {
 
 			this.SchedulerControl.Start = StartDateOfWeek;
 			this.SchedulerControl.LimitInterval.Start = StartDateOfWeek;
-			this.SchedulerControl.LimitInterval.Duration = new TimeSpan(5,23,59,59);
+			this.SchedulerControl.LimitInterval.Duration = new TimeSpan(6,23,59,59);
 
 			SetChannelInScheduler();
 
@@ -155,7 +155,7 @@ namespace BriveZo.Settings.Presentation {
 			System.DayOfWeek FirstDayOfWeek = CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 			System.DayOfWeek DayOfWeek = CurrentCulture.Calendar.GetDayOfWeek(System.DateTime.Now);
 			int Distance = (int)DayOfWeek - (int)FirstDayOfWeek;
-			StartDateOfWeek = System.DateTime.Now.AddDays(-Distance);
+			StartDateOfWeek = System.DateTime.Now.Date.AddDays(-Distance);
 
 		}
 
@@ -165,7 +165,7 @@ namespace BriveZo.Settings.Presentation {
 
 				for (int hour = 0; hour < 24; hour++) {
 
-					string Property = string.Format("Day{0}_{1}", day, hour.ToString().PadLeft(2, '0'));
+					string Property = string.Format("Day{0}Hour{1}", day, hour.ToString().PadLeft(2, '0'));
 					string ShowName = typeof(Business.Domain.MediaProgram).GetProperty(Property).GetValue(this.MediaProgram, null) as string;
 
 					if (!String.IsNullOrEmpty(ShowName)) {
@@ -210,7 +210,7 @@ namespace BriveZo.Settings.Presentation {
 
 				for (int hour = 0; hour < 24; hour++) {
 
-					string Property = String.Format("Day{0}_{1}", day, hour.ToString().PadLeft(2, '0'));
+					string Property = String.Format("Day{0}Hour{1}", day, hour.ToString().PadLeft(2, '0'));
 					typeof(Business.Domain.MediaProgram).GetProperty(Property).SetValue(this.MediaProgram, string.Empty, null);
 
 				}
@@ -223,7 +223,7 @@ namespace BriveZo.Settings.Presentation {
 				DevExpress.XtraScheduler.Appointment Appt = this.SchedulerControl.Storage.Appointments[i];
 
 				double Day = (Appt.Start - SchedulerControl.Start).Days;
-				string Property = String.Format("Day{0}_{1}", Day + 1, Appt.Start.Hour.ToString().PadLeft(2, '0'));
+				string Property = String.Format("Day{0}Hour{1}", Day + 1, Appt.Start.Hour.ToString().PadLeft(2, '0'));
 				string Value = SchedulerControl.Storage.Appointments[i].Subject;
 
 				typeof(Business.Domain.MediaProgram).GetProperty(Property).SetValue(this.MediaProgram, Value, null);

@@ -53,7 +53,7 @@ namespace BriveZo.Settings.Presentation
             // 
             // btnNo
             // 
-            this.btnNo.DialogResult = System.Windows.Forms.DialogResult.Yes;
+            this.btnNo.DialogResult = System.Windows.Forms.DialogResult.No;
             this.btnNo.Location = new System.Drawing.Point(126, 317);
             this.btnNo.Name = "btnNo";
             this.btnNo.Size = new System.Drawing.Size(91, 47);
@@ -63,7 +63,7 @@ namespace BriveZo.Settings.Presentation
             // 
             // btnYes
             // 
-            this.btnYes.DialogResult = System.Windows.Forms.DialogResult.No;
+            this.btnYes.DialogResult = System.Windows.Forms.DialogResult.Yes;
             this.btnYes.Location = new System.Drawing.Point(12, 317);
             this.btnYes.Name = "btnYes";
             this.btnYes.Size = new System.Drawing.Size(91, 47);
@@ -155,7 +155,7 @@ namespace BriveZo.Settings.Presentation
             this.AcceptButton = this.btnNo;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnYes;
+            this.CancelButton = this.btnNo;
             this.ClientSize = new System.Drawing.Size(608, 382);
             this.Controls.Add(this.lbDescription6);
             this.Controls.Add(this.lbDescription5);

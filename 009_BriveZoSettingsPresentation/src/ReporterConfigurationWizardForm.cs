@@ -133,7 +133,7 @@ namespace BriveZo.Settings.Presentation
             for (int i = 0; i < timeZone.Properties.Items.Count; i++)
             {
                 // The format string tells us how to display the UTC time in a 00:00 format
-                String formatString = "({0}{1}:{2}) ";
+                String formatString = timeSpan == TimeSpan.Zero ? "(UTC) " : "(UTC{0}{1}:{2}) ";
 
                 // Is this a positive offset?
                 String plusMinusSign = timeSpan.TotalMinutes > 0.0 ? "+" : "-";
@@ -234,7 +234,7 @@ namespace BriveZo.Settings.Presentation
             {
                 Uri connectionString = new Uri(url.Text.Trim());
                 serverName.Text = server.Text;
-                serverMount.Text = connectionString.Query;
+                serverMount.Text = connectionString.AbsolutePath;
                 // Select the connection type of this server connection string
                 serverType.SelectedIndex = GetServerType(connectionString);
 
@@ -468,18 +468,18 @@ namespace BriveZo.Settings.Presentation
             /*
              * Associate source to the media program
              */
-            AssociateSource(media, 0, txtbServer1, txtbMount1, cbbServerType1, cbbServerTimeZone1);
-            AssociateSource(media, 1, txtbServer2, txtbMount2, cbbServerType2, cbbServerTimeZone2);
-            AssociateSource(media, 2, txtbServer3, txtbMount3, cbbServerType3, cbbServerTimeZone3);
-            AssociateSource(media, 3, txtbServer4, txtbMount4, cbbServerType4, cbbServerTimeZone4);
-            AssociateSource(media, 4, txtbServer5, txtbMount5, cbbServerType5, cbbServerTimeZone5);
-            AssociateSource(media, 5, txtbServer6, txtbMount6, cbbServerType6, cbbServerTimeZone6);
+            AssociateSource(media, 0, txtbServer1, txtbUrl1, txtbMount1, cbbServerType1, cbbServerTimeZone1);
+            AssociateSource(media, 1, txtbServer2, txtbUrl2, txtbMount2, cbbServerType2, cbbServerTimeZone2);
+            AssociateSource(media, 2, txtbServer3, txtbUrl3, txtbMount3, cbbServerType3, cbbServerTimeZone3);
+            AssociateSource(media, 3, txtbServer4, txtbUrl4, txtbMount4, cbbServerType4, cbbServerTimeZone4);
+            AssociateSource(media, 4, txtbServer5, txtbUrl5, txtbMount5, cbbServerType5, cbbServerTimeZone5);
+            AssociateSource(media, 5, txtbServer6, txtbUrl6, txtbMount6, cbbServerType6, cbbServerTimeZone6);
 
             // Push any dirty objects to the database
             MediaProgram.Flush();
         }
 
-        private void AssociateSource(MediaProgram media, int index, TextBox txtbSource, TextBox txtbMount, ImageComboBoxEdit cbbServerType, ComboBoxEdit cbbTimeZone)
+        private void AssociateSource(MediaProgram media, int index, TextBox txtbSource, TextBox txtbUrl, TextBox txtbMount, ImageComboBoxEdit cbbServerType, ComboBoxEdit cbbTimeZone)
         {
             if (!string.IsNullOrEmpty(txtbSource.Text))
             {
@@ -495,6 +495,12 @@ namespace BriveZo.Settings.Presentation
                 source.MediaProgram = media;
                 source.Name = txtbSource.Text;
                 source.Mount = txtbMount.Text;
+                if (!string.IsNullOrEmpty(txtbUrl.Text.Trim()))
+                {
+                    Uri url = new Uri(txtbUrl.Text.Trim());
+                    source.Host = url.Host;
+                    source.Port = url.Port;
+                }
                 source.Type = cbbServerType.SelectedItem != null
                                   ? (ServerTypes)Enum.Parse(typeof(ServerTypes), cbbServerType.SelectedItem.ToString(), true)
                                   : default(ServerTypes);
@@ -502,7 +508,7 @@ namespace BriveZo.Settings.Presentation
                 // Calculate the discovery time-zone
                 
                 // The format of the selected string is (UTC+01:00) 
-                string timeString = cbbTimeZone.SelectedItem.ToString().Substring(0, 10);
+                string timeString = cbbTimeZone.SelectedItem.ToString().Replace("(UTC)", "(UTC+00:00)").Substring(0, 10);
                 
                 // Calculate the minutes
                 Int32 hours = Convert.ToInt32(timeString.Substring(5,2)) * 60;

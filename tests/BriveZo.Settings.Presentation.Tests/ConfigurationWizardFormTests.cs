@@ -1,0 +1,54 @@
+using System.Linq;
+using System.Windows.Forms;
+using BriveZo.Business.Domain;
+using DevExpress.XtraWizard;
+using Xunit;
+
+namespace BriveZo.Settings.Presentation.Tests
+{
+	public class ConfigurationWizardFormTests
+	{
+		private static bool Next(Form form)
+		{
+			var wizard = User.Find<WizardControl>(form, "wcSetup");
+			User.Click(wizard.Controls.OfType<Button>().Single(b => b.Text == "Next >" || b.Text == "Finish"));
+			return true;
+		}
+
+		[Fact]
+		public void TwoStreamUrlsBecomeTwoServersWithTheirHostPortAndMount()
+		{
+			var profile = new Profile { Company = "North" };
+			// as the Dashboard opens it: its profile is kept in memory
+			var form = new ConfigurationWizardForm(profile, true, false);
+
+			User.Drive(form,
+				() =>
+				{
+					User.Find<TextBox>(form, "txtProgramName").Text = "Morning";
+					return Next(form);
+				},
+				() =>
+				{
+					User.Find<TextBox>(form, "txtServer1Name").Text = "Main";
+					User.Find<TextBox>(form, "txtServer1").Text = "http://streams.example:8000/live";
+					User.Find<TextBox>(form, "txtServer2Name").Text = "Mobile";
+					User.Find<TextBox>(form, "txtServer2").Text = "http://mobile.example:8010/low?x=1";
+					return Next(form);
+				},
+				() => User.Find<TextBox>(form, "txtServer1Host").Visible && Next(form),
+				() => User.Find<TextBox>(form, "txtServer1UrlView").Visible && Next(form),
+				() => User.Find<Control>(form, "meSummary").Visible && Next(form));
+
+			MediaProgram program = profile.MediaPrograms.Single();
+			Assert.Equal("Morning", program.Name);
+			Assert.Equal(new[] { "Main", "Mobile" }, program.Servers.Select(s => s.Name));
+			Assert.Equal(new[] { "streams.example", "mobile.example" }, program.Servers.Select(s => s.Host));
+			Assert.Equal(new[] { 8000, 8010 }, program.Servers.Select(s => s.Port));
+			Assert.Equal(new[] { "/live", "/low" }, program.Servers.Select(s => s.Mount));
+			// each source defaults to this machine's standard time zone
+			int standard = (int)System.TimeZoneInfo.Local.BaseUtcOffset.TotalMinutes;
+			Assert.Equal(new[] { standard, standard }, program.Servers.Select(s => s.TimeZone));
+		}
+	}
+}
