@@ -41,7 +41,7 @@ namespace BriveZo.Business.Tests
             File.WriteAllText(locations, "<locations><range from=\"127.0.0.0\" to=\"127.255.255.255\" country=\"AU\" name=\"Australia\" city=\"Sydney\"/></locations>");
             RealTimeData data = new RealTimeData { Mode = RealTimeMode.Live };
 
-            RealTimeManager.FillRealTimeDataAndGeolocateSessions(null, data, new List<Server> { server }, RealTimeMode.Live, 0, null,
+            RealTimeManager.FillRealTimeDataAndGeolocateSessions(new Profile(), data, new List<Server> { server }, RealTimeMode.Live, 0, null,
                 new GeoLocator(new LookupService(locations, LookupService.GEOIP_STANDARD)), TimeSpan.FromHours(1), 0);
 
             Assert.Equal(ServerState.Up, data.LastStatuses[0].State);

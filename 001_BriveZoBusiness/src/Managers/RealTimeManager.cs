@@ -4,34 +4,28 @@ using System.ComponentModel;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Summaries;
 using BriveZo.Business.Parsing.Server;
+using NHibernate;
 
 namespace BriveZo.Business.Managers
 {
-    /// <summary>
-    /// Fills the dashboard's RealTimeData: live, from what each streaming server says now (its status and
-    /// its listeners, geolocated); in archive mode, from the sessions and statuses the database holds.
-    /// </summary>
+    /// <summary>Fills the real time data of a profile: who listens now on each of its servers</summary>
     public static class RealTimeManager
     {
-        private const string StatusCacheKey = "#RealTimeStatus";
-        private const string InfoCacheKey = "#RealTimeInfo";
+        private const string CacheKey = "RealTime";
 
-        /// <param name="maxDurationInRealTimeReports">Sessions open longer than this many seconds are left out (0: none)</param>
-        /// <param name="span">How far back the history lists (viewers, statuses, ended sessions) reach</param>
-        /// <param name="internalCache">Seconds a server's answers are kept before it is asked again</param>
-        public static void FillRealTimeDataAndGeolocateSessions(Profile profile, RealTimeData realTimeData, IList<Server> servers, RealTimeMode? mode,
-            int maxDurationInRealTimeReports, BackgroundWorker worker, GeoLocator geoLocator, TimeSpan span, int internalCache)
+        /// <summary>
+        /// Reads the current listeners of each server, from the servers themselves (live) or from the sessions the
+        /// collector stored over the last <paramref name="span"/> (archive); sessions begun more than
+        /// <paramref name="maxDuration"/> minutes ago are left out; each listener is geolocated.
+        /// </summary>
+        public static void FillRealTimeDataAndGeolocateSessions(Profile profile, RealTimeData realTimeData, IList<Server> servers,
+            RealTimeMode? mode, int maxDuration, BackgroundWorker worker, GeoLocator geoLocator, TimeSpan span, int internalCache)
         {
-            DateTime now = DateTime.Now;
-            DateTime from = now - span;
-
-            if (mode == RealTimeMode.Archive)
-            {
-                FillFromDatabase(realTimeData, servers, maxDurationInRealTimeReports, worker, from, now);
+            if (profile == null || servers == null)
                 return;
-            }
 
-            List<ServerSession> sessions = new List<ServerSession>();
+            DateTime now = DateTime.Now;
+            List<ServerSession> active = new List<ServerSession>();
             ServerStatus total = new ServerStatus();
 
             foreach (Server server in servers)
@@ -39,119 +33,67 @@ namespace BriveZo.Business.Managers
                 if (worker != null && worker.CancellationPending)
                     return;
 
-                // The listeners first: an Icecast status check opens the stream itself for a moment.
-                StreamInfo info = CachedServerHelper.LoadStreamInfo(server, internalCache, InfoCacheKey);
-                ServerStatus status = CachedServerHelper.GetServerStatus(server, internalCache, StatusCacheKey);
-                AddStatus(realTimeData, StreamMonitor.Create(server, status, now, false), from);
-
-                total.Listeners += status.Listeners;
-                total.MaxViewers += status.MaxViewers;
-                if (status.State == ServerState.Up || total.State != ServerState.Up && status.State > total.State)
-                    total.State = status.State;
-
-                foreach (Listener listener in info.Users)
+                int count = 0;
+                foreach (ServerSession session in mode == RealTimeMode.LogFile ? FromDatabase(server, now - span, now, realTimeData) : FromServer(server, internalCache, now))
                 {
-                    ServerSession session = CreateSession(server, listener, status.Listeners, now);
-                    if (maxDurationInRealTimeReports > 0 && (now - session.Begin.Value).TotalSeconds > maxDurationInRealTimeReports)
+                    if (maxDuration > 0 && session.Begin < now.AddMinutes(-maxDuration))
                         continue;
 
                     if (geoLocator != null)
-                        geoLocator.Geolocate(listener, session);
-                    sessions.Add(session);
+                        geoLocator.Geolocate(session);
+
+                    active.Add(session);
+                    count++;
                 }
+
+                realTimeData.LastViewers.Add(new AggregatedHistory(now, count, "HH:mm", server.Name));
+
+                // Live, the server's status too, asked after its listeners: an Icecast status check opens the stream itself for a moment.
+                if (mode != RealTimeMode.LogFile)
+                    AddStatus(realTimeData, server, internalCache, now, now - span, total);
             }
 
-            lock (realTimeData.ActiveSessions)
-            {
-                List<ServerSession> previous = new List<ServerSession>(realTimeData.ActiveSessions);
-                foreach (ServerSession session in sessions)
-                {
-                    ServerSession known = previous.Find(s => s.Server == session.Server && s.IpAddressNum == session.IpAddressNum && s.Player.Tag == session.Player.Tag);
-                    if (known != null)
-                    {
-                        previous.Remove(known);
-                        session.Begin = known.Begin;
-                    }
-                    else
-                    {
-                        realTimeData.LastConnections.Add(new AggregatedHistory(now, 1, "{0}", session.IpAddress));
-                    }
-                }
-
-                foreach (ServerSession ended in previous)
-                {
-                    ended.End = now;
-                    ended.Duration = (long)(now - ended.Begin.Value).TotalSeconds;
-                    realTimeData.LastSessions.Add(ended);
-                    realTimeData.LastDeconnections.Add(new AggregatedHistory(now, 1, "{0}", ended.IpAddress));
-                }
-
-                realTimeData.ActiveSessions.Clear();
-                foreach (ServerSession session in sessions)
-                    realTimeData.ActiveSessions.Add(session);
-            }
-
-            realTimeData.LastSessions.Prune(from);
-            realTimeData.LastViewers.Add(new AggregatedHistory(now, total.Listeners, "{0}"));
-            Prune(realTimeData.LastViewers, from);
-            Prune(realTimeData.LastConnections, from);
-            Prune(realTimeData.LastDeconnections, from);
-            realTimeData.ServerStatus = total;
+            if (mode != RealTimeMode.LogFile)
+                realTimeData.ServerStatus = total;
+            realTimeData.ActiveSessions = active;
+            realTimeData.LastViewers.Trim(now - span, now);
         }
 
-        private static ServerSession CreateSession(Server server, IListener listener, int listeners, DateTime now)
+        private static IEnumerable<ServerSession> FromServer(Server server, int cacheTime, DateTime now)
         {
-            int seconds;
-            ServerSession session = new ServerSession();
-            session.Server = server;
-            session.IpAddressNum = Domain.Utilities.GetNumericIP(listener.IpAddress);
-            session.Player = new PlayerTag(listener.UserAgent ?? string.Empty);
-            session.Begin = int.TryParse(listener.ConnectTime, out seconds) ? now.AddSeconds(-seconds) : now;
-            session.ListenersBegin = listeners;
-            return session;
+            StreamInfo info = CachedServerHelper.LoadStreamInfo(server, cacheTime, CacheKey);
+            List<ServerSession> sessions = new List<ServerSession>();
+            if (info == null)
+                return sessions;
+
+            foreach (Listener listener in info.Users)
+            {
+                ServerSession session = new ServerSession();
+                session.Server = server;
+                session.IpAddressNum = Domain.Utilities.GetNumericIP(listener.IpAddress);
+
+                // servers give the time connected in seconds; anything else counts as connected now
+                int seconds;
+                session.Begin = int.TryParse(listener.ConnectTime, out seconds) ? now.AddSeconds(-seconds) : now;
+
+                PlayerTag player = new PlayerTag();
+                player.Tag = listener.UserAgent;
+                session.Player = player;
+                sessions.Add(session);
+            }
+
+            return sessions;
         }
 
-        private static void FillFromDatabase(RealTimeData realTimeData, IList<Server> servers, int maxDurationInRealTimeReports, BackgroundWorker worker, DateTime from, DateTime now)
+        /// <summary>Adds the server's status to the last statuses (those older than the span dropped) and to the total: up when one server is</summary>
+        private static void AddStatus(RealTimeData realTimeData, Server server, int cacheTime, DateTime now, DateTime from, ServerStatus total)
         {
-            NHibernate.ISession nhSession = NHibernateSessionManager.Instance.GetSession();
-            List<ServerSession> active = new List<ServerSession>();
-            ServerSessionCollection ended = new ServerSessionCollection();
+            ServerStatus status = CachedServerHelper.GetServerStatus(server, cacheTime, CacheKey + "Status");
+            total.Listeners += status.Listeners;
+            total.MaxViewers += status.MaxViewers;
+            if (status.State == ServerState.Up || total.State != ServerState.Up && status.State > total.State)
+                total.State = status.State;
 
-            foreach (Server server in servers)
-            {
-                if (worker != null && worker.CancellationPending)
-                    return;
-
-                foreach (ServerSession session in ServerSession.GetAllByPeriod(from, now, server, nhSession))
-                {
-                    if (session.End != null)
-                        ended.Add(session);
-                    else if (maxDurationInRealTimeReports <= 0 || session.Begin == null || (now - session.Begin.Value).TotalSeconds <= maxDurationInRealTimeReports)
-                        active.Add(session);
-                }
-            }
-
-            lock (realTimeData.ActiveSessions)
-            {
-                realTimeData.ActiveSessions.Clear();
-                foreach (ServerSession session in active)
-                    realTimeData.ActiveSessions.Add(session);
-            }
-
-            realTimeData.LastSessions = ended;
-            lock (realTimeData.LastStatuses)
-            {
-                realTimeData.LastStatuses.Clear();
-                if (servers.Count > 0)
-                {
-                    foreach (StreamMonitor monitor in StreamMonitor.GetAllByPeriod(from, now, servers, nhSession))
-                        realTimeData.LastStatuses.Add(monitor);
-                }
-            }
-        }
-
-        private static void AddStatus(RealTimeData realTimeData, StreamMonitor monitor, DateTime from)
-        {
             lock (realTimeData.LastStatuses)
             {
                 for (int i = realTimeData.LastStatuses.Count - 1; i >= 0; i--)
@@ -159,17 +101,23 @@ namespace BriveZo.Business.Managers
                     if (realTimeData.LastStatuses[i].TimeStamp < from)
                         realTimeData.LastStatuses.RemoveAt(i);
                 }
-                realTimeData.LastStatuses.Add(monitor);
+                realTimeData.LastStatuses.Add(StreamMonitor.Create(server, status, now, false));
             }
         }
 
-        private static void Prune(AggregatedHistoryList history, DateTime from)
+        private static IEnumerable<ServerSession> FromDatabase(Server server, DateTime from, DateTime to, RealTimeData realTimeData)
         {
-            for (int i = history.Count - 1; i >= 0; i--)
+            ISession session = NHibernateSessionManager.Instance.GetSession();
+            List<ServerSession> open = new List<ServerSession>();
+
+            foreach (ServerSession serverSession in ServerSession.GetAllByPeriod(from, to, server, session))
             {
-                if (((AggregatedHistory)history[i]).TimeStamp < from)
-                    history.RemoveAt(i);
+                realTimeData.LastSessions.Add(serverSession);
+                if (serverSession.End == null)
+                    open.Add(serverSession);
             }
+
+            return open;
         }
     }
 }
