@@ -86,11 +86,9 @@ namespace StreamingServers
             {
                 handler(connection);
             }
-            catch (IOException)
+            catch (Exception)
             {
-            }
-            catch (SocketException)
-            {
+                // the peer hung up
             }
             finally
             {

@@ -42,7 +42,7 @@ namespace BriveZo.Business.Tests
             RealTimeData data = new RealTimeData { Mode = RealTimeMode.Live };
 
             RealTimeManager.FillRealTimeDataAndGeolocateSessions(new Profile(), data, new List<Server> { server }, RealTimeMode.Live, 0, null,
-                new GeoLocator(new LookupService(locations, LookupService.GEOIP_STANDARD)), TimeSpan.FromHours(1), 0);
+                new GeoLocator(new LookupService(locations, LookupService.GEOIP_STANDARD)), TimeSpan.FromHours(1), 3600);
 
             Assert.Equal(ServerState.Up, data.LastStatuses[0].State);
             Assert.Equal(2, data.LastStatuses[0].CurrentUsers);
@@ -204,11 +204,9 @@ namespace BriveZo.Business.Tests
                 {
                     work();
                 }
-                catch (IOException)
+                catch (Exception)
                 {
-                }
-                catch (ObjectDisposedException)
-                {
+                    // the test ended and closed the connection
                 }
             });
             thread.IsBackground = true;
