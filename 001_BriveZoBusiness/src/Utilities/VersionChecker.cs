@@ -12,7 +12,8 @@ namespace BriveZo.Business.Utilities
         /// <summary>File of the reference data directory holding its version</summary>
         public const string ReferenceDataVersionFileName = "Version.txt";
 
-        private static readonly Uri CheckUri = new UriBuilder("http", "updates.example", 80, "index.php").Uri;
+        // The version service is not rebuilt: the check asks this machine, and fails as the callers expect.
+        private static readonly Uri CheckUri = new UriBuilder("http", "localhost", 80, "index.php").Uri;
 
         /// <summary>Asks the version service for the most recent program version</summary>
         public static ProductVersion CheckRemoteSoftwareVersion(string currentVersion, string serial, bool firstRun)
