@@ -26,6 +26,7 @@ namespace BriveZo.Business.Managers
 
             DateTime now = DateTime.Now;
             List<ServerSession> active = new List<ServerSession>();
+            ServerStatus total = new ServerStatus();
 
             foreach (Server server in servers)
             {
@@ -46,8 +47,14 @@ namespace BriveZo.Business.Managers
                 }
 
                 realTimeData.LastViewers.Add(new AggregatedHistory(now, count, "HH:mm", server.Name));
+
+                // Live, the server's status too, asked after its listeners: an Icecast status check opens the stream itself for a moment.
+                if (mode != RealTimeMode.LogFile)
+                    AddStatus(realTimeData, server, internalCache, now, now - span, total);
             }
 
+            if (mode != RealTimeMode.LogFile)
+                realTimeData.ServerStatus = total;
             realTimeData.ActiveSessions = active;
             realTimeData.LastViewers.Trim(now - span, now);
         }
@@ -76,6 +83,26 @@ namespace BriveZo.Business.Managers
             }
 
             return sessions;
+        }
+
+        /// <summary>Adds the server's status to the last statuses (those older than the span dropped) and to the total: up when one server is</summary>
+        private static void AddStatus(RealTimeData realTimeData, Server server, int cacheTime, DateTime now, DateTime from, ServerStatus total)
+        {
+            ServerStatus status = CachedServerHelper.GetServerStatus(server, cacheTime, CacheKey + "Status");
+            total.Listeners += status.Listeners;
+            total.MaxViewers += status.MaxViewers;
+            if (status.State == ServerState.Up || total.State != ServerState.Up && status.State > total.State)
+                total.State = status.State;
+
+            lock (realTimeData.LastStatuses)
+            {
+                for (int i = realTimeData.LastStatuses.Count - 1; i >= 0; i--)
+                {
+                    if (realTimeData.LastStatuses[i].TimeStamp < from)
+                        realTimeData.LastStatuses.RemoveAt(i);
+                }
+                realTimeData.LastStatuses.Add(StreamMonitor.Create(server, status, now, false));
+            }
         }
 
         private static IEnumerable<ServerSession> FromDatabase(Server server, DateTime from, DateTime to, RealTimeData realTimeData)
