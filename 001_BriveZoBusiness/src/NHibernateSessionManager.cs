@@ -103,13 +103,12 @@ namespace BriveZo.Business {
 			// configure NHibernate
 			Configuration configuration = new Configuration();
 
-			configuration.SetProperty("hibernate.connection.provider", "NHibernate.Connection.DriverConnectionProvider");
-			configuration.SetProperty("hibernate.dialect", dialect);
-			configuration.SetProperty("hibernate.connection.driver_class", connectionDriver);
-			configuration.SetProperty("hibernate.connection.connection_string", connectionString);
+			configuration.SetProperty("connection.provider", "NHibernate.Connection.DriverConnectionProvider");
+			configuration.SetProperty("dialect", dialect);
+			configuration.SetProperty("connection.driver_class", connectionDriver);
+			configuration.SetProperty("connection.connection_string", connectionString);
 			configuration.SetProperty("cache.use_query_cache", "true");
-			configuration.SetProperty("hibernate.cache.use_second_level_cache", "true");
-			configuration.SetProperty("hibernate.cache.provider_class", "NHibernate.Caches.SysCache.SysCacheProvider, NHibernate.Caches.SysCache, Culture=neutral, Version=1.0.0.0");
+			configuration.SetProperty("cache.use_second_level_cache", "false");
 			configuration.SetProperty("adonet.batch_size", "20");
 			configuration.SetProperty("max_fetch_depth", "4");
 
@@ -192,7 +191,7 @@ namespace BriveZo.Business {
 
 		public static bool CanUseBatching()
 		{
-		    string property = Config.GetProperty("hibernate.connection.driver_class");
+		    string property = Config.GetProperty("connection.driver_class");
 		    if ((property == "NHibernate.Driver.SQLite20Driver") || (property == "WeldaTix.NHibernate.Driver.SQLite20RebexDriver"))
 		    {
 		        return false;
@@ -201,7 +200,7 @@ namespace BriveZo.Business {
 		}
 		public static bool CanSetTimeout()
 		{
-		    string property = Config.GetProperty("hibernate.connection.driver_class");
+		    string property = Config.GetProperty("connection.driver_class");
 		    if (property == "NHibernate.Driver.SQLite20Driver")
 		    {
 		        return false;

@@ -1,6 +1,7 @@
 /*
  * Registers HQL concat for MySQL so that it renders as MySQL's own concat function, typed as
- * string.
+ * string. Tables are created in utf8 so that wide rows (Channel's 168 VARCHAR(100) columns) stay under
+ * the 65535-byte row limit where the database defaults to utf8mb4.
  */
 using NHibernate;
 using NHibernate.Dialect;
@@ -15,5 +16,10 @@ namespace BriveZo.Business.Dialects
         {
             RegisterFunction("concat", new SQLFunctionTemplate(NHibernateUtil.String, "concat"));
         }  
+
+        public override string TableTypeString
+        {
+            get { return " DEFAULT CHARSET=utf8"; }
+        }
     }
 }

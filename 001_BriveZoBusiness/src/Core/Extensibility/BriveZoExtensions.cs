@@ -30,17 +30,17 @@ namespace BriveZo.Business.Core.Extensibility {
             switch (projectFileType)
             {
                 case Database.MsSqlLocal:
-                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect, BriveZo.Business";
                 case Database.MsSqlRemote:
-                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect, BriveZo.Business";
                 case Database.MsSql2000:
-                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMsSql2000Dialect, BriveZo.Business";
                 case Database.MsSql2005:
-                    return @"BriveZo.Business.Dialects.BriveZoMsSql2005Dialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMsSql2005Dialect, BriveZo.Business";
                 case Database.MsSql2008:
                     return @"NHibernate.Dialect.MsSql2008Dialect";
                 case Database.MySql5:
-                    return @"BriveZo.Business.Dialects.BriveZoMySqlDialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMySqlDialect, BriveZo.Business";
                 default:
                     return @"NHibernate.Dialect.MsSqlCeDialect";
             }
