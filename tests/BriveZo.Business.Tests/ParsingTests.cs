@@ -33,12 +33,7 @@ namespace BriveZo.Business.Tests
         public void PlaylistParsingStopsWhenItsWorkerIsCancelled()
         {
             File.WriteAllText(file, "2024-02-05 10:00:00;Artist A;Title A\n2024-02-05 10:04:00;Artist B;Title B\n2024-02-05 10:08:00;Artist C;Title C\n");
-            CsvPlaylistParameters parameters = new CsvPlaylistParameters();
-            parameters.Separator = ';';
-            parameters.Timestamp = 0;
-            parameters.Artists = 1;
-            parameters.Title = 2;
-            parameters.DefaultType = MediaType.Song;
+            CsvPlaylistParameters parameters = CollectorTests.TimeArtistTitle();
             MediaProgram channel = new MediaProgram();
             channel.Name = "channel";
 

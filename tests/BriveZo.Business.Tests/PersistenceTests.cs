@@ -37,7 +37,7 @@ namespace BriveZo.Business.Tests
             Result = InitializeDatabaseCommand.Create(Database.MySql, ServerConnectionString + ";Database=" + DatabaseName, true, players, locations).Execute();
         }
 
-        private static void Execute(string sql)
+        internal static void Execute(string sql)
         {
             using (MySqlConnection connection = new MySqlConnection(ServerConnectionString))
             {
