@@ -7,9 +7,11 @@ using BriveZo.Business.Core.Commands;
 using BriveZo.Business.Core.Commands.DatabaseSchemaInitializerCommand;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
+using BriveZo.Business.Domain.Summaries;
 using BriveZo.Business.Engines;
 using BriveZo.Business.Managers;
 using BriveZo.Business.Parsing;
+using BriveZo.Business.Strategies;
 using BriveZo.Core.Win;
 using NHibernate;
 using NHibernate.Criterion;
@@ -106,6 +108,24 @@ namespace BriveZo.Business.Tests
                 Log stored = session.CreateCriteria(typeof(Log)).Add(Restrictions.Eq("Server.Id", server.Id)).UniqueResult<Log>();
                 Assert.Equal(new FileInfo(log).Length, stored.PrimaryMarkerEnd);
             }
+        }
+
+        [Fact]
+        public void GeolocalizingAReportsSessionsGivesThemTheirCountry()
+        {
+            Server server = database.AddServer(ServerTypes.Icecast, folder);
+            using (ISession session = database.Open())
+            {
+                foreach (string ip in new[] { "203.0.113.9", "8.8.8.8" })
+                    session.Save(new ServerSession { Server = server, IpAddressNum = Domain.Utilities.GetNumericIP(ip), Begin = new DateTime(2024, 2, 5, 10, 0, 0) });
+                session.Flush();
+            }
+            ReportFilters filters = new ReportFilters { From = new DateTime(2024, 2, 5), To = new DateTime(2024, 2, 6) };
+            filters.Servers.Add(server);
+
+            new GeolocalizerStrategy(filters, new LookupService(Path.Combine(database.Reference, "Locations/Locations.xml"), LookupService.GEOIP_STANDARD), 10).Start(null, null, null);
+
+            Assert.Equal(new[] { "JP", "UN" }, StoredSessions(server).OrderBy(s => s.IpAddress).Select(s => s.CountryCode).ToArray());
         }
 
         /// <summary>Playlist rows of time, artist and title separated by semicolons, each a song</summary>
