@@ -3,8 +3,10 @@ using System.IO;
 using BriveZo.Business.Core.Commands;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Base;
+using BriveZo.Business.Utilities;
 using BriveZo.Core.Win;
 using MySql.Data.MySqlClient;
+using NHibernate;
 using Xunit;
 
 namespace BriveZo.Business.Tests
@@ -70,19 +72,16 @@ namespace BriveZo.Business.Tests
             Assert.Equal(DatabaseSetting.DatabaseVersion, DatabaseSetting.GetByName(DatabaseSetting.DatabaseVersionKey).Value);
             Assert.Equal("Media Player", Assert.Single(DomainObject<Player>.GetAll()).Name);
             Assert.Equal("France", Assert.Single(DomainObject<Country>.GetAll()).Name);
+            Assert.Equal(new Version(DatabaseSetting.ReferenceDataVersion), VersionChecker.CheckDatabaseReferenceDataVersion());
         }
 
         [Fact]
         public void AProfileWithAProgramAndAServerIsSavedReloadedAndDeleted()
         {
             Assert.Null(fixture.Result.Error);
-            Profile profile = Profile.CreateProfile("Radio");
-            MediaProgram program = new MediaProgram { Name = "Morning" };
-            profile.AddMediaProgram(program);
-            DomainObject<MediaProgram>.Save(program);
-            Server server = new Server { Name = "Main stream" };
-            program.AddServer(server);
-            DomainObject<Server>.Save(server);
+            Server server = SaveServerOfANewProfile("Radio", "Main stream");
+            MediaProgram program = server.MediaProgram;
+            Profile profile = program.Profile;
             DomainObject<Profile>.Flush();
             DomainObject<Profile>.Clear();
 
@@ -95,8 +94,45 @@ namespace BriveZo.Business.Tests
             DomainObject<Profile>.Flush();
             DomainObject<Profile>.Clear();
             Assert.Null(DomainObject<Profile>.GetById(profile.Id));
-            Assert.Empty(DomainObject<MediaProgram>.GetAll());
-            Assert.Empty(DomainObject<Server>.GetAll());
+            Assert.Null(DomainObject<MediaProgram>.GetById(program.Id));
+            Assert.Null(DomainObject<Server>.GetById(server.Id));
+        }
+
+        [Fact]
+        public void QueriesOfProgramEventsMonitorsAndServersRunOnTheMappedProperties()
+        {
+            Assert.Null(fixture.Result.Error);
+            ISession session = NHibernateSessionManager.Instance.GetSession();
+            Server server = SaveServerOfANewProfile("Queries", "Backup stream");
+            MediaProgram program = server.MediaProgram;
+            ProgramEvent concert = new ProgramEvent { Program = program, Begin = new DateTime(2024, 5, 1, 20, 0, 0), ShortDescription = "Concert", Importance = Importance.Major };
+            DomainObject<ProgramEvent>.Save(concert);
+            DomainObject<StreamMonitor>.Save(StreamMonitor.Create(server, "GENERATED", 3, new DateTime(2024, 5, 1, 20, 30, 0)));
+            DomainObject<Profile>.Flush();
+
+            Assert.Same(concert, Assert.Single(ProgramEvent.GetByProgramInTime(program, new DateTime(2024, 5, 1), new DateTime(2024, 5, 2))));
+            Assert.Empty(ProgramEvent.GetByProgramInTime(program, new DateTime(2024, 5, 2), new DateTime(2024, 5, 3)));
+            Assert.Equal(1, StreamMonitor.SetDirty(new DateTime(2024, 5, 1), new DateTime(2024, 5, 2), server));
+            server.IsSilence = true;
+            Assert.Equal(1, Server.UpdateIsSilence(server, session));
+
+            StreamMonitor.DeleteByServer(server, session);
+            DomainObject<ProgramEvent>.Delete(concert);
+            DomainObject<Profile>.Delete(program.Profile);
+            DomainObject<Profile>.Flush();
+            DomainObject<Profile>.Clear();
+        }
+
+        private static Server SaveServerOfANewProfile(string company, string serverName)
+        {
+            Profile profile = Profile.CreateProfile(company);
+            MediaProgram program = new MediaProgram { Name = "Morning" };
+            profile.AddMediaProgram(program);
+            DomainObject<MediaProgram>.Save(program);
+            Server server = new Server { Name = serverName };
+            program.AddServer(server);
+            DomainObject<Server>.Save(server);
+            return server;
         }
     }
 }

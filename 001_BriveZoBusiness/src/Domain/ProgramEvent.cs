@@ -132,7 +132,7 @@ namespace BriveZo.Business.Domain
                 s = NHibernateSessionManager.Instance.GetSession();
 
             operationResult = s.CreateCriteria(typeof(ProgramEvent))
-                    .Add(Restrictions.Eq("_program", program))
+                    .Add(Restrictions.Eq("Program", program))
                     .List<ProgramEvent>();
             return operationResult;
 
@@ -165,9 +165,9 @@ namespace BriveZo.Business.Domain
                 s = NHibernateSessionManager.Instance.GetSession();
 
             operationResult = s.CreateCriteria(typeof(ProgramEvent))
-                    .Add(Restrictions.Eq("_program", program))
-                    .Add(Restrictions.Or(Restrictions.And(Restrictions.Ge("_begin", from), Restrictions.Le("_begin", to)),
-                                         Restrictions.And(Restrictions.Ge("_end", from), Restrictions.Le("_end", to))))
+                    .Add(Restrictions.Eq("Program", program))
+                    .Add(Restrictions.Or(Restrictions.And(Restrictions.Ge("Begin", from), Restrictions.Le("Begin", to)),
+                                         Restrictions.And(Restrictions.Ge("End", from), Restrictions.Le("End", to))))
                     .List<ProgramEvent>();
             return operationResult;
         }
@@ -194,9 +194,9 @@ namespace BriveZo.Business.Domain
                 s = NHibernateSessionManager.Instance.GetSession();
 
             operationResult = s.CreateCriteria(typeof(ProgramEvent))
-                    .Add(Restrictions.In("_program", GetObjects(programs)))
-                    .Add(Restrictions.Or(Restrictions.And(Restrictions.Ge("_begin", from), Restrictions.Le("_begin", to)),
-                                         Restrictions.And(Restrictions.Ge("_end", from), Restrictions.Le("_end", to))))
+                    .Add(Restrictions.In("Program", GetObjects(programs)))
+                    .Add(Restrictions.Or(Restrictions.And(Restrictions.Ge("Begin", from), Restrictions.Le("Begin", to)),
+                                         Restrictions.And(Restrictions.Ge("End", from), Restrictions.Le("End", to))))
                     .List<ProgramEvent>();
             return operationResult;
         }

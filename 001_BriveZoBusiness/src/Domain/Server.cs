@@ -1211,11 +1211,11 @@ namespace BriveZo.Business.Domain
 
         public static int UpdateIsSilence(Server server, ISession session)
         {
-            string queryString = "update Server set IsSilence = :param_IsSilence where Server = :param_Server";
+            string queryString = "update Server set IsSilence = :param_IsSilence where Id = :param_Server";
 
             return session.CreateQuery(queryString)
                 .SetBoolean("param_IsSilence", (server.IsSilence.HasValue && server.IsSilence.Value) ? true : false)
-                .SetEntity("param_Server", server).ExecuteUpdate();
+                .SetInt32("param_Server", server.Id).ExecuteUpdate();
         }
 
         public static void Notify(Server server, string smtpHost, int smtpPort, string smtpUsername, string smtpPassword)

@@ -145,7 +145,7 @@ namespace BriveZo.Business.Domain
         public static int SetDirty(DateTime from, DateTime to, Server stream)
         {
             NHibernate.ISession session = NHibernateSessionManager.Instance.GetSession();
-            string hql = "update StreamMonitor set IsDirty = :dirty where Timestamp >= :from and Timestamp <= :to and Stream = :streamRef and Machine = :machine";
+            string hql = "update StreamMonitor set IsDirty = :dirty where TimeStamp >= :from and TimeStamp <= :to and Stream = :streamRef and Machine = :machine";
             int result = session.CreateQuery(hql)
                 .SetBoolean("dirty", true)
                 .SetDateTime("from", from)

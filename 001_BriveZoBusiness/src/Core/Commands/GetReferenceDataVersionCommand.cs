@@ -25,10 +25,10 @@ namespace BriveZo.Business.Core.Commands {
 
         #region Core Command Overrides
         protected override void ExecuteInternal() {
-            Result = DatabaseSetting.GetByName("DefinitionsVersion");
+            Result = DatabaseSetting.GetByName(DatabaseSetting.ReferenceDataVersionKey);
             if (Result == null) {
                 // Create one...
-                Result = new DatabaseSetting("DefinitionsVersion", string.Empty);
+                Result = new DatabaseSetting(DatabaseSetting.ReferenceDataVersionKey, string.Empty);
             }
         }
 
