@@ -111,6 +111,22 @@ namespace BriveZo.Business.Tests
         }
 
         [Fact]
+        public void AnImportResumedFromItsPositionReadsTheFieldsDirective()
+        {
+            Server server = database.AddServer(ServerTypes.GenericW3C, folder);
+            string log = Path.Combine(folder, "w3c.log");
+            File.WriteAllText(log, "#Fields: date time c-ip x-duration sc-bytes\n2024-02-05 10:30:00 10.1.2.3 60 100\n2024-02-05 10:31:00 10.1.2.4 60 100\n");
+            ParsingManager manager = new ParsingManager(null, null, null);
+
+            // as the usage data import does, a piece of at most one session at a time
+            long position = 0;
+            for (int piece = 0; piece < 3 && position < new FileInfo(log).Length; piece++)
+                position = manager.ParseLogFileAndPersistSessions(log, position, 0, 1, server, 0, true, 10).LastPosition;
+
+            Assert.Equal(new[] { "10.1.2.3", "10.1.2.4" }, StoredSessions(server).Select(s => s.IpAddress).ToArray());
+        }
+
+        [Fact]
         public void GeolocalizingAReportsSessionsGivesThemTheirCountry()
         {
             Server server = database.AddServer(ServerTypes.Icecast, folder);

@@ -102,23 +102,6 @@ namespace BriveZo.Business.Tests
             Assert.Equal(new FileInfo(file).Length, lastPosition);
         }
 
-        [Fact]
-        public void ParsingFromAMarkerReadsTheFieldsDirectiveFirst()
-        {
-            Server server = NewServer(ServerTypes.GenericW3C, null);
-            string log = "#Fields: date time c-ip x-duration sc-bytes\n2024-02-05 10:00:00 10.1.2.3 60 100\n";
-            File.WriteAllText(file, log + "2024-02-05 10:30:00 10.9.9.9 1800 4096000\n");
-            LogFileParser parser = new LogFileParser(0, null, null, server);
-            parser.GetFirstDataLine(file);
-
-            long lastPosition;
-            ServerEventListPair parsed = parser.ParseFile(file, log.Length, 0, 0, out lastPosition);
-
-            ServerSession session = Assert.Single(parsed.Sessions.Cast<ServerSession>());
-            Assert.Equal("10.9.9.9", Domain.Utilities.GetStandardIP(session.IpAddressNum));
-            Assert.Equal(4096000, session.BytesTransfered);
-        }
-
         public void Dispose()
         {
             File.Delete(file);
