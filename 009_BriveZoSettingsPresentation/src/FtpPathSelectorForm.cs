@@ -82,18 +82,26 @@ namespace BriveZo.Settings.Presentation
 
         private void FtpPathSelectorForm_Load(object sender, EventArgs e)
         {
-            ListFolder(string.IsNullOrEmpty(FtpPath) ? "/" : FtpPath);
+            string path = string.IsNullOrEmpty(FtpPath) ? "/" : FtpPath;
+            if (!ListFolder(path) && path != "/")
+            {
+                ListFolder("/");
+            }
         }
 
-        private void ListFolder(string path)
+        /// <summary>
+        /// Shows the folders of the path, and its files unless a folder is to be picked; false if it can't be listed.
+        /// </summary>
+        private bool ListFolder(string path)
         {
             try
             {
                 if (_ftp == null)
                 {
-                    _ftp = new Ftp();
-                    _ftp.Connect(FtpHost, FtpPort);
-                    _ftp.Login(FtpLogin, FtpPassword);
+                    var ftp = new Ftp();
+                    ftp.Connect(FtpHost, FtpPort);
+                    ftp.Login(FtpLogin, FtpPassword);
+                    _ftp = ftp;
                 }
 
                 FtpList items = _ftp.GetList(path);
@@ -124,10 +132,12 @@ namespace BriveZo.Settings.Presentation
 
                 _shownPath = path;
                 lblPath.Text = path;
+                return true;
             }
             catch (Exception ex)
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Unable to list {0}: {1}", path, ex.Message), "FTP");
+                return false;
             }
         }
 

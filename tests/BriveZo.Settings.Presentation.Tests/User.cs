@@ -28,10 +28,20 @@ namespace BriveZo.Settings.Presentation.Tests
 			{
 				timer.Tick += delegate
 				{
+					if (failure != null)
+					{
+						// closes what is open, the last opened first, one a tick so each modal loop can end
+						Form last = Application.OpenForms.Cast<Form>().LastOrDefault();
+						if (last != null)
+						{
+							last.AutoValidate = AutoValidate.Disable;
+							last.DialogResult = DialogResult.Cancel;
+							last.Close();
+						}
+						return;
+					}
 					try
 					{
-						if (failure != null)
-							throw new InvalidOperationException("the form failed");
 						if (++ticks > TimeoutTicks)
 							throw new TimeoutException("step " + next + " of " + form.Name + " never got done");
 						if (next < steps.Length && steps[next]())
@@ -39,10 +49,7 @@ namespace BriveZo.Settings.Presentation.Tests
 					}
 					catch (Exception ex)
 					{
-						timer.Stop();
-						failure = failure ?? ExceptionDispatchInfo.Capture(ex);
-						foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList())
-							open.Close();
+						failure = ExceptionDispatchInfo.Capture(ex);
 					}
 				};
 				form.Shown += delegate { timer.Start(); };

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BriveZo.Business.Domain;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
+using Xunit;
+
+namespace BriveZo.Settings.Presentation.Tests
+{
+	public class AddEditStreamFormFtpTests : IDisposable
+	{
+		// the FTP server .ci/ftp-setup starts: 127.0.0.1:2121, user brivezo, rooted at /var/lib/brivezo-ftp
+		private readonly string logName = "access-" + Guid.NewGuid().ToString("N") + ".log";
+
+		public AddEditStreamFormFtpTests()
+		{
+			File.WriteAllText(Path.Combine("/var/lib/brivezo-ftp/upload", logName), "127.0.0.1 - - [18/Dec/2026:10:00:00 +0000] \"GET /live\" 200 0\n");
+		}
+
+		private static Server NewStream()
+		{
+			var profile = new Profile { Company = "North" };
+			var program = new MediaProgram { Name = "Morning", Profile = profile };
+			profile.MediaPrograms.Add(program);
+			return new Server { MediaProgram = program };
+		}
+
+		[Fact]
+		public void FtpSettingsAreTestedAndTheLogPickedOnTheServer()
+		{
+			var form = new AddEditStreamForm(NewStream(), true);
+			var messages = new List<string>();
+
+			User.Drive(form,
+				() =>
+				{
+					var tabs = User.Find<XtraTabControl>(form, "tabControl");
+					tabs.SelectedTabPage = User.Find<XtraTabPage>(form, "tabFtp");
+					User.Find<TextEdit>(form, "txtFtpHost").Text = "127.0.0.1";
+					User.Find<SpinEdit>(form, "spinFtpPort").Value = 2121;
+					User.Find<TextEdit>(form, "txtLogin").Text = "brivezo";
+					User.Find<TextEdit>(form, "txtPassword").Text = "brivezo";
+					User.Find<TextEdit>(form, "txtFtpFilename").Text = "/upload/" + logName;
+					User.Click(User.Find<SimpleButton>(form, "btnListPendingLogs"));
+					return true;
+				},
+				User.Answer("OK", messages),
+				() =>
+				{
+					User.Click(User.Find<SimpleButton>(form, "btnGetFilename"));
+					return true;
+				},
+				// the picker starts in the collector's pending folder, which this server lacks: the user goes up to the root
+				() =>
+				{
+					FtpPathSelectorForm picker = User.Open<FtpPathSelectorForm>();
+					if (picker == null || User.Find<LabelControl>(picker, "lblPath").Text == "/")
+						return picker != null;
+					PickerShows("..", up => User.Click(User.Find<SimpleButton>(up, "btnOk")));
+					return false;
+				},
+				() => PickerShows("upload/", picker => User.Click(User.Find<SimpleButton>(picker, "btnOk"))),
+				() => PickerShows(logName, picker => User.Click(User.Find<SimpleButton>(picker, "btnOk"))),
+				() =>
+				{
+					if (User.Open<FtpPathSelectorForm>() != null)
+						return false;
+					User.Click(User.Find<SimpleButton>(form, "btnCancel"));
+					return true;
+				});
+
+			Assert.StartsWith("FTP settings are correct", messages[0]);
+			Assert.Equal("/upload/" + logName, User.Find<TextEdit>(form, "txtFtpFilename").Text);
+		}
+
+		/// <summary>Selects the entry in the open picker once listed, then acts.</summary>
+		private static bool PickerShows(string entry, Action<FtpPathSelectorForm> act)
+		{
+			FtpPathSelectorForm picker = User.Open<FtpPathSelectorForm>();
+			if (picker == null)
+				return false;
+			var list = User.Find<ListBoxControl>(picker, "lstItems");
+			if (!list.Items.Contains(entry))
+				return false;
+			list.SelectedItem = entry;
+			act(picker);
+			return true;
+		}
+
+		public void Dispose()
+		{
+			File.Delete(Path.Combine("/var/lib/brivezo-ftp/upload", logName));
+		}
+	}
+}
