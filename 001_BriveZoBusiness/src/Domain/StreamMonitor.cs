@@ -29,7 +29,7 @@ namespace BriveZo.Business.Domain
 
         #region Properties
 
-        [ManyToOne(Access = "property", Column = "StreamId", NotNull = false, ClassType = typeof(Server), Fetch = FetchMode.Join, Index = "IDX_STREAMMON_SERVERID")]
+        [ManyToOne(Access = "property", Column = "StreamId", NotNull = false, ClassType = typeof(Server), Fetch = NHibernate.Mapping.Attributes.FetchMode.Join, Index = "IDX_STREAMMON_SERVERID")]
         public virtual Server Stream
         {
             get;
@@ -247,7 +247,7 @@ namespace BriveZo.Business.Domain
         }
         public static FactYear[] GeneratePeaks(DateTime from, DateTime to, Server stream)
         {
-            FactYear[] results = new FactYear[20];
+            FactYear[] results = new FactYear[DateTime.Now.Year - 1998];
             int i;
             for (i = 0; i < results.Length; i++)
             {
