@@ -31,6 +31,37 @@ namespace BriveZo.Business.Domain {
 
         [Description("Cume")]
         Cume = 8,
+
+        [Description("Rate")]
+        Rate = 9,
+
+        [Description("Scheduled")]
+        Programados = 10,
+
+        [Description("Input")]
+        Input = 11,
+
+        [Description("Output")]
+        Output = 12,
+
+        [Description("Daily")]
+        Daily = 13,
+
+        [Description("Share")]
+        Share = 14,
+
+        [Description("Stream")]
+        Stream = 15,
+
+        [Description("Total")]
+        Total = 16,
+
+        [Description("Permanent")]
+        Permanent = 17,
+
+        // Other names callers use for the same values
+        Bandwidth = BytesTransfered,
+        CumeByChannel = Cume,
     }
 
     /// <summary>The grouping in use with History Data</summary>

@@ -408,7 +408,7 @@ namespace BriveZo.Business.Managers
 
         #region Users in General Peaks Series
 
-        public static HistoricalDataList GetPeaksSerie(ReportFilters filters, TimeSpan? period)
+        public static HistoricalDataList GetPeaksSerie(ReportFilters filters, TimeSpan? period = null)
         {
             HistoricalDataList dataToFill = new HistoricalDataList();
 
