@@ -2903,6 +2903,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Loading average quarter hours.
+        /// </summary>
+        public static string LoadingDuration {
+            get {
+                return ResourceManager.GetString("LoadingDuration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Loading parameters.
         /// </summary>
         public static string LoadingParameters {
