@@ -10,7 +10,7 @@ internal sealed class BasicReportSubreport : BindingSourceBase, IBoundView
 
     public void RefreshBasicReport(XtraReport emailReport, ReportFilters settings)
     {
-        XtraReport report = this.LoadReport(EncodedStringTable.LookupString(-1810978738));
+        XtraReport report = LoadReport(EncodedStringTable.LookupString(-1810978738));
         report.CreateDocument(false);
         base.PopulateParentReport(emailReport, report);
     }

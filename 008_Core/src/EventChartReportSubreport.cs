@@ -19,7 +19,7 @@ internal sealed class EventChartReportSubreport : BindingSourceBase, IBoundView
 
     public void RefreshEventReport(XtraReport emailReport, ReportFilters settings)
     {
-        XtraReport report = this.LoadReport("ProgramPopularityReport");
+        XtraReport report = LoadReport("ProgramPopularityReport");
         IList<ProgramEvent> list = ProgramEvent.GetByProgramsInTime(settings.Programs, settings.From, settings.To);
         HistoryPrecision precisionFromDates = ReportingHelper.GetPrecisionFromDates(settings.From, settings.To, HistoryEnums.Share);
         ReportChartHelper.AddEventConstantLines(ProgramEvent.FilterByPrecision(list, precisionFromDates, settings.ChannelEventsImportances), (XRChart)report.FindControl("Chart1", true), null, true);

@@ -480,7 +480,7 @@ internal sealed class SecondaryAxisReport : BindingSourceBase, IBoundView
 		foreach (HistoricalData country in listeners.CitiesData)
 		{
 			totalCountries = totalCountries + country.Value;
-			if (country.PrimaryKey != Resources.NotAvailable)
+			if (country.PrimaryKey != BriveZo.Resources.Messages.Resources.NotAvailable)
 				otherCountries = Math.Max(otherCountries, country.Value);
 		}
 

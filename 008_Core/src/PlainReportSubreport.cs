@@ -11,7 +11,7 @@ internal sealed class PlainReportSubreport : BindingSourceBase, IBoundView
 
     public void RefreshPlainReport(XtraReport emailReport, ReportFilters settings)
     {
-        XtraReport report = this.LoadReport("ProgramListReport");
+        XtraReport report = LoadReport("ProgramListReport");
         report.CreateDocument(false);
         base.PopulateParentReport(emailReport, report);
     }

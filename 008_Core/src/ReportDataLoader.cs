@@ -19,7 +19,6 @@ using System.IO;
 using System.Drawing;
 using BriveZo.Core.Win;
 using BriveZo.Reporter.Core.Properties;
-using BriveZo.Business.Managers.Caster;
 using SharpMap.Rendering.Thematics;
 using BriveZo.Business.Domain.Base;
 using Component = BriveZo.Reporter.Core.Resources.Reports.Component;
@@ -73,6 +72,11 @@ internal sealed class ReportDataLoader : ReportProcessingStrategy
     {
 
         this._hasPlayers = value;
+    }
+
+    public override string Introduction
+    {
+        get { return BriveZo.Resources.Properties.Resources.LabelPleaseClickOnStartButtonToBegin; }
     }
 
     public override void Start( object[] arguments, BackgroundWorker worker, DoWorkEventArgs e )

@@ -20,6 +20,10 @@ sealed class ReportProcessingStrategy2 : IProcessingStrategy
         this.ReportFilters = reportFilters;
         this.ReportComponents = reportsComponents;
     }
+    public string Introduction
+    {
+        get { return BriveZo.Resources.Properties.Resources.LabelPleaseClickOnStartButtonToBegin; }
+    }
     public void Start(object[] argument, BackgroundWorker worker, DoWorkEventArgs e)
     {
         int increment = 100 / this.ReportComponents.Count, progress = 0;

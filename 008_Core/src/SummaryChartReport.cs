@@ -12,7 +12,7 @@ internal sealed class SummaryChartReport : BindingSourceBase, IBoundView
 
     public void RefreshSummaryReport(XtraReport emailReport, ReportFilters settings)
     {
-        XtraReport report = this.LoadReport("ProgramSummaryPivotReport");
+        XtraReport report = LoadReport("ProgramSummaryPivotReport");
         ReportChartHelper.ConfigureDateTimeAxis(settings, (XRChart) report.FindControl(EncodedStringTable.LookupString(-1810977626), true), HistoryEnums.Rate);
         ReportChartHelper.ApplyLabelFormat(settings, (XRLabel) report.FindControl("Label1", true), HistoryEnums.Rate);
         report.FindControl("ParamsLabel", true).Text = ReportChartHelper.GetComparedPeriodText(settings);
