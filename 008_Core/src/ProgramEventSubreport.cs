@@ -26,7 +26,7 @@ internal sealed class ProgramEventSubreport : BindingSourceBase, IBoundView
         ReportChartHelper.AddEventConstantLines( ProgramEvent.FilterByPrecision( events, precisionType, filters.ChannelEventsImportances ), xtraReport.FindControl( EncodedStringTable.LookupString( -1810977792 ), true ) as XRChart, null, true );
         if ( ( int ) precisionType > 4 )
         {
-            if ( filters.TimeSpan.Hours < 2 && filters.Programs.Count > 0 )
+            if ( filters.TimeSpan.TotalHours < 2 && filters.Programs.Count > 0 )
             {
                 ReportChartHelper.AddMediaConstantLines( filters, filters.Programs, xtraReport.FindControl( EncodedStringTable.LookupString( -1810977792 ), true ) as XRChart );
             }

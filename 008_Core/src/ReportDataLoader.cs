@@ -546,33 +546,7 @@ internal sealed class ReportDataLoader : ReportProcessingStrategy
                 data.TopReferrersByUrl[ i - 1 ].SecondaryKey = i.ToString();
             }
 
-            data.TopReferrersByDomain = new HistoricalDataList();
-
-            foreach( HistoricalData hd in data.TopReferrersByUrl )
-            {
-                string url = hd.PrimaryKey;
-
-                if( !url.Contains( @"http://" ) )
-                {
-                    url = @"http://" + url;
-                }
-
-                url = new Uri( url ).Host;
-
-                HistoricalData hodDomain = new HistoricalData();
-                hodDomain.PrimaryKey = url;
-                hodDomain.Value = hd.Value;
-
-                data.TopReferrersByDomain.AddSum( hodDomain );
-
-            }
-
-            data.TopReferrersByDomain.Sort( new HistoricalDataTotalDescendingComparer() );
-
-            for( int i = 1; i <= data.TopReferrersByDomain.Count; i++ )
-            {
-                data.TopReferrersByDomain[ i - 1 ].SecondaryKey = i.ToString();
-            }
+            data.TopReferrersByDomain = GetReferrersByDomain( data.TopReferrersByUrl );
         }
 
 
@@ -930,15 +904,7 @@ internal sealed class ReportDataLoader : ReportProcessingStrategy
             ReportProgress( worker, step * currentStep++, BriveZo.Reporter.Core.Resources.Repport.LoadingLMedias );
 
             data.ListMediasBySessions = ReportingService.GetTopMediasBySessions( Filters() );
-            data.ListMediasBySessionsSummary = data.ListMediasBySessions;
-            
-            data.ListMediasBySessionsSummary.Sort(new HistoricalDataTimeStampComparer());
-
-            for (int i = 1; i <= data.ListMediasBySessionsSummary.Count; i++)
-            {
-                HistoricalData hd = data.ListMediasBySessionsSummary[i - 1];
-                hd.PrimaryKey = i.ToString();
-            }        
+            data.ListMediasBySessionsSummary = GetMediasBySessionsSummary( data.ListMediasBySessions );
         }
 
         if( worker != null && worker.CancellationPending ) 
@@ -1030,7 +996,71 @@ internal sealed class ReportDataLoader : ReportProcessingStrategy
        
         #endregion
     }
-    private static void FillImagePlayers(string directoryPath, HistoricalDataList list, List<Player> players)
+    /// <summary>
+    /// The referrers summed by the host of their address (with or without its scheme), the most visited first
+    /// and numbered in that order.
+    /// </summary>
+    internal static HistoricalDataList GetReferrersByDomain( HistoricalDataList referrersByUrl )
+    {
+        HistoricalDataList referrersByDomain = new HistoricalDataList();
+
+        foreach( HistoricalData hd in referrersByUrl )
+        {
+            string url = hd.PrimaryKey;
+
+            if( !url.Contains( @"://" ) )
+            {
+                url = @"http://" + url;
+            }
+
+            url = new Uri( url ).Host;
+
+            HistoricalData hodDomain = new HistoricalData();
+            hodDomain.PrimaryKey = url;
+            hodDomain.Value = hd.Value;
+
+            referrersByDomain.AddSum( hodDomain );
+
+        }
+
+        referrersByDomain.Sort( new HistoricalDataTotalDescendingComparer() );
+
+        for( int i = 1; i <= referrersByDomain.Count; i++ )
+        {
+            referrersByDomain[ i - 1 ].SecondaryKey = i.ToString();
+        }
+        return referrersByDomain;
+    }
+
+    /// <summary>
+    /// A copy of the medias in the order they were played, keyed by their position; the medias keep their keys.
+    /// </summary>
+    internal static HistoricalDataList GetMediasBySessionsSummary( HistoricalDataList medias )
+    {
+        HistoricalDataList summary = new HistoricalDataList();
+        foreach( HistoricalData media in medias )
+        {
+            summary.AddWithoutCheck( new HistoricalData
+            {
+                TimeStamp = media.TimeStamp, Description = media.Description, BinaryData = media.BinaryData,
+                PrimaryKey = media.PrimaryKey, SecondaryKey = media.SecondaryKey, Details = media.Details,
+                Value = media.Value, Value2 = media.Value2, Value3 = media.Value3, Value4 = media.Value4,
+                ValueCompared = media.ValueCompared, Value2Compared = media.Value2Compared,
+                Value3Compared = media.Value3Compared, Value4Compared = media.Value4Compared
+            } );
+        }
+
+        summary.Sort(new HistoricalDataTimeStampComparer());
+
+        for (int i = 1; i <= summary.Count; i++)
+        {
+            HistoricalData hd = summary[i - 1];
+            hd.PrimaryKey = i.ToString();
+        }
+        return summary;
+    }
+
+    internal static void FillImagePlayers(string directoryPath, HistoricalDataList list, List<Player> players)
     {
         if (list == null) 
         {
@@ -1043,7 +1073,7 @@ internal sealed class ReportDataLoader : ReportProcessingStrategy
 
             Player player = players.Find(x => x.Code.ToUpper() == data.SecondaryKey);
 
-            string pathdata = string.Format(@"{0}\icon_players_{1}.jpg", directoryPath, player != null ? player.Code.ToLower() : string.Empty);
+            string pathdata = Path.Combine(directoryPath, string.Format(@"icon_players_{0}.jpg", player != null ? player.Code.ToLower() : string.Empty));
             if (player != null && System.IO.File.Exists(pathdata))
             {
                 data.BinaryData = (Bitmap)Image.FromFile(pathdata);
