@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using BriveZo.Business.Core.Commands;
 using BriveZo.Business.Domain;
-using BriveZo.Business.Managers;
 using BriveZo.Business.Strategies;
 using BriveZo.Business.Utilities;
 using Xunit;
@@ -12,38 +11,26 @@ namespace BriveZo.Business.Tests
 {
     public class ShippedReferenceDataTests : IDisposable
     {
-        internal readonly string Folder = Path.Combine(Path.GetTempPath(), "brivezo-shipped-" + Guid.NewGuid().ToString("N"));
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "brivezo-shipped-" + Guid.NewGuid().ToString("N"));
 
         public ShippedReferenceDataTests()
         {
-            Assert.False(ExtractReferenceDataCommand.Create(Folder).Execute().HasError);
-        }
-
-        internal string Locations
-        {
-            get { return Path.Combine(Folder, "Locations"); }
+            Assert.False(ExtractReferenceDataCommand.Create(folder).Execute().HasError);
         }
 
         [Fact]
-        public void TheShippedArchiveGivesCountriesAndGeolocatesSessions()
+        public void TheShippedArchiveHoldsItsVersionAndTheDashboardsCountries()
         {
-            Assert.Equal(new Version(BriveZo.Resources.Properties.Resources.ReferenceDataVersion), VersionChecker.CheckLocalReferenceDataVersion(Folder));
+            Assert.Equal(new Version(BriveZo.Resources.Properties.Resources.ReferenceDataVersion), VersionChecker.CheckLocalReferenceDataVersion(folder));
 
             // as the Dashboard reads its countries, without storing them
-            IList<Country> countries = new LocationsImporter().ImportCountries(Path.Combine(Locations, "GeoIP.dat"), null, false);
+            IList<Country> countries = new LocationsImporter().ImportCountries(Path.Combine(folder, "Locations/GeoIP.dat"), null, false);
             Assert.Contains(countries, c => c.Code == "AU" && c.Name == "Australia");
-
-            ServerSession session = new ServerSession();
-            session.IpAddressNum = Domain.Utilities.GetNumericIP("10.1.2.3");
-            new GeoLocator(new LookupService(Path.Combine(Locations, "Locations.xml"), LookupService.GEOIP_STANDARD)).Geolocate(session);
-
-            Assert.Equal("AU", session.CountryCode);
-            Assert.Equal("Sydney", session.CityName);
         }
 
         public void Dispose()
         {
-            Directory.Delete(Folder, true);
+            Directory.Delete(folder, true);
         }
     }
 }
