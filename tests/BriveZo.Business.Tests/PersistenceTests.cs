@@ -22,21 +22,29 @@ namespace BriveZo.Business.Tests
         private readonly string referenceDirectory = Path.Combine(Path.GetTempPath(), "brivezo-persistence-" + Guid.NewGuid().ToString("N"));
 
         public ICommandResult Result { get; private set; }
+        private readonly string players;
+        private readonly string locations;
 
         public PersistenceFixture()
         {
             Execute("DROP DATABASE IF EXISTS " + DatabaseName + "; CREATE DATABASE " + DatabaseName);
 
             // the importers append their file names to the directories they are given
-            string players = Path.Combine(referenceDirectory, "Players") + Path.DirectorySeparatorChar;
-            string locations = Path.Combine(referenceDirectory, "Locations") + Path.DirectorySeparatorChar;
+            players = Path.Combine(referenceDirectory, "Players") + Path.DirectorySeparatorChar;
+            locations = Path.Combine(referenceDirectory, "Locations") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(players);
             Directory.CreateDirectory(locations);
             File.WriteAllText(players + "joueurs.txt", "CODE\tNOM\tTYPE\tDATE_MODIFICATION\tPLATEFORME\nWMP\tMedia Player\tPlayer\t20110725\t\n");
             File.WriteAllText(players + "def_codes_joueurs.txt", "CODE\tTITRE\tDATE_MODIFICATION\tCODE_VERSION\n");
             File.WriteAllText(locations + "countries.txt", "country;iso2;iso3;isoCountry;name;lat;lon;lat1;lon1;lat2;lon2\nFR;FR;FRA;FR;France;46;2;51;-5;42;8\n");
 
-            Result = InitializeDatabaseCommand.Create(Database.MySql, ServerConnectionString + ";Database=" + DatabaseName, true, players, locations).Execute();
+            Result = Initialize();
+        }
+
+        /// <summary>What each start of the programs runs</summary>
+        public ICommandResult Initialize()
+        {
+            return InitializeDatabaseCommand.Create(Database.MySql, ServerConnectionString + ";Database=" + DatabaseName, true, players, locations).Execute();
         }
 
         private static void Execute(string sql)
@@ -96,6 +104,21 @@ namespace BriveZo.Business.Tests
             Assert.Null(DomainObject<Profile>.GetById(profile.Id));
             Assert.Null(DomainObject<MediaProgram>.GetById(program.Id));
             Assert.Null(DomainObject<Server>.GetById(server.Id));
+        }
+
+        [Fact]
+        public void InitializingAgainKeepsTheStoredProfiles()
+        {
+            Assert.Null(fixture.Result.Error);
+            Profile profile = Profile.CreateProfile("Kept");
+            DomainObject<Profile>.Flush();
+
+            Assert.Null(fixture.Initialize().Error);
+            DomainObject<Profile>.Clear();
+            Profile reloaded = DomainObject<Profile>.GetById(profile.Id);
+            Assert.Equal("Kept", reloaded.Company);
+            DomainObject<Profile>.Delete(reloaded);
+            DomainObject<Profile>.Flush();
         }
 
         [Fact]
