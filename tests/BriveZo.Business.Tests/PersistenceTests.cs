@@ -47,7 +47,7 @@ namespace BriveZo.Business.Tests
             return InitializeDatabaseCommand.Create(Database.MySql, ServerConnectionString + ";Database=" + DatabaseName, true, players, locations).Execute();
         }
 
-        private static void Execute(string sql)
+        internal static void Execute(string sql)
         {
             using (MySqlConnection connection = new MySqlConnection(ServerConnectionString))
             {
