@@ -29,14 +29,13 @@ namespace BriveZo.Business.Tests
         {
             Execute("DROP DATABASE IF EXISTS " + DatabaseName + "; CREATE DATABASE " + DatabaseName);
 
-            // the importers append their file names to the directories they are given
-            players = Path.Combine(referenceDirectory, "Players") + Path.DirectorySeparatorChar;
-            locations = Path.Combine(referenceDirectory, "Locations") + Path.DirectorySeparatorChar;
+            players = Path.Combine(referenceDirectory, "Players");
+            locations = Path.Combine(referenceDirectory, "Locations");
             Directory.CreateDirectory(players);
             Directory.CreateDirectory(locations);
-            File.WriteAllText(players + "joueurs.txt", "CODE\tNOM\tTYPE\tDATE_MODIFICATION\tPLATEFORME\nWMP\tMedia Player\tPlayer\t20110725\t\n");
-            File.WriteAllText(players + "def_codes_joueurs.txt", "CODE\tTITRE\tDATE_MODIFICATION\tCODE_VERSION\n");
-            File.WriteAllText(locations + "countries.txt", "country;iso2;iso3;isoCountry;name;lat;lon;lat1;lon1;lat2;lon2\nFR;FR;FRA;FR;France;46;2;51;-5;42;8\n");
+            File.WriteAllText(Path.Combine(players, "joueurs.txt"), "CODE\tNOM\tTYPE\tDATE_MODIFICATION\tPLATEFORME\nWMP\tMedia Player\tPlayer\t20110725\t\n");
+            File.WriteAllText(Path.Combine(players, "def_codes_joueurs.txt"), "CODE\tTITRE\tDATE_MODIFICATION\tCODE_VERSION\n");
+            File.WriteAllText(Path.Combine(locations, "countries.txt"), "country;iso2;iso3;isoCountry;name;lat;lon;lat1;lon1;lat2;lon2\nFR;FR;FRA;FR;France;46;2;51;-5;42;8\n");
 
             Result = Initialize();
         }
