@@ -9,4 +9,26 @@ internal static class ApplicationState
     private static string[] _Args;
 
     #endregion
+
+    #region Properties
+
+    public static SessionController Controller
+    {
+        get { return _Controller; }
+        set { _Controller = value; }
+    }
+
+    public static LicenseInfo LicenseInfo
+    {
+        get { return _LicenseInfo; }
+        set { _LicenseInfo = value; }
+    }
+
+    public static string[] Args
+    {
+        get { return _Args; }
+        set { _Args = value; }
+    }
+
+    #endregion
 }

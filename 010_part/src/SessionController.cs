@@ -25,6 +25,15 @@ internal sealed class SessionController : Controller
 
     #endregion
 
+    #region Public Methods
+
+    public void EnqueueCommand(ICommand command)
+    {
+        EnqueueOrProcess(command);
+    }
+
+    #endregion
+
     #region Overridable Methods
 
     protected override void OnExceptionEncountered(ICommand command, Exception exception)
