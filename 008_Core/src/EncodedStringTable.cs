@@ -34,6 +34,7 @@ internal static class EncodedStringTable
                 var sourceAssembly = Assembly.GetCallingAssembly();
                 state = 1610370;
                 var stream = executingAssembly.GetManifestResourceStream("\u200A\u200B\u2005\u2009\u2009\u2001\u2008\u2002\u200A\u2006\u2003\u2002\u2004");
+                if (stream == null) return string.Empty;
                 int frameIndex = 1;
                 var stackTrace = new StackTrace(frameIndex, false);
                 state ^= 6470 | frameIndex;

@@ -31,6 +31,7 @@ internal sealed partial class BackgroundJobRunner
         catch (Exception ex)
         {
             ShowAlert("Oops", "An problem interrupted the Report Build process: " + ex.Message);
+            e.Cancel = true;
         }
         _ElapsedTime = (DateTime.Now - started).ToString();
     }

@@ -45,6 +45,10 @@ internal static class Program
 
             using (ApplicationState.Controller = new SessionController())
             {
+                if (Directory.GetFileSystemEntries(ApplicationInfo.ReferenceDataDirectory).Length == 0)
+                {
+                    ApplicationState.Controller.EnqueueCommand(ExtractReferenceDataCommand.Create(ApplicationInfo.ReferenceDataDirectory));
+                }
                 ICommand initialize = InitializeDatabaseCommand.Create(ApplicationInfo.Configuration.Database, ApplicationInfo.GetConnectionString(), true, ApplicationInfo.ReferencePlayersDataDirectory, ApplicationInfo.ReferenceLocationsDataDirectory);
                 ApplicationState.Controller.EnqueueCommand(initialize);
                 if (initialize.HasError)
