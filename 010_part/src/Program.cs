@@ -74,8 +74,8 @@ internal static class Program
                 channelEventsImportances.Add(Importance.Minor, new HistoryPrecision[] { HistoryPrecision.Minutes, HistoryPrecision.Weekly });
                 channelEventsImportances.Add(Importance.Trivial, new HistoryPrecision[] { HistoryPrecision.Minutes, HistoryPrecision.Days });
 
-                // The Reporter's default settings stand for its filters (no countries, content or players chosen).
-                XtraReport report = ReportFactory.CreateReportComponents(components, Server.GetByProfile(profile), from, to, null, null, channelEventsImportances,
+                // The licence's servers of the profile; the Reporter's default settings stand for its filters (no countries, content or players chosen).
+                XtraReport report = ReportFactory.CreateReportComponents(components, Server.GetByProfile(profile, ApplicationState.LicenseInfo.MaxServers), from, to, null, null, channelEventsImportances,
                     new LookupService(ApplicationInfo.ReferenceLocationsDataFile, LookupService.GEOIP_STANDARD), 1440, 0, 0, null, null, null,
                     ReportingHelper.GetPrecisionFromDates(from, to, HistoryEnums.Sessions), null, "Zoom", 1000, 600, new BackgroundJobRunner(), 1, 1, 1);
                 if (report == null) return 5;
