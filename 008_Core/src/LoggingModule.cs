@@ -1,4 +1,5 @@
 using Ninject.Core;
+using Ninject.Core.Behavior;
 using BriveZo.Core.Win.Logging;
 using BriveZo.Core.Win.Presentation.Forms.ProcessingDialog.View;
 using log4net;
