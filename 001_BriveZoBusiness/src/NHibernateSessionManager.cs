@@ -192,7 +192,7 @@ namespace BriveZo.Business {
 		public static bool CanUseBatching()
 		{
 		    string property = Config.GetProperty("connection.driver_class");
-		    if ((property == "NHibernate.Driver.SQLite20Driver") || (property == "WeldaTix.NHibernate.Driver.SQLite20RebexDriver"))
+		    if ((property == "NHibernate.Driver.SQLite20Driver") || (property == "WeldaTix.NHibernate.Driver.SQLite20RebexDriver") || (property == "NHibernate.Driver.MySqlDataDriver"))
 		    {
 		        return false;
 		    }
