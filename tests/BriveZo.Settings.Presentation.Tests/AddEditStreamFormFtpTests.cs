@@ -32,6 +32,7 @@ namespace BriveZo.Settings.Presentation.Tests
 		{
 			var form = new AddEditStreamForm(NewStream(), true);
 			var messages = new List<string>();
+			string picked = null;
 
 			User.Drive(form,
 				() =>
@@ -67,12 +68,13 @@ namespace BriveZo.Settings.Presentation.Tests
 				{
 					if (User.Open<FtpPathSelectorForm>() != null)
 						return false;
+					picked = User.Find<TextEdit>(form, "txtFtpFilename").Text;
 					User.Click(User.Find<SimpleButton>(form, "btnCancel"));
 					return true;
 				});
 
 			Assert.StartsWith("FTP settings are correct", messages[0]);
-			Assert.Equal("/upload/" + logName, User.Find<TextEdit>(form, "txtFtpFilename").Text);
+			Assert.Equal("/upload/" + logName, picked);
 		}
 
 		/// <summary>Selects the entry in the open picker once listed, then acts.</summary>

@@ -1,20 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
 using BriveZo.Business.Domain;
-using DevExpress.XtraWizard;
 using Xunit;
 
 namespace BriveZo.Settings.Presentation.Tests
 {
 	public class ConfigurationWizardFormTests
 	{
-		private static bool Next(Form form)
-		{
-			var wizard = User.Find<WizardControl>(form, "wcSetup");
-			User.Click(wizard.Controls.OfType<Button>().Single(b => b.Text == "Next >" || b.Text == "Finish"));
-			return true;
-		}
-
 		[Fact]
 		public void TwoStreamUrlsBecomeTwoServersWithTheirHostPortAndMount()
 		{
@@ -26,7 +18,7 @@ namespace BriveZo.Settings.Presentation.Tests
 				() =>
 				{
 					User.Find<TextBox>(form, "txtProgramName").Text = "Morning";
-					return Next(form);
+					return User.Next(form, "wcSetup");
 				},
 				() =>
 				{
@@ -34,11 +26,11 @@ namespace BriveZo.Settings.Presentation.Tests
 					User.Find<TextBox>(form, "txtServer1").Text = "http://streams.example:8000/live";
 					User.Find<TextBox>(form, "txtServer2Name").Text = "Mobile";
 					User.Find<TextBox>(form, "txtServer2").Text = "http://mobile.example:8010/low?x=1";
-					return Next(form);
+					return User.Next(form, "wcSetup");
 				},
-				() => User.Find<TextBox>(form, "txtServer1Host").Visible && Next(form),
-				() => User.Find<TextBox>(form, "txtServer1UrlView").Visible && Next(form),
-				() => User.Find<Control>(form, "meSummary").Visible && Next(form));
+				() => User.Find<TextBox>(form, "txtServer1Host").Visible && User.Next(form, "wcSetup"),
+				() => User.Find<TextBox>(form, "txtServer1UrlView").Visible && User.Next(form, "wcSetup"),
+				() => User.Find<Control>(form, "meSummary").Visible && User.Next(form, "wcSetup"));
 
 			MediaProgram program = profile.MediaPrograms.Single();
 			Assert.Equal("Morning", program.Name);

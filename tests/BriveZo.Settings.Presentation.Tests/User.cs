@@ -17,17 +17,24 @@ namespace BriveZo.Settings.Presentation.Tests
 	{
 		private const int TimeoutTicks = 750;
 
+		// what a click threw
+		private static Exception clicked;
+
 		public static DialogResult Drive(Form form, params Func<bool>[] steps)
 		{
 			ExceptionDispatchInfo failure = null;
 			int next = 0;
 			int ticks = 0;
+			var seen = new HashSet<Form> { form };
 			ThreadExceptionEventHandler crashed = (sender, e) => failure = failure ?? ExceptionDispatchInfo.Capture(e.Exception);
+			clicked = null;
 			Application.ThreadException += crashed;
 			using (var timer = new System.Windows.Forms.Timer { Interval = 20 })
 			{
 				timer.Tick += delegate
 				{
+					if (clicked != null && failure == null)
+						failure = ExceptionDispatchInfo.Capture(clicked);
 					if (failure != null)
 					{
 						// closes what is open, the last opened first, one a tick so each modal loop can end
@@ -40,10 +47,11 @@ namespace BriveZo.Settings.Presentation.Tests
 						}
 						return;
 					}
+					seen.UnionWith(Application.OpenForms.Cast<Form>());
 					try
 					{
 						if (++ticks > TimeoutTicks)
-							throw new TimeoutException("step " + next + " of " + form.Name + " never got done");
+							throw new TimeoutException("step " + next + " of " + form.Name + " never got done; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
 						if (next < steps.Length && steps[next]())
 							next++;
 					}
@@ -63,6 +71,9 @@ namespace BriveZo.Settings.Presentation.Tests
 				finally
 				{
 					Application.ThreadException -= crashed;
+					// disposed here, not left to the finalizer, which Mono's forms don't survive at unload
+					foreach (Form each in seen)
+						each.Dispose();
 				}
 			}
 		}
@@ -70,7 +81,54 @@ namespace BriveZo.Settings.Presentation.Tests
 		/// <summary>Clicks the button once the current step has returned.</summary>
 		public static void Click(IButtonControl button)
 		{
-			((Control)button).BeginInvoke(new MethodInvoker(button.PerformClick));
+			Later(button.PerformClick);
+		}
+
+		/// <summary>Chooses the menu item once the current step has returned.</summary>
+		public static void Click(ToolStripItem item)
+		{
+			Later(item.PerformClick);
+		}
+
+		// A one-shot timer, not BeginInvoke: the click then runs straight from the message loop as a real one does,
+		// in the thread's own call context (where the programs keep their database session), and its exception is kept
+		// (Mono keeps the exceptions of BeginInvoke's callbacks to itself).
+		public static void Later(Action click)
+		{
+			var once = new System.Windows.Forms.Timer { Interval = 1 };
+			once.Tick += delegate
+			{
+				once.Dispose();
+				try
+				{
+					click();
+				}
+				catch (Exception ex)
+				{
+					clicked = clicked ?? ex;
+				}
+			};
+			once.Start();
+		}
+
+		/// <summary>A step acting on the dialog of type T once it is open.</summary>
+		public static Func<bool> In<T>(Action<T> act) where T : Form
+		{
+			return () =>
+			{
+				T dialog = Open<T>();
+				if (dialog == null)
+					return false;
+				act(dialog);
+				return true;
+			};
+		}
+
+		/// <summary>Clicks the wizard's Next button, Finish on its last page; true.</summary>
+		public static bool Next(Form form, string wizard)
+		{
+			Click(Find<DevExpress.XtraWizard.WizardControl>(form, wizard).Controls.OfType<Button>().Single(b => b.Text == "Next >" || b.Text == "Finish"));
+			return true;
 		}
 
 		/// <summary>The last opened form of type T, or null.</summary>
