@@ -17,6 +17,7 @@ namespace BriveZo.Settings.Presentation
 		{
 			_lblName = new DevExpress.XtraEditors.LabelControl();
 			_txtName = new DevExpress.XtraEditors.TextEdit();
+			_btnRealTimeFtp = new DevExpress.XtraEditors.SimpleButton();
 			_btnOk = new DevExpress.XtraEditors.SimpleButton();
 			_btnCancel = new DevExpress.XtraEditors.SimpleButton();
 			SuspendLayout();
@@ -36,9 +37,18 @@ namespace BriveZo.Settings.Presentation
 			_txtName.Size = new System.Drawing.Size(250, 20);
 			_txtName.TabIndex = 1;
 			// 
+			// _btnRealTimeFtp
+			// 
+			_btnRealTimeFtp.Location = new System.Drawing.Point(78, 38);
+			_btnRealTimeFtp.Name = "_btnRealTimeFtp";
+			_btnRealTimeFtp.Size = new System.Drawing.Size(150, 23);
+			_btnRealTimeFtp.TabIndex = 2;
+			_btnRealTimeFtp.Text = "&Real-time data FTP...";
+			_btnRealTimeFtp.Click += new System.EventHandler(_btnRealTimeFtp_Click);
+			// 
 			// _btnOk
 			// 
-			_btnOk.Location = new System.Drawing.Point(172, 45);
+			_btnOk.Location = new System.Drawing.Point(172, 75);
 			_btnOk.Name = "_btnOk";
 			_btnOk.Size = new System.Drawing.Size(75, 23);
 			_btnOk.TabIndex = 3;
@@ -47,7 +57,7 @@ namespace BriveZo.Settings.Presentation
 			// 
 			// _btnCancel
 			// 
-			_btnCancel.Location = new System.Drawing.Point(253, 45);
+			_btnCancel.Location = new System.Drawing.Point(253, 75);
 			_btnCancel.Name = "_btnCancel";
 			_btnCancel.Size = new System.Drawing.Size(75, 23);
 			_btnCancel.TabIndex = 4;
@@ -60,9 +70,10 @@ namespace BriveZo.Settings.Presentation
 			AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			CancelButton = _btnCancel;
-			ClientSize = new System.Drawing.Size(340, 80);
+			ClientSize = new System.Drawing.Size(340, 110);
 			Controls.Add(_btnCancel);
 			Controls.Add(_btnOk);
+			Controls.Add(_btnRealTimeFtp);
 			Controls.Add(_txtName);
 			Controls.Add(_lblName);
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -75,6 +86,7 @@ namespace BriveZo.Settings.Presentation
 
 		private DevExpress.XtraEditors.LabelControl _lblName;
 		private DevExpress.XtraEditors.TextEdit _txtName;
+		private DevExpress.XtraEditors.SimpleButton _btnRealTimeFtp;
 		private DevExpress.XtraEditors.SimpleButton _btnOk;
 		private DevExpress.XtraEditors.SimpleButton _btnCancel;
 	}

@@ -6,12 +6,13 @@ using DevExpress.XtraEditors;
 namespace BriveZo.Settings.Presentation
 {
 	/// <summary>
-	/// Edits a profile's name; saves it to the database when asked to persist.
+	/// Edits a profile's name and the FTP target of its real-time data; saves it to the database when asked to persist.
 	/// </summary>
 	public partial class AddEditProfileForm : XtraForm
 	{
 		private readonly Profile _profile;
 		private readonly bool _persist;
+		private string _realTimeDataFtp;
 
 		public AddEditProfileForm(Profile profile, bool persist)
 		{
@@ -20,7 +21,15 @@ namespace BriveZo.Settings.Presentation
 			_profile = profile;
 			_persist = persist;
 			_txtName.Text = profile.Company;
+			_realTimeDataFtp = profile.RealTimeDataFtp;
 			Text = string.IsNullOrEmpty(profile.Company) ? "Add Profile" : "Edit Profile";
+		}
+
+		private void _btnRealTimeFtp_Click(object sender, EventArgs e)
+		{
+			var form = new FtpSettingsForm(_realTimeDataFtp ?? string.Empty);
+			form.ShowDialog();
+			_realTimeDataFtp = form.FtpSettings;
 		}
 
 		private void _btnOk_Click(object sender, EventArgs e)
@@ -32,6 +41,7 @@ namespace BriveZo.Settings.Presentation
 			}
 
 			_profile.Company = _txtName.Text.Trim();
+			_profile.RealTimeDataFtp = _realTimeDataFtp;
 
 			if (_persist)
 			{

@@ -9,12 +9,12 @@ using Xunit;
 
 namespace BriveZo.Settings.Presentation.Tests
 {
-	public class AddEditStreamFormFtpTests : IDisposable
+	public class FtpTests : IDisposable
 	{
 		// the FTP server .ci/ftp-setup starts: 127.0.0.1:2121, user brivezo, rooted at /var/lib/brivezo-ftp
 		private readonly string logName = "access-" + Guid.NewGuid().ToString("N") + ".log";
 
-		public AddEditStreamFormFtpTests()
+		public FtpTests()
 		{
 			File.WriteAllText(Path.Combine("/var/lib/brivezo-ftp/upload", logName), "127.0.0.1 - - [18/Dec/2026:10:00:00 +0000] \"GET /live\" 200 0\n");
 		}
@@ -75,6 +75,58 @@ namespace BriveZo.Settings.Presentation.Tests
 
 			Assert.StartsWith("FTP settings are correct", messages[0]);
 			Assert.Equal("/upload/" + logName, picked);
+		}
+
+		[Fact]
+		public void AProfilesRealTimeDataFtpFolderIsPickedOnTheServer()
+		{
+			var profile = new Profile { Company = "North" };
+			// as the Dashboard edits its profile: in memory
+			var form = new AddEditProfileForm(profile, false);
+
+			User.Drive(form,
+				() =>
+				{
+					User.Click(User.Find<SimpleButton>(form, "_btnRealTimeFtp"));
+					return true;
+				},
+				User.In<FtpSettingsForm>(settings =>
+				{
+					User.Find<TextEdit>(settings, "txtFtpHost").Text = "127.0.0.1";
+					User.Find<SpinEdit>(settings, "txtFtpPort").Value = 2121;
+					User.Find<TextEdit>(settings, "txtFtpUsername").Text = "brivezo";
+					User.Find<TextEdit>(settings, "txtFtpPassword").Text = "brivezo";
+					User.Click(User.Find<SimpleButton>(settings, "btnFtpPathSelector"));
+				}),
+				// a folder is picked: the picker lists the folders alone
+				() => PickerShows("upload/", picker =>
+				{
+					Assert.DoesNotContain(logName, User.Find<ListBoxControl>(picker, "lstItems").Items.Cast<string>());
+					User.Click(User.Find<SimpleButton>(picker, "btnOk"));
+				}),
+				() =>
+				{
+					if (User.Open<FtpPathSelectorForm>() != null)
+						return false;
+					FtpSettingsForm settings = User.Open<FtpSettingsForm>();
+					Assert.Equal("/upload", User.Find<TextEdit>(settings, "txtFtpFile").Text);
+					User.Click(User.Find<SimpleButton>(settings, "btnOk"));
+					return true;
+				},
+				() =>
+				{
+					if (User.Open<FtpSettingsForm>() != null)
+						return false;
+					User.Click(User.Find<SimpleButton>(form, "_btnOk"));
+					return true;
+				});
+
+			var target = new Uri(profile.RealTimeDataFtp);
+			Assert.Equal("ftp", target.Scheme);
+			Assert.Equal("127.0.0.1", target.Host);
+			Assert.Equal(2121, target.Port);
+			Assert.Equal("brivezo:brivezo", target.UserInfo);
+			Assert.Equal("upload", target.AbsolutePath.Trim('/'));
 		}
 
 		/// <summary>Selects the entry in the open picker once listed, then acts.</summary>
