@@ -60,13 +60,11 @@ namespace BriveZo.Settings.Presentation.Tests
 			return Convert.ToInt64(db.Scalar(sql, values));
 		}
 
-		[Fact(Skip = LocalDatabase.Blocked)]
-		public void AProfileWithAProgramAndTwoStreamsIsCreatedEditedAndDeleted()
+		[Fact]
+		public void AProfileWithAProgramAndTwoStreamsIsCreatedAndEditedAsTheFormsShowIt()
 		{
 			// as the Reporter opens it, in its evaluation (trial) licence
 			var form = new ManageProfilesForm(LicenseInfo.Create(ProductEdition.Evaluation, null), null);
-			var answers = new List<string>();
-			int profileId = 0;
 
 			User.Drive(form,
 				() =>
@@ -105,14 +103,36 @@ namespace BriveZo.Settings.Presentation.Tests
 				{
 					if (Application.OpenForms.Count > 1)
 						return false;
-					// what the forms showed is what the database holds
-					profileId = Convert.ToInt32(db.Scalar("select Id from Profile where Company = @p0", "North FM"));
-					Assert.Equal(1L, Count("select count(*) from Channel where ProfileId = @p0 and Name = @p1", profileId, "Morning"));
-					Assert.Equal(1L, Count("select count(*) from Stream s join Channel c on s.ChannelId = c.Id where c.ProfileId = @p0 and s.Name = @p1 and s.Host = @p2 and s.Port = @p3 and s.Mount = @p4", profileId, "Main", "streams.example", 8002, "/live"));
-					Assert.Equal(1L, Count("select count(*) from Stream s join Channel c on s.ChannelId = c.Id where c.ProfileId = @p0 and s.Name = @p1 and s.Host = @p2 and s.Port = @p3 and s.Mount = @p4", profileId, "Mobile", "mobile.example", 8010, "/low"));
+					User.Click(User.Find<SimpleButton>(form, "_btnOk"));
 					return true;
-				},
-				Choose(form, "North FM", "Delete"),
+				});
+
+			int profileId = Convert.ToInt32(db.Scalar("select Id from Profile where Company = @p0", "North FM"));
+			Assert.Equal(1L, Count("select count(*) from Channel where ProfileId = @p0 and Name = @p1", profileId, "Morning"));
+			string stream = "select count(*) from Stream s join Channel c on s.ChannelId = c.Id where c.ProfileId = @p0 and s.Name = @p1 and s.Host = @p2 and s.Port = @p3 and s.Mount = @p4";
+			Assert.Equal(1L, Count(stream, profileId, "Main", "streams.example", 8002, "/live"));
+			Assert.Equal(1L, Count(stream, profileId, "Mobile", "mobile.example", 8010, "/low"));
+		}
+
+		[Fact(Skip = "ServerSession.DeleteByServer's SQL names table STREAMSESSION, which MariaDB tells from StreamSession unless it runs with lower_case_table_names=1 (issue 10's database setup)")]
+		public void ADeletedProfileLeavesNoProgramOrStreamInTheDatabase()
+		{
+			Profile profile = Profile.CreateProfile("East");
+			var program = new MediaProgram { Name = "Night" };
+			profile.AddMediaProgram(program);
+			MediaProgram.Save(program);
+			foreach (string name in new[] { "East main", "East mobile" })
+			{
+				var server = new Server { Name = name };
+				program.AddServer(server);
+				Server.Save(server);
+			}
+			Profile.Flush();
+			var form = new ManageProfilesForm(LicenseInfo.Create(ProductEdition.Evaluation, null), null);
+			var answers = new List<string>();
+
+			User.Drive(form,
+				Choose(form, "East", "Delete"),
 				User.Answer("Yes", answers),
 				() =>
 				{
@@ -122,9 +142,9 @@ namespace BriveZo.Settings.Presentation.Tests
 					return true;
 				});
 
-			Assert.Equal(0L, Count("select count(*) from Profile where Id = @p0", profileId));
-			Assert.Equal(0L, Count("select count(*) from Channel where ProfileId = @p0", profileId));
-			Assert.Equal(0L, Count("select count(*) from Stream where Name in ('Main', 'Mobile')"));
+			Assert.Equal(0L, Count("select count(*) from Profile where Id = @p0", profile.Id));
+			Assert.Equal(0L, Count("select count(*) from Channel where Id = @p0", program.Id));
+			Assert.Equal(0L, Count("select count(*) from Stream where Name like @p0", "East %"));
 		}
 	}
 }

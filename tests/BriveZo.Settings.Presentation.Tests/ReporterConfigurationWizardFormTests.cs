@@ -16,7 +16,7 @@ namespace BriveZo.Settings.Presentation.Tests
 			this.db = db;
 		}
 
-		[Fact(Skip = LocalDatabase.Blocked)]
+		[Fact]
 		public void TwoSourceUrlsBecomeTwoStreamsWithTheirHostPortAndMount()
 		{
 			var profile = new Profile { Company = "West" };

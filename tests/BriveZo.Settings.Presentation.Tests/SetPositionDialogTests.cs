@@ -25,7 +25,7 @@ namespace BriveZo.Settings.Presentation.Tests
 				"127.0.0.2 - - [18/Dec/2026:10:05:00 +0000] \"GET /live HTTP/1.1\" 200 2000 \"-\" \"Player/1.0\" 120\n");
 		}
 
-		[Fact(Skip = LocalDatabase.Blocked)]
+		[Fact]
 		public void ALogsPositionIsSetFromItsStream()
 		{
 			var profile = new Profile { Company = "South" };
