@@ -114,7 +114,7 @@ namespace BriveZo.Settings.Presentation.Tests
 			Assert.Equal(1L, Count(stream, profileId, "Mobile", "mobile.example", 8010, "/low"));
 		}
 
-		[Fact(Skip = "ServerSession.DeleteByServer's SQL names table STREAMSESSION, which MariaDB tells from StreamSession unless it runs with lower_case_table_names=1 (issue 10's database setup)")]
+		[Fact(Skip = "the delete strategies' SQL fails on MariaDB: ServerSession.DeleteByServer names table STREAMSESSION (StreamSession unless lower_case_table_names=1) and Log.DeleteByServer says DELETE StreamLogFile WHERE, without FROM")]
 		public void ADeletedProfileLeavesNoProgramOrStreamInTheDatabase()
 		{
 			Profile profile = Profile.CreateProfile("East");
