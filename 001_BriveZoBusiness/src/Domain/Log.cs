@@ -228,7 +228,7 @@ namespace BriveZo.Business.Domain {
         /// <param name="server">Log filter</param>
         /// <returns>Number of rows deleted</returns>
         public static int DeleteByServer(Server server, ISession session) {
-            ISQLQuery query = session.CreateSQLQuery("DELETE StreamLogFile WHERE ServerID = :serverId");
+            ISQLQuery query = session.CreateSQLQuery("DELETE FROM StreamLogFile WHERE ServerID = :serverId");
             query.SetParameter("serverId", server.Id);
             int resultat = query.ExecuteUpdate();
             return resultat;
