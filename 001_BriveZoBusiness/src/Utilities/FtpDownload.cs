@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Collections.Generic;
 using BriveZo.Business.Domain;
 using BriveZo.Resources;
+using Properties = BriveZo.Resources.Properties;
 using System.Text.RegularExpressions;
 
 namespace BriveZo.Business.Utilities
@@ -14,7 +15,7 @@ namespace BriveZo.Business.Utilities
     public class FtpDownload
     {
         private static readonly ILog log = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
-        private static readonly Core.Win.Logging.Logger logger = new Core.Win.Logging.Logger();
+        private static readonly BriveZo.Core.Win.Logging.Logger logger = new BriveZo.Core.Win.Logging.Logger();
 
         private BackgroundWorker backgroundWorker;
         private DoWorkEventArgs e;
@@ -221,8 +222,8 @@ namespace BriveZo.Business.Utilities
             try
             {
                 ftpClient = new Ftp();
-                ftpClient.Connect(this.server.FtpHost, this.server.FtpPort);
-                ftpClient.Login(this.server.FtpLogin, this.server.FtpPassword);
+                ftpClient.Connect(server.FtpHost, server.FtpPort);
+                ftpClient.Login(server.FtpLogin, server.FtpPassword);
                 ftpClient.SetTransferType(FtpTransferType.Binary);
 
                 folder = server.FtpFilename.Replace(Path.GetFileName(server.FtpFilename), string.Empty);
