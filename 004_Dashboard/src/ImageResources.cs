@@ -36,7 +36,12 @@ internal sealed class ImageResources
 
     private static Bitmap GetBitmap(int key)
     {
-        return (Bitmap)GetResourceManager().GetObject(StringDecoder.ResolveString(key), resourceCulture);
+        string name = StringDecoder.ResolveString(key);
+        // The image names are hidden text; where they are absent a blank image stands in.
+        if (string.IsNullOrEmpty(name))
+            return new Bitmap(16, 16);
+
+        return (Bitmap)GetResourceManager().GetObject(name, resourceCulture);
     }
 
     internal static Bitmap BitmapResource01() { return GetBitmap(1222091589); }

@@ -56,6 +56,11 @@ internal static class StringDecoder
                     Assembly item = Assembly.GetExecutingAssembly();
                     checksum = 1610370;
                     Stream manifestResourceStream = item.GetManifestResourceStream("\u200A\u2002\u2000\u2000\u2001\u200B\u2002\u2001\u2002\u2004\u2009\u2003\u2002\u2006");
+                    // The encoded data is not in this build: every id reads as String.Empty.
+                    if (manifestResourceStream == null)
+                    {
+                        return String.Empty;
+                    }
                     int depth = 1;
                     // Details of the calling frame are folded into checksum here; its final value
                     // steers which branches run below.

@@ -4484,6 +4484,321 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to BriveZo Dashboard.
+        /// </summary>
+        public static string ApplicationTitle {
+            get {
+                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The panel {0} could not be restored: {1}.
+        /// </summary>
+        public static string DockManagerPanelsInitFailed {
+            get {
+                return ResourceManager.GetString("DockManagerPanelsInitFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (nil).
+        /// </summary>
+        public static string DockManager_NilText {
+            get {
+                return ResourceManager.GetString("DockManager_NilText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A dock panel is required..
+        /// </summary>
+        public static string DockPanelIsRequired {
+            get {
+                return ResourceManager.GetString("DockPanelIsRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error.
+        /// </summary>
+        public static string ErrorMessageBoxTitle {
+            get {
+                return ResourceManager.GetString("ErrorMessageBoxTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The page could not be opened in the browser..
+        /// </summary>
+        public static string ErrorOpenInBrowser {
+            get {
+                return ResourceManager.GetString("ErrorOpenInBrowser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The folder could not be opened..
+        /// </summary>
+        public static string ErrorOpenInExplorer {
+            get {
+                return ResourceManager.GetString("ErrorOpenInExplorer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The version check failed, the server could not be reached: .
+        /// </summary>
+        public static string ErrorYouWereOffline {
+            get {
+                return ResourceManager.GetString("ErrorYouWereOffline", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The panel state '{0}' does not have three or four parts..
+        /// </summary>
+        public static string InvalidTagMessageElementCount {
+            get {
+                return ResourceManager.GetString("InvalidTagMessageElementCount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The layout file {0} does not exist..
+        /// </summary>
+        public static string LicenseLayoutFilenameInvalid {
+            get {
+                return ResourceManager.GetString("LicenseLayoutFilenameInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The profile has {0} streams and your licence allows {1}: only the first {1} are shown..
+        /// </summary>
+        public static string LicenseMaxServerRestriction {
+            get {
+                return ResourceManager.GetString("LicenseMaxServerRestriction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Licence.
+        /// </summary>
+        public static string LicenseMessageBoxTitle {
+            get {
+                return ResourceManager.GetString("LicenseMessageBoxTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your licence does not allow loading or saving other layouts..
+        /// </summary>
+        public static string LicenseMultipleLayoutUseProhibited {
+            get {
+                return ResourceManager.GetString("LicenseMultipleLayoutUseProhibited", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your licence does not allow opening a layout given on the command line..
+        /// </summary>
+        public static string LicenseNotCompatibleAppParametersLoadingAllowed {
+            get {
+                return ResourceManager.GetString("LicenseNotCompatibleAppParametersLoadingAllowed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dock window added, {0} panels open..
+        /// </summary>
+        public static string LogAddedDockWindow {
+            get {
+                return ResourceManager.GetString("LogAddedDockWindow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The stored layout could not be loaded, the default layout is used..
+        /// </summary>
+        public static string LogErrorLoadingStored {
+            get {
+                return ResourceManager.GetString("LogErrorLoadingStored", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Writing the dashboard layout to {0}....
+        /// </summary>
+        public static string LogLoadingDashboardLayout {
+            get {
+                return ResourceManager.GetString("LogLoadingDashboardLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New panel of type {0}..
+        /// </summary>
+        public static string LogNewPlugInInstance {
+            get {
+                return ResourceManager.GetString("LogNewPlugInInstance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The reference data version could not be checked..
+        /// </summary>
+        public static string LogReferenceDataVersionCheckFailed {
+            get {
+                return ResourceManager.GetString("LogReferenceDataVersionCheckFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The reference data {0} is up to date (server {1})..
+        /// </summary>
+        public static string LogReferenceDataVersionMatch {
+            get {
+                return ResourceManager.GetString("LogReferenceDataVersionMatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The reference data {0} is older than the server's {1}..
+        /// </summary>
+        public static string LogReferenceDataVersionMismatch {
+            get {
+                return ResourceManager.GetString("LogReferenceDataVersionMismatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Resetting the dashboard layout..
+        /// </summary>
+        public static string LogResettingDashboardLayout {
+            get {
+                return ResourceManager.GetString("LogResettingDashboardLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dashboard layout saved to {0}..
+        /// </summary>
+        public static string LogSavingDashboardLayout {
+            get {
+                return ResourceManager.GetString("LogSavingDashboardLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Logs.
+        /// </summary>
+        public static string LoggingDirectory {
+            get {
+                return ResourceManager.GetString("LoggingDirectory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LongTermUsers.json.
+        /// </summary>
+        public static string LongTermUsersJson {
+            get {
+                return ResourceManager.GetString("LongTermUsersJson", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LongTermUsers.xml.
+        /// </summary>
+        public static string LongTermUsersSerialized {
+            get {
+                return ResourceManager.GetString("LongTermUsersSerialized", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DashboardException.
+        /// </summary>
+        public static string MIRIVOExceptionUIDKey {
+            get {
+                return ResourceManager.GetString("MIRIVOExceptionUIDKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Layout.
+        /// </summary>
+        public static string MainMenu_LoadLayout {
+            get {
+                return ResourceManager.GetString("MainMenu_LoadLayout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MergedUsers.xml.
+        /// </summary>
+        public static string MergedUsersSerialized {
+            get {
+                return ResourceManager.GetString("MergedUsersSerialized", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The evaluation time of this session is over: the Dashboard closes..
+        /// </summary>
+        public static string MonitoringAppLockedStateMessage {
+            get {
+                return ResourceManager.GetString("MonitoringAppLockedStateMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose the profile whose streams the Dashboard shows..
+        /// </summary>
+        public static string ProfileSelectionWindowDescription {
+            get {
+                return ResourceManager.GetString("ProfileSelectionWindowDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select a profile.
+        /// </summary>
+        public static string ProfileSelectionWindowTitle {
+            get {
+                return ResourceManager.GetString("ProfileSelectionWindowTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Newer reference data is available, but your licence expired on {0}. Open the renewal page and update anyway?.
+        /// </summary>
+        public static string ReferenceDataVersionMismatchExpired {
+            get {
+                return ResourceManager.GetString("ReferenceDataVersionMismatchExpired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Users.json.
+        /// </summary>
+        public static string UsersJson {
+            get {
+                return ResourceManager.GetString("UsersJson", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Users.xml.
+        /// </summary>
+        public static string UsersSerialized {
+            get {
+                return ResourceManager.GetString("UsersSerialized", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Reference Data.
         /// </summary>
         public static string ReferenceData {

@@ -47,6 +47,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Linq;
+using RealTimeMode = BriveZo.Business.Domain.RealTimeMode;
 
 namespace BriveZo.Dashboard.Presentation
 {
@@ -144,7 +145,7 @@ namespace BriveZo.Dashboard.Presentation
             // and is where RestorePanelFromTab looks up types by full name.
             AvailablePlugIns = PlugInLoaderCommand.Create()
                 .WithPluginDirectory(ApplicationInfo.DashboardPlugInsDirectory)
-                .Using(Logger).Using(log).Execute().Result;
+                .Using(Logger).Using(log).Cast<PlugInLoaderCommand>().Execute().Result;
 
             defaultLookAndFeel.LookAndFeel.SkinName = BriveZo.Dashboard.Properties.Settings.Default.SkinName;
             defaultLookAndFeel.LookAndFeel.Style = BriveZo.Dashboard.Properties.Settings.Default.Style;
@@ -1702,6 +1703,77 @@ namespace BriveZo.Dashboard.Presentation
             {
                 log.DebugFormat(Resources.Properties.Resources.LogSavingDashboardLayout, filename);
             }
+        }
+
+        /// <summary>
+        /// Reads a layout SaveLayout wrote: window geometry, mode, bar and expert flags, the profile
+        /// (the stored one with the saved Id, else the one rebuilt from the saved snapshot) and the
+        /// panels, each rebuilt by RestorePanelFromTab; a panel that cannot be rebuilt is dropped.
+        /// Returns false when the file does not exist.
+        /// </summary>
+        public bool LoadLayout(string filename)
+        {
+            if (string.IsNullOrEmpty(filename) || !File.Exists(filename))
+            {
+                return false;
+            }
+
+            DashboardLayout layout;
+            using (var input = new StreamReader(filename))
+            {
+                layout = (DashboardLayout)new XmlSerializer(typeof(DashboardLayout)).Deserialize(input);
+            }
+
+            Width = layout.Width;
+            Height = layout.Height;
+            Location = layout.Location;
+            Mode = layout.Mode;
+            SetAutoHide(layout.AutoHide);
+            ExpertMode = layout.ExpertMode;
+
+            Profile profile = layout.SelectedProfile > 0 ? DomainObject<Profile>.GetById(layout.SelectedProfile) : null;
+            if (profile == null && layout.Profile != null)
+            {
+                profile = DashboardLayoutProfile.ToProfile(layout.Profile);
+            }
+            Model.SelectedProfile = profile;
+
+            if (!string.IsNullOrEmpty(layout.DockingLayout))
+            {
+                using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(layout.DockingLayout)))
+                {
+                    dockManager.RestoreLayoutFromStream(stream);
+                }
+            }
+
+            foreach (DockPanel panel in dockManager.Panels.Cast<DockPanel>().ToArray())
+            {
+                if (RestorePanelFromTab(panel) == null)
+                {
+                    dockManager.RemovePanel(panel);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Stops the real-time worker, keeps the layout in the last (or default) layout file and
+        /// saves the settings.
+        /// </summary>
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (realTimeWorker != null)
+            {
+                realTimeWorker.CancelAsync();
+            }
+
+            if (plugIns != null && Model.SelectedProfile != null)
+            {
+                SaveLayout(string.IsNullOrEmpty(BriveZo.Dashboard.Properties.Settings.Default.LastLayoutFile) ? ApplicationInfo.DashboardLayoutFileName : BriveZo.Dashboard.Properties.Settings.Default.LastLayoutFile);
+            }
+
+            BriveZo.Dashboard.Properties.Settings.Default.Save();
         }
 
         /// <summary>
