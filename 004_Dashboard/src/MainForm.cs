@@ -36,8 +36,8 @@ using Ninject;
 internal sealed class RealTimeWorker : BackgroundWorker
 {
     /// <summary>
-    /// This is the suspension flag behind IsSuspended and SetSuspended. It is cleared before every
-    /// pause, so only a request made during a pause cuts that pause short.
+    /// This is the suspension flag behind IsSuspended and SetSuspended: while it is set, no cycle
+    /// refreshes the model.
     /// </summary>
     private Boolean stop;
 
@@ -92,6 +92,13 @@ internal sealed class RealTimeWorker : BackgroundWorker
 
                               while (!CancellationPending)
                               {
+                                  // While suspended the model is not refreshed.
+                                  if (IsSuspended())
+                                  {
+                                      System.Threading.Thread.Sleep(1000);
+                                      continue;
+                                  }
+
                                   sw.Reset();
                                   sw.Start();
 
@@ -145,8 +152,6 @@ internal sealed class RealTimeWorker : BackgroundWorker
 
                                   sw.Stop();
 
-                                  SetSuspended(false);
-
                                   // The time the refresh took is subtracted from the interval so
                                   // that cycles start about WorkerMaxPauseTime apart. For example,
                                   // with a maximum of 30 s and a 12 s refresh, the pause is 18 s.
@@ -154,13 +159,10 @@ internal sealed class RealTimeWorker : BackgroundWorker
                                   // Pause raises to 1.
                                   Pause(BriveZo.Dashboard.Properties.Settings.Default.WorkerMaxPauseTime - (Int32)sw.Elapsed.TotalSeconds, this, delegate
                                       {
-                                          // A suspension request ends this pause once and resets
-                                          // the flag, so the next cycle starts right away.
+                                          // A suspension request ends this pause; the loop then
+                                          // waits until updates are resumed.
                                           if (IsSuspended())
-                                          {
-                                              SetSuspended(false);
                                               return false;
-                                          }
 
                                           if (initialComponentMode != dashboardModel.RealTimeData.Mode)
                                               return false;

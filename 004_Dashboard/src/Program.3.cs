@@ -139,23 +139,22 @@ internal sealed class ApplicationController : Controller
 				.Execute();
 		}
 
-		// The file name is appended with no separator, so DataDirectory must already end with one.
-		if ( !File.Exists( ApplicationInfo.DataDirectory + @"BriveZo.s3db" ) )
+		if ( !File.Exists( Path.Combine( ApplicationInfo.DataDirectory, @"BriveZo.s3db" ) ) )
 		{
-			var createLocalDatabase = CreateLocalDatabaseFromTemplateCommand.Create( ApplicationInfo.DataDirectory + @"BriveZo.s3db" );
+			var createLocalDatabase = CreateLocalDatabaseFromTemplateCommand.Create( Path.Combine( ApplicationInfo.DataDirectory, @"BriveZo.s3db" ) );
 
 			createLocalDatabase.Execute();
 		}
 
 		ClassLog.Info( Properties.Resources.LogApplicationStarted );
 
-		// The main form is resolved only after the reference data and the database file are in
-		// place.
-		SetMainForm( AppModuleFactory.GetInstance().Get<MainForm>() );
+		// The database is initialised before the main form, whose layout and worker read the
+		// profiles from it; the command's completion handler closes the splash screen, which has
+		// to be closed before Application.Run, because that call blocks until the main form closes.
+		EnqueueCommand( OnMainFormLoaded() );
 
-		// The splash screen has to be closed before Application.Run, because that call blocks
-		// until the main form closes.
-		ConfigureFinalSplashScreen();
+		// The main form is resolved only after the reference data and the database are in place.
+		SetMainForm( AppModuleFactory.GetInstance().Get<MainForm>() );
 
 		System.Windows.Forms.Application.Run( GetMainForm() );
 	}

@@ -123,8 +123,8 @@ namespace BriveZo.Dashboard.Presentation
 
         /// <summary>
         /// Order matters here: InitializeComponent must create defaultLookAndFeel before the skin
-        /// is applied, and the install command runs before the loader so whatever it places in the
-        /// install directory is found by the scan.
+        /// is applied. The plug-ins are installed and loaded by LoadPlugIns once Ninject has set
+        /// Logger and Log.
         /// </summary>
         public MainForm()
         {
@@ -135,17 +135,6 @@ namespace BriveZo.Dashboard.Presentation
             // License checks in this class call Program.GetLicense directly; this assignment gives
             // the model its own reference to the license.
             model.LicenseInfo = Program.GetLicense();
-
-            PlugInInstallCommand.Create()
-                .WithInstallDirectory(ApplicationInfo.DashboardPlugInsDirectory)
-                .WithStagingDirectory(ApplicationInfo.DashboardPlugInsImportDirectory)
-                .Using(Logger).Using(Log).Execute();
-
-            // AvailablePlugIns maps display name to plug-in type; it fills the Add Panel submenu
-            // and is where RestorePanelFromTab looks up types by full name.
-            AvailablePlugIns = PlugInLoaderCommand.Create()
-                .WithPluginDirectory(ApplicationInfo.DashboardPlugInsDirectory)
-                .Using(Logger).Using(log).Cast<PlugInLoaderCommand>().Execute().Result;
 
             defaultLookAndFeel.LookAndFeel.SkinName = BriveZo.Dashboard.Properties.Settings.Default.SkinName;
             defaultLookAndFeel.LookAndFeel.Style = BriveZo.Dashboard.Properties.Settings.Default.Style;
@@ -159,6 +148,25 @@ namespace BriveZo.Dashboard.Presentation
                 trialTimer.Tick += trialTimer_Tick;
                 trialTimer.Start();
             }
+        }
+
+        /// <summary>
+        /// The install command runs before the loader so whatever it places in the install
+        /// directory is found by the scan. Called from the Shown handler, after injection, since
+        /// both commands log through Logger and Log.
+        /// </summary>
+        internal void LoadPlugIns()
+        {
+            PlugInInstallCommand.Create()
+                .WithInstallDirectory(ApplicationInfo.DashboardPlugInsDirectory)
+                .WithStagingDirectory(ApplicationInfo.DashboardPlugInsImportDirectory)
+                .Using(Logger).Using(Log).Execute();
+
+            // AvailablePlugIns maps display name to plug-in type; it fills the Add Panel submenu
+            // and is where RestorePanelFromTab looks up types by full name.
+            AvailablePlugIns = PlugInLoaderCommand.Create()
+                .WithPluginDirectory(ApplicationInfo.DashboardPlugInsDirectory)
+                .Using(Logger).Using(Log).Cast<PlugInLoaderCommand>().Execute().Result;
         }
 
         /// <summary>
@@ -511,6 +519,7 @@ namespace BriveZo.Dashboard.Presentation
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                LoadPlugIns();
                 LoadInitialLayout();
                 CreateMainMenu();
             }
@@ -1040,7 +1049,7 @@ namespace BriveZo.Dashboard.Presentation
             buttonItem.Caption = "Suspend Updates";
             buttonItem.Glyph = ImageResources.BitmapResource21();
             buttonItem.PaintStyle = BarItemPaintStyle.CaptionGlyph;
-            // F5 suspends real-time updates; this button only ever passes true.
+            // F5 suspends real-time updates, and pressing it again resumes them.
             buttonItem.ItemClick += suspendRealTime_ItemClick;
             buttonItem.ItemShortcut = new BarShortcut(Keys.F5);
             mainMenuBar.AddItem(buttonItem);
@@ -1091,7 +1100,7 @@ namespace BriveZo.Dashboard.Presentation
         {
             // realTimeWorker exists only after LoadInitialLayout, which runs before CreateMainMenu
             // wires this button.
-            realTimeWorker.SetSuspended(true);
+            realTimeWorker.SetSuspended(!realTimeWorker.IsSuspended());
         }
 
         /// <summary>
