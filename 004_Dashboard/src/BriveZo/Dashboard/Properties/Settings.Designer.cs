@@ -212,10 +212,10 @@ namespace BriveZo.Dashboard.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
-        public bool InternalCache {
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public int InternalCache {
             get {
-                return ((bool)(this["InternalCache"]));
+                return ((int)(this["InternalCache"]));
             }
             set {
                 this["InternalCache"] = value;
