@@ -25,6 +25,8 @@ namespace SharpMap.Forms
             FineZoomFactor = 10;
             SelectionBackColor = Color.FromArgb(80, 210, 244, 244);
             SelectionForeColor = Color.FromArgb(244, 244, 244);
+            // An empty map until one is set: its callers read the view (Center, Zoom) of a map box never rendered.
+            _map = new Map();
         }
 
         public new event MapMouseMoveEventHandler MouseMove;

@@ -1,6 +1,6 @@
 /*
  * Lists every stream of the dashboard with its channel, its live listener count (the active
- * sessions on it), its maximum and its status.
+ * sessions on it), its maximum and its status (the last one read from it, else the server's own).
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,13 @@ namespace BriveZo.Dashboard.Plugins
 
         protected override IEnumerable<string[]> GetRows(IDashboardModel model)
         {
-            return ListenersPerStream().Select(p => new[] { p.Key.Name, p.Key.Channel, p.Value.ToString(), p.Key.MaxViewers.ToString(), p.Key.CurrentStatusValue.ToString() });
+            StreamMonitor[] statuses = model.LastStatuses.ToArray();
+            foreach (var stream in ListenersPerStream())
+            {
+                StreamMonitor last = statuses.LastOrDefault(m => m.Stream != null && m.Stream.Name == stream.Key.Name);
+                ServerState state = last != null ? last.State : stream.Key.CurrentStatusValue;
+                yield return new[] { stream.Key.Name, stream.Key.Channel, stream.Value.ToString(), stream.Key.MaxViewers.ToString(), state.ToString() };
+            }
         }
     }
 }
