@@ -15,7 +15,11 @@ using BriveZo.Core.Win.Licensing;
 using BriveZo.Dashboard.Plugins;
 using BriveZo.Dashboard.Presentation;
 using BriveZo.Extensibility.Dashboard.Plugins;
+using BriveZo.Dashboard.Presentation.Plugins;
 using DevExpress.XtraBars.Docking;
+using SharpMap.Data.Providers;
+using SharpMap.Forms;
+using SharpMap.Layers;
 using Microsoft.Win32;
 using ObreTix.Licensing;
 using Xunit;
@@ -111,6 +115,22 @@ namespace BriveZo.Dashboard.Tests
             Assert.Equal(1, users.List.Items.Count);
             display.RenderPanel();
             Assert.Equal(1, display.Listeners);
+        }
+
+        [Fact]
+        public void TheMapMarksThePlacesOfTheShownListeners()
+        {
+            MainForm form = NewMainForm(NewProfile("/a"));
+            Fill(form, "Live", "Live");
+            var map = Rendered(form, new WorldMapPanel());
+            var box = (MapBox)typeof(WorldMapPanel).GetField("mapBox", Private).GetValue(map);
+            Func<int, int> points = layer => ((GeometryFeatureProvider)((VectorLayer)box.Map.Layers[layer]).DataSource).GetFeatures().Count();
+
+            Assert.Equal(new[] { 0, 1 }, new[] { points(1), points(2) });
+            Assert.Equal(MapBoxTools.Pan, box.ActiveTool);
+
+            map.Filters.First().Items[0].Enabled = false;
+            Assert.Equal(0, points(2));
         }
 
         [Fact]
