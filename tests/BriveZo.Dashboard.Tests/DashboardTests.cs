@@ -220,6 +220,30 @@ namespace BriveZo.Dashboard.Tests
         }
 
         [Fact]
+        public void SettingsAreSavedFromTheSettingsForm()
+        {
+            decimal saved = BriveZo.Dashboard.Properties.Settings.Default.DayInterval;
+            try
+            {
+                using (var settings = new SettingsForm(false))
+                {
+                    settings.Show();
+                    var days = (DevExpress.XtraEditors.SpinEdit)typeof(SettingsForm).GetField("spinDayInterval", Private).GetValue(settings);
+                    days.Value = saved + 2;
+                    days.DataBindings["Value"].WriteValue();
+                    ((Button)typeof(SettingsForm).GetField("OK_Button", Private).GetValue(settings)).PerformClick();
+                }
+                BriveZo.Dashboard.Properties.Settings.Default.Reload();
+                Assert.Equal(saved + 2, BriveZo.Dashboard.Properties.Settings.Default.DayInterval);
+            }
+            finally
+            {
+                BriveZo.Dashboard.Properties.Settings.Default.DayInterval = saved;
+                BriveZo.Dashboard.Properties.Settings.Default.Save();
+            }
+        }
+
+        [Fact]
         public void ColourSettingsResetPutsTheDefaultsBack()
         {
             using (var colours = new ColorSettingsForm(Color.Red, Color.Blue, Color.Red, Color.Green, Color.Red, Color.Yellow, Color.Red, Color.White))

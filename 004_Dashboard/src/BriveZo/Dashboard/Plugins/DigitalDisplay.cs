@@ -33,7 +33,7 @@ namespace BriveZo.Dashboard.Plugins
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var font = new Font(FontFamily.GenericMonospace, System.Math.Max(8, Height / 3), FontStyle.Bold, GraphicsUnit.Pixel))
+            using (var font = new Font(FontFamily.GenericMonospace, System.Math.Max(8, System.Math.Min(Height / 2, Width / 4)), FontStyle.Bold, GraphicsUnit.Pixel))
             using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
             {
                 e.Graphics.DrawString(listeners.ToString("00000"), font, Brushes.LimeGreen, ClientRectangle, format);
