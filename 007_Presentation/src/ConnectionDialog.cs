@@ -164,9 +164,9 @@ public sealed class ConnectionDialog : DevExpress.XtraEditors.XtraForm
         Database database = (Database) comboBoxDatabase.SelectedItem;
         newConnection.Database = database;
         newConnection.Name = textName.Text;
-        if (Settings.Default.ConnectionType == Database.XML)
+        if (database == Database.XML)
             newConnection.ConnectionString = ResourceStrings.GetString(2007284193);
-        else if (Settings.Default.ConnectionType == Database.Internal)
+        else if (database == Database.Internal)
             newConnection.ConnectionString = string.Format(ResourceStrings.GetString(2007283766), ApplicationInfo.DataDirectory);
         else
             newConnection.ConnectionString = connectionControl.ConnectionString;

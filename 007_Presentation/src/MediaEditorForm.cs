@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BriveZo.Business;
 using BriveZo.Business.Domain;
-using BriveZo.Core.Localization;
 using BriveZo.Resources;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;

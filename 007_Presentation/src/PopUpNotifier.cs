@@ -5,6 +5,7 @@ using BriveZo.Business.Domain.Summaries;
 using BriveZo.Core.Win;
 using BriveZo.Reporter.Presentation;
 using BriveZo.Resources.Properties;
+using Resources = BriveZo.Resources.Properties.Resources;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;

@@ -13,6 +13,7 @@ using DevExpress.UserSkins;
 using log4net;
 using BriveZo.Core.Win.Logging;
 using BriveZo.Reporter.Properties;
+using Resources = BriveZo.Reporter.Properties.Resources;
 using BriveZo.Core.Win.Extensibility;
 using DevExpress.XtraEditors;
 

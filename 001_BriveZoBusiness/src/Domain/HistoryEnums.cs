@@ -79,7 +79,21 @@ namespace BriveZo.Business.Domain {
         Channel = 13,
 
         [Description("None")]
-        None = 14
+        None = 14,
+
+        // Other names callers use for the same groupings
+        Country = LocalizationCountry,
+        Platform = PlayerPlatform,
+
+        // Groupings of the audience data extract
+        SubscriberId = 15,
+        AudienceType = 16,
+        MediaFormat = 17,
+        Source = 18,
+        Browser = 19,
+        Domain = 20,
+        ASN = 21,
+        Organization = 22
     }
 
     /// <summary>The precision in use with History Data</summary>

@@ -50,6 +50,22 @@ namespace BriveZo.Business.Domain
             return string.Format("{0}.{1}.{2}.{3}", (numericIP >> 24) & 255, (numericIP >> 16) & 255, (numericIP >> 8) & 255, numericIP & 255);
         }
 
+        /// <summary>The report period whose description (or name) is the label</summary>
+        public static ReportPeriod GetReportPeriodEnumFromLabel(string label)
+        {
+            foreach (ReportPeriod period in Enum.GetValues(typeof(ReportPeriod)))
+            {
+                var description = (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(
+                    typeof(ReportPeriod).GetField(period.ToString()), typeof(System.ComponentModel.DescriptionAttribute));
+                if (description != null && description.Description == label)
+                {
+                    return period;
+                }
+            }
+
+            return (ReportPeriod)Enum.Parse(typeof(ReportPeriod), label, true);
+        }
+
         /// <summary>The text with each character a Windows path can't hold replaced by <paramref name="replacement"/></summary>
         public static string ReplaceInvalidPathChars(string path, char replacement)
         {

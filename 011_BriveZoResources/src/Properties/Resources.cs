@@ -4329,6 +4329,15 @@ namespace BriveZo.Resources.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0} ({1}%).
+        /// </summary>
+        public static string ProcessStatus {
+            get {
+                return ResourceManager.GetString("ProcessStatus", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Process failed.
         /// </summary>
         public static string ProcessFailed {

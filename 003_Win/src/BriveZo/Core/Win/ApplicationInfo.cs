@@ -11,6 +11,7 @@ namespace BriveZo.Core.Win
 {
 	public static class ApplicationInfo
 	{
+		public static string ApplicationTitle { get { return System.Windows.Forms.Application.ProductName; } }
 		public static string SqlServerExpressServiceDisplayName { get { return "SQL Server (SQLEXPRESS)"; } }
 
 		private static ApplicationConfig config;

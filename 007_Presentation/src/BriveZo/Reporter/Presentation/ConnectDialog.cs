@@ -14,6 +14,7 @@ using BriveZo.Business.Core.Commands;
 using BriveZo.Business.Domain;
 using BriveZo.Core.Win;
 using BriveZo.Core.Win.Licensing;
+using BriveZo.Reporter.Properties;
 using DevExpress.XtraEditors;
 
 namespace BriveZo.Reporter.Presentation {

@@ -315,8 +315,8 @@ namespace BriveZo.Reporter.Presentation
             CsvPlaylistParameters parameters = new CsvPlaylistParameters();
 
             parameters.Separator = GetSeparator();
-            parameters.Artists = this.comboBoxEditColumnTitle.SelectedIndex;
-            parameters.Title = this.comboBoxEditColumnArtists.SelectedIndex;
+            parameters.Artists = this.comboBoxEditColumnArtists.SelectedIndex;
+            parameters.Title = this.comboBoxEditColumnTitle.SelectedIndex;
             parameters.Type = this.comboBoxEditContentTypeCriteria.SelectedIndex != 0 ? -1 : this.comboBoxEditColumnContentType.SelectedIndex;
 
             if (this.comboBoxEditContentTypeCriteria.SelectedIndex != 0)
@@ -360,7 +360,7 @@ namespace BriveZo.Reporter.Presentation
                             break;
                         }
 
-                        position = parsingManager.ParsePlaylistAndPersistMedias(file, position, 1000000, parameters, extendedProgram, this.checkEditUseFirstRawHeaders.Checked, Settings.Default.BatchSize);
+                        position = parsingManager.ParsePlaylistAndPersistMedias(file, position, 1000000, parameters, extendedProgram, this.checkEditUseFirstRawHeaders.Checked, Properties.Settings.Default.BatchSize);
                     }
 
                     Thread.Sleep(500);

@@ -51,19 +51,19 @@ namespace BriveZo.Reporter.Presentation
 
                 {
 
-                    log.Warn(string.Format(Resources.Properties.Resources.LogANewVersionIsAvailable, remoteVersion.Version));
+                    log.Warn(string.Format(BriveZo.Resources.Properties.Resources.LogANewVersionIsAvailable, remoteVersion.Version));
 
 
 
                     BriveZo.Core.Win.Presentation.Forms.NewVersionAvailable.View.NewVersionAvailableForm newVersionForm = new BriveZo.Core.Win.Presentation.Forms.NewVersionAvailable.View.NewVersionAvailableForm();
 
-                    DialogResult result = newVersionForm.ShowDialog(string.Format(Resources.Properties.Resources.MessageANewVersionIsAvailable,
+                    DialogResult result = newVersionForm.ShowDialog(string.Format(BriveZo.Resources.Properties.Resources.MessageANewVersionIsAvailable,
 
                         remoteVersion.Version,
 
                         remoteVersion.Version),
 
-                        Resources.Properties.Resources.MessageANewVersionIsAvailableCaption);
+                        BriveZo.Resources.Properties.Resources.MessageANewVersionIsAvailableCaption);
 
 
 
@@ -79,7 +79,7 @@ namespace BriveZo.Reporter.Presentation
                         {
                             Process.Start(ResourceStrings.GetString(2007290840));
                         }
-                        log.Info(Resources.Properties.Resources.LogDownloadPageAccessed);
+                        log.Info(BriveZo.Resources.Properties.Resources.LogDownloadPageAccessed);
 
                     }
 
@@ -87,7 +87,7 @@ namespace BriveZo.Reporter.Presentation
 
                     {
 
-                        log.Warn(Resources.Properties.Resources.LogDownloadPageSkipped);
+                        log.Warn(BriveZo.Resources.Properties.Resources.LogDownloadPageSkipped);
 
                     }
 
@@ -97,7 +97,7 @@ namespace BriveZo.Reporter.Presentation
 
                 {
 
-                    log.Warn(string.Format(Resources.Properties.Resources.NewVersionAvailableButSkipped, remoteVersion.Version, currentVersion, lastVersion));
+                    log.Warn(string.Format(BriveZo.Resources.Properties.Resources.NewVersionAvailableButSkipped, remoteVersion.Version, currentVersion, lastVersion));
 
                 }
 
@@ -105,7 +105,7 @@ namespace BriveZo.Reporter.Presentation
 
                 {
 
-                    log.Info(string.Format(Resources.Properties.Resources.NoNewVersionAvailable, remoteVersion.Version, currentVersion, lastVersion));
+                    log.Info(string.Format(BriveZo.Resources.Properties.Resources.NoNewVersionAvailable, remoteVersion.Version, currentVersion, lastVersion));
 
                 }
 
@@ -723,7 +723,7 @@ namespace BriveZo.Reporter.Presentation
 
                 Business.Domain.ProductVersion remoteVersion = Business.Utilities.VersionChecker.CheckRemoteReferenceDataVersion();
 
-                Version localVersion = Business.Utilities.VersionChecker.CheckLocalReferenceDataVersion(Core.Win.ApplicationInfo.ReferenceDataDirectory);
+                Version localVersion = Business.Utilities.VersionChecker.CheckLocalReferenceDataVersion(BriveZo.Core.Win.ApplicationInfo.ReferenceDataDirectory);
 
 
 
@@ -759,7 +759,7 @@ namespace BriveZo.Reporter.Presentation
                         this.LookupService.close();
                     }
 
-                    Settings.Presentation.UpdateReferenceData data = new Settings.Presentation.UpdateReferenceData(Core.Win.ApplicationInfo.ReferenceDataDirectory,
+                    Settings.Presentation.UpdateReferenceData data = new Settings.Presentation.UpdateReferenceData(BriveZo.Core.Win.ApplicationInfo.ReferenceDataDirectory,
                         true, this.GetIsClosing());
 
 
@@ -922,9 +922,9 @@ namespace BriveZo.Reporter.Presentation
 
 
 
-            if (Program.GetLicenseInfo2().Edition == Core.Win.Licensing.ProductEdition.Basic
+            if (Program.GetLicenseInfo2().Edition == BriveZo.Core.Win.Licensing.ProductEdition.Basic
 
-                || Program.GetLicenseInfo2().Edition == Core.Win.Licensing.ProductEdition.Pro)
+                || Program.GetLicenseInfo2().Edition == BriveZo.Core.Win.Licensing.ProductEdition.Pro)
 
             {
 

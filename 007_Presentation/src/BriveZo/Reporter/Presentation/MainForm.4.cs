@@ -28,48 +28,66 @@ namespace BriveZo.Reporter.Presentation
 
                 // Weekly Navigation
                 TreeListNode n2 = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.Weekly);
-                n2.Visible = (int)spanDays == 7;
-                if (!n2.Visible)
+                if (n2 != null)
                 {
-                    n2.Checked = false;
+                    n2.Visible = (int)spanDays == 7;
+                    if (!n2.Visible)
+                    {
+                        n2.Checked = false;
+                    }
                 }
 
                 TreeListNode scdnResultsTreeListNode = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.ScdnResults);
-                scdnResultsTreeListNode.Visible = (int)spanDays >= 7;
-                if (!scdnResultsTreeListNode.Visible)
+                if (scdnResultsTreeListNode != null)
                 {
-                    scdnResultsTreeListNode.Checked = false;
+                    scdnResultsTreeListNode.Visible = (int)spanDays >= 7;
+                    if (!scdnResultsTreeListNode.Visible)
+                    {
+                        scdnResultsTreeListNode.Checked = false;
+                    }
                 }
 
                 bool isScdnProfile = this.GetSelectedProfile() == null
                                      || this.GetSelectedProfile().Type == ProfileType.Scdn;
 
                 TreeListNode resultNode = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.PlayerResults);
-                resultNode.Visible = isScdnProfile;
-                if (!resultNode.Visible)
+                if (resultNode != null)
                 {
-                    resultNode.Checked = false;
+                    resultNode.Visible = isScdnProfile;
+                    if (!resultNode.Visible)
+                    {
+                        resultNode.Checked = false;
+                    }
                 }
 
                 TreeListNode matchHistoryBasicProduct = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.MatchHistoryBasicProduct);
-                matchHistoryBasicProduct.Visible = isScdnProfile;
-                if (!matchHistoryBasicProduct.Visible)
+                if (matchHistoryBasicProduct != null)
                 {
-                    matchHistoryBasicProduct.Checked = false;
+                    matchHistoryBasicProduct.Visible = isScdnProfile;
+                    if (!matchHistoryBasicProduct.Visible)
+                    {
+                        matchHistoryBasicProduct.Checked = false;
+                    }
                 }
 
                 TreeListNode resultTrendsNode = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.ResultTrends);
-                resultTrendsNode.Visible = isScdnProfile;
-                if (!resultTrendsNode.Visible)
+                if (resultTrendsNode != null)
                 {
-                    resultTrendsNode.Checked = false;
+                    resultTrendsNode.Visible = isScdnProfile;
+                    if (!resultTrendsNode.Visible)
+                    {
+                        resultTrendsNode.Checked = false;
+                    }
                 }
 
                 TreeListNode rollupsNavNode = this.ComponentTree.FindNodeByFieldValue(StringResources.Name, Component.Rollups);
-                rollupsNavNode.Visible = (int)spanDays <= 1;
-                if (!rollupsNavNode.Visible)
+                if (rollupsNavNode != null)
                 {
-                    rollupsNavNode.Checked = false;
+                    rollupsNavNode.Visible = (int)spanDays <= 1;
+                    if (!rollupsNavNode.Visible)
+                    {
+                        rollupsNavNode.Checked = false;
+                    }
                 }
             }
 
@@ -90,7 +108,7 @@ namespace BriveZo.Reporter.Presentation
 
             titleBuilder.Append("'");
             titleBuilder.AppendFormat("(ID:{0}) ", this.GetSelectedProfile().Id);
-            if (this.PeriodCombo.SelectedItem.ToString() == "User Defined")
+            if (this.PeriodCombo.SelectedItem.ToString() == "Custom")
             {
                 titleBuilder.AppendFormat(
                     "during user selected period of {0} to {1} ",

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BriveZo.Business.DataAccess.Channels.Impls;
-using BriveZo.Business.DataAccess.Histories;
 using BriveZo.Business.Managers;
 using BriveZo.Core.Win;
 using BriveZo.Core.Win.Licensing;
@@ -259,16 +257,16 @@ namespace BriveZo.Reporter.Presentation
             mainSplitContainer.Panel1.Enabled = false;
             PeriodCombo.SelectedIndex = 1;
 
-            maxSessionLengthSpin.Value = Settings.Default.MaximumSessionLength;
-            minSessionLengthSpin.Value = Settings.Default.MinimumSessionLength;
-            minBytesSpin.Value = Settings.Default.MinimumBytesPerSession;
+            maxSessionLengthSpin.Value = Properties.Settings.Default.MaximumSessionLength;
+            minSessionLengthSpin.Value = Properties.Settings.Default.MinimumSessionLength;
+            minBytesSpin.Value = Properties.Settings.Default.MinimumBytesPerSession;
 
-            bounceValueSpin.Value = Settings.Default.BounceValue;
-            contactValueSpin.Value = Settings.Default.ContactValue;
-            sessionValueSpin.Value = Settings.Default.SessionValue;
+            bounceValueSpin.Value = Properties.Settings.Default.BounceValue;
+            contactValueSpin.Value = Properties.Settings.Default.ContactValue;
+            sessionValueSpin.Value = Properties.Settings.Default.SessionValue;
 
-            lookAndFeel.LookAndFeel.SkinName = Settings.Default.SkinName;
-            lookAndFeel.LookAndFeel.Style = Settings.Default.Style;
+            lookAndFeel.LookAndFeel.SkinName = Properties.Settings.Default.SkinName;
+            lookAndFeel.LookAndFeel.Style = Properties.Settings.Default.Style;
 
             LookupService = new LookupService(ApplicationInfo.ReferenceLocationsDataFile, LookupService.GEOIP_STANDARD);
 
@@ -408,10 +406,10 @@ namespace BriveZo.Reporter.Presentation
 
             IList<Component> selectedComponentList = GetCheckedComponents();
 
-            Settings.Default.BounceValue = (int)bounceValueSpin.Value;
-            Settings.Default.SessionValue = (int)sessionValueSpin.Value;
-            Settings.Default.ContactValue = (int)contactValueSpin.Value;
-            Settings.Default.Save();
+            Properties.Settings.Default.BounceValue = (int)bounceValueSpin.Value;
+            Properties.Settings.Default.SessionValue = (int)sessionValueSpin.Value;
+            Properties.Settings.Default.ContactValue = (int)contactValueSpin.Value;
+            Properties.Settings.Default.Save();
 
 
             if (selectedComponentList.Count > 0)
@@ -420,10 +418,10 @@ namespace BriveZo.Reporter.Presentation
                 {
                     Dictionary<Importance, HistoryPrecision[]> dict = new Dictionary<Importance, HistoryPrecision[]>();
 
-                    dict.Add(Importance.Critical, new HistoryPrecision[] { Settings.Default.ChannelEventsCriticalMin, Settings.Default.ChannelEventsCriticalMax });
-                    dict.Add(Importance.Major, new HistoryPrecision[] { Settings.Default.ChannelEventsMajorMin, Settings.Default.ChannelEventsMajorMax });
-                    dict.Add(Importance.Minor, new HistoryPrecision[] { Settings.Default.ChannelEventsMinorMin, Settings.Default.ChannelEventsMinorMax });
-                    dict.Add(Importance.Trivial, new HistoryPrecision[] { Settings.Default.ChannelEventsTrivialMin, Settings.Default.ChannelEventsTrivialMax });
+                    dict.Add(Importance.Critical, new HistoryPrecision[] { Properties.Settings.Default.ChannelEventsCriticalMin, Properties.Settings.Default.ChannelEventsCriticalMax });
+                    dict.Add(Importance.Major, new HistoryPrecision[] { Properties.Settings.Default.ChannelEventsMajorMin, Properties.Settings.Default.ChannelEventsMajorMax });
+                    dict.Add(Importance.Minor, new HistoryPrecision[] { Properties.Settings.Default.ChannelEventsMinorMin, Properties.Settings.Default.ChannelEventsMinorMax });
+                    dict.Add(Importance.Trivial, new HistoryPrecision[] { Properties.Settings.Default.ChannelEventsTrivialMin, Properties.Settings.Default.ChannelEventsTrivialMax });
 
                     ReportBuilderForm reportBuilderForm = new ReportBuilderForm();
 
@@ -453,21 +451,21 @@ namespace BriveZo.Reporter.Presentation
                         ,
                         (HistoryPrecision)precisionComboBox.SelectedItem
                         ,
-                        Settings.Default.LogoFilename
+                        Properties.Settings.Default.LogoFilename
                         ,
-                        Settings.Default.LogoSizing
+                        Properties.Settings.Default.LogoSizing
                         ,
-                        Settings.Default.BatchSize
+                        Properties.Settings.Default.BatchSize
                         ,
-                        Settings.Default.TimeOut
+                        Properties.Settings.Default.TimeOut
                         ,
                         reportBuilderForm
                         ,
-                        Settings.Default.BounceValue
+                        Properties.Settings.Default.BounceValue
                         ,
-                        Settings.Default.SessionValue
+                        Properties.Settings.Default.SessionValue
                         ,
-                        Settings.Default.ContactValue
+                        Properties.Settings.Default.ContactValue
                         );
 
                     if (report != null)
@@ -523,7 +521,7 @@ namespace BriveZo.Reporter.Presentation
                 startDateFilterEdit.DateTime = StartDate.DateTime.AddDays(-(int)ts.TotalDays);
             }
 
-            precisionComboBox.SelectedItem = ReportingHelper.GetPrecisionFromDates(StartDate.DateTime, EndDate.DateTime);
+            precisionComboBox.SelectedItem = ReportingHelper.GetPrecisionFromDates(StartDate.DateTime, EndDate.DateTime, HistoryEnums.Sessions);
 
             UpdateDurationLabel();
 

@@ -26,7 +26,7 @@ namespace BriveZo.Reporter.Presentation {
                 ApplicationInfo.Configuration.MaxBytesPerParsingCycle;
             CollectorEngine.MaxSessionsPerParsingCycle =
                 ApplicationInfo.Configuration.MaxSessionsPerParsingCycle;
-            CollectorEngine.BatchSize = Settings.Default.BatchSize;
+            CollectorEngine.BatchSize = Properties.Settings.Default.BatchSize;
             CollectorEngine.ParsingStateChanged += CollectorEngine_ParsingStateChanged;
 
             DownloadEngine = new DownloadEngine(ApplicationInfo.LogFilesDirectory);

@@ -148,7 +148,7 @@ namespace BriveZo.Reporter.Presentation
             {
                 // cancelled ...
                 lblStatus.ForeColor = Color.Orange;
-                lblStatus.Text = BriveZo.Resources.Properties.Resources.ProcessWasCancelled;
+                lblStatus.Text = BriveZo.Resources.Properties.Resources.ProcessCancelled;
                 DialogResult = DialogResult.No;
             }
             else if (e.Error != null)

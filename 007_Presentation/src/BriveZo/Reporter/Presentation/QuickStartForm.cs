@@ -81,6 +81,15 @@ namespace BriveZo.Reporter.Presentation
 		#region [ Events]
 
 	
+		private void btnSetup_Click(object sender, EventArgs e)
+		{
+			using (var wizard = new BriveZo.Settings.Presentation.ReporterConfigurationWizardForm(_profile))
+			{
+				wizard.ShowDialog();
+			}
+			SyncDisplay();
+		}
+
 		private void btnAutomate_Click(object sender, EventArgs e)
 		{
 			_mainForm.ShowProcessLogFiles();
@@ -98,8 +107,8 @@ namespace BriveZo.Reporter.Presentation
 
 		private void txtLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Settings.Default.DisableQuickStartDialog = true;
-			Settings.Default.Save();
+			Properties.Settings.Default.DisableQuickStartDialog = true;
+			Properties.Settings.Default.Save();
 			Close();
 		}
 

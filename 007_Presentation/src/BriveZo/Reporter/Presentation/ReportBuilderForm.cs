@@ -60,6 +60,7 @@ namespace BriveZo.Reporter.Presentation
 				var message = "An problem interrupted the Report Build process: " + ex.Message;
 				XtraMessageBox.Show(message, "Oops", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_log.Error(message, ex);
+				e.Cancel = true;
 			}
 		}
 
@@ -85,7 +86,7 @@ namespace BriveZo.Reporter.Presentation
 		private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			Thread.Sleep(2000);
-			if (bgWorker.CancellationPending)
+			if (bgWorker.CancellationPending || e.Cancelled)
 			{
 				DialogResult = DialogResult.Cancel;
 			}

@@ -758,7 +758,7 @@ namespace BriveZo.Reporter.Presentation
             this.simpleButtonClearLogo.Size = new System.Drawing.Size(49, 23);
             this.simpleButtonClearLogo.TabIndex = 2;
             this.simpleButtonClearLogo.Text = "Clear";
-            this.simpleButtonClearLogo.Click += new System.EventHandler(this.simpleButtonBrowse_Click);
+            this.simpleButtonClearLogo.Click += new System.EventHandler(this.simpleButtonRestore_Click);
             // 
             // simpleButtonBrowse
             // 
@@ -767,7 +767,7 @@ namespace BriveZo.Reporter.Presentation
             this.simpleButtonBrowse.Size = new System.Drawing.Size(48, 23);
             this.simpleButtonBrowse.TabIndex = 1;
             this.simpleButtonBrowse.Text = "Edit...";
-            this.simpleButtonBrowse.Click += new System.EventHandler(this.simpleButtonRestore_Click);
+            this.simpleButtonBrowse.Click += new System.EventHandler(this.simpleButtonBrowse_Click);
             // 
             // pictureBoxLogo1
             // 
