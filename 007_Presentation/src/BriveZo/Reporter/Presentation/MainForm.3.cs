@@ -6,7 +6,6 @@ using BriveZo.Common.Utility;
 using BriveZo.Reporter.Core;
 using BriveZo.Reporter.Core.Resources;
 using BriveZo.Reporter.Core.Resources.Reports;
-using BriveZo.Reporter.Core.Service;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
