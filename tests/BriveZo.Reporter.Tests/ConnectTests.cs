@@ -10,7 +10,7 @@ namespace BriveZo.Reporter.Tests
 {
 	public class ConnectTests
 	{
-		[Fact(Skip = "the session factory on MariaDB is issue 10's (NHibernateSessionManager's hibernate.-prefixed properties)")]
+		[Fact]
 		public void ConnectingToTheMariaDbSourceInitialisesTheDatabase()
 		{
 			Reporter.Start();
@@ -30,7 +30,7 @@ namespace BriveZo.Reporter.Tests
 
 			Assert.Equal(DialogResult.OK, result);
 			Assert.True(dialog.NewConnection);
-			Assert.Equal(source, Properties.Settings.Default.LastServer);
+			Assert.Equal(BriveZoConnection.FromString(source).ToConfigString(), Properties.Settings.Default.LastServer);
 			Assert.NotNull(Profile.GetAll());
 		}
 	}
