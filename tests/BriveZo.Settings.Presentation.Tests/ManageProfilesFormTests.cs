@@ -114,7 +114,7 @@ namespace BriveZo.Settings.Presentation.Tests
 			Assert.Equal(1L, Count(stream, profileId, "Mobile", "mobile.example", 8010, "/low"));
 		}
 
-		[Fact(Skip = "the delete strategies' SQL fails on MariaDB: ServerSession.DeleteByServer names table STREAMSESSION (StreamSession unless lower_case_table_names=1) and Log.DeleteByServer says DELETE StreamLogFile WHERE, without FROM")]
+		[Fact]
 		public void ADeletedProfileLeavesNoProgramOrStreamInTheDatabase()
 		{
 			Profile profile = Profile.CreateProfile("East");
@@ -123,6 +123,7 @@ namespace BriveZo.Settings.Presentation.Tests
 			MediaProgram.Save(program);
 			foreach (string name in new[] { "East main", "East mobile" })
 			{
+				// as the configuration wizards make them: no FTP settings
 				var server = new Server { Name = name };
 				program.AddServer(server);
 				Server.Save(server);

@@ -90,7 +90,7 @@ namespace BriveZo.Collector.Strategies
 
             if (server.MediaProgram != null)
             {
-                string ftpDirectory = server.GetFtpLogFilesDirectory(logDirectory);
+                string ftpDirectory = server.FtpHost != null && server.FtpFilename != null ? server.GetFtpLogFilesDirectory(logDirectory) : null;
                 if (Directory.Exists(ftpDirectory))
                 {
                     Directory.Delete(ftpDirectory, true);
