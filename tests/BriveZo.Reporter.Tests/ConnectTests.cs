@@ -13,7 +13,7 @@ namespace BriveZo.Reporter.Tests
 		[Fact]
 		public void ConnectingToTheMariaDbSourceInitialisesTheDatabase()
 		{
-			Reporter.Start();
+			Reporter.CreateDatabase();
 			string source = "Local MariaDB|MySql|" + Reporter.ConnectionString;
 			Properties.Settings.Default.Connections = new StringCollection { source };
 

@@ -11,7 +11,12 @@ namespace BriveZo.Reporter.Tests
 	/// <summary>What the Reporter's start does before its forms open, and the way to reach their controls.</summary>
 	internal static class Reporter
 	{
-		public const string ConnectionString = "Server=localhost;Database=brivezo;Uid=brivezo;Pwd=brivezo;OldGuids=true";
+		private const string Server = "Server=localhost;Uid=brivezo;Pwd=brivezo";
+
+		/// <summary>The tests' own database on the local MariaDB, made anew for each run.</summary>
+		public const string ConnectionString = Server + ";Database=brivezo_reporter_tests";
+
+		private static bool created;
 
 		private static bool started;
 
@@ -31,11 +36,26 @@ namespace BriveZo.Reporter.Tests
 		/// <summary>The MariaDB session the Reporter's data source opens.</summary>
 		public static void Connect()
 		{
-			Start();
+			CreateDatabase();
 			ICommandResult result = InitializeDatabaseCommand.Create(Database.MySql, ConnectionString, true,
 				ApplicationInfo.ReferencePlayersDataDirectory, ApplicationInfo.ReferenceLocationsDataDirectory).Execute();
 			if (result.HasError)
 				throw new InvalidOperationException("database", result.Error);
+		}
+
+		/// <summary>The tests' empty database, once a run.</summary>
+		public static void CreateDatabase()
+		{
+			Start();
+			if (!created)
+			{
+				using (var connection = new MySql.Data.MySqlClient.MySqlConnection(Server))
+				{
+					connection.Open();
+					new MySql.Data.MySqlClient.MySqlCommand("DROP DATABASE IF EXISTS brivezo_reporter_tests; CREATE DATABASE brivezo_reporter_tests", connection).ExecuteNonQuery();
+				}
+				created = true;
+			}
 		}
 
 		/// <summary>A form's control or component, by the field the form keeps it in.</summary>

@@ -930,7 +930,7 @@ namespace BriveZo.Reporter.Presentation
             
             _binding.SuspendBinding();
             _binding.Clear();
-            _binding.DataSource = dataProgramFilterApplied;
+            _binding.DataSource = dataProgramFilterApplied.ToList();
             _binding.ResumeBinding();
         }
     }

@@ -17,7 +17,7 @@ namespace BriveZo.Reporter.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Server=localhost;Database=brivezo;Uid=brivezo;Pwd=brivezo;OldGuids=true")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Server=localhost;Database=brivezo;Uid=brivezo;Pwd=brivezo")]
         public string ConnectionString {
             get {
                 return ((string)(this["ConnectionString"]));
