@@ -14,30 +14,16 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BriveZo.Business;
-using BriveZo.Business.Connector;
 using BriveZo.Business.Core.Extensibility;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Summaries;
 using BriveZo.Business.Managers;
-using BriveZo.Business.Reporting;
-using BriveZo.Business.Reporting.Charts;
 using BriveZo.Core.Win;
-using BriveZo.Core.Win.Interactivity.StandardPrompts;
 using BriveZo.Core.Win.Licensing;
 using BriveZo.Core.Win.Logging;
 using BriveZo.Core.Win.Model;
-using BriveZo.Core.Win.ModelBinding;
-using BriveZo.Core.Win.OutputStreaming;
 using BriveZo.Dashboard.Plugins;
 using BriveZo.Dashboard.Presentation;
-using BriveZo.Dashboard.Presentation.Charts;
-using BriveZo.Dashboard.Presentation.Dependencies;
-using BriveZo.Dashboard.Presentation.Dependencies.Controls;
-using BriveZo.Dashboard.Presentation.Reports;
-using BriveZo.Dashboard.Presentation.Reports.Consolidated;
-using BriveZo.Dashboard.Presentation.Reports.Generic;
-using BriveZo.Dashboard.Presentation.Reports.NativeHtml;
-using BriveZo.Dashboard.Presentation.Reports.ReportingServices;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Ninject;
@@ -50,8 +36,8 @@ using Ninject;
 internal sealed class RealTimeWorker : BackgroundWorker
 {
     /// <summary>
-    /// This is the suspension flag behind IsSuspended and SetSuspended. It is cleared before every
-    /// pause, so only a request made during a pause cuts that pause short.
+    /// This is the suspension flag behind IsSuspended and SetSuspended: while it is set, no cycle
+    /// refreshes the model.
     /// </summary>
     private Boolean stop;
 
@@ -106,6 +92,13 @@ internal sealed class RealTimeWorker : BackgroundWorker
 
                               while (!CancellationPending)
                               {
+                                  // While suspended the model is not refreshed.
+                                  if (IsSuspended())
+                                  {
+                                      System.Threading.Thread.Sleep(1000);
+                                      continue;
+                                  }
+
                                   sw.Reset();
                                   sw.Start();
 
@@ -159,8 +152,6 @@ internal sealed class RealTimeWorker : BackgroundWorker
 
                                   sw.Stop();
 
-                                  SetSuspended(false);
-
                                   // The time the refresh took is subtracted from the interval so
                                   // that cycles start about WorkerMaxPauseTime apart. For example,
                                   // with a maximum of 30 s and a 12 s refresh, the pause is 18 s.
@@ -168,13 +159,10 @@ internal sealed class RealTimeWorker : BackgroundWorker
                                   // Pause raises to 1.
                                   Pause(BriveZo.Dashboard.Properties.Settings.Default.WorkerMaxPauseTime - (Int32)sw.Elapsed.TotalSeconds, this, delegate
                                       {
-                                          // A suspension request ends this pause once and resets
-                                          // the flag, so the next cycle starts right away.
+                                          // A suspension request ends this pause; the loop then
+                                          // waits until updates are resumed.
                                           if (IsSuspended())
-                                          {
-                                              SetSuspended(false);
                                               return false;
-                                          }
 
                                           if (initialComponentMode != dashboardModel.RealTimeData.Mode)
                                               return false;

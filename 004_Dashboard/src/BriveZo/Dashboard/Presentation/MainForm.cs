@@ -47,6 +47,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Linq;
+using RealTimeMode = BriveZo.Business.Domain.RealTimeMode;
 
 namespace BriveZo.Dashboard.Presentation
 {
@@ -122,8 +123,8 @@ namespace BriveZo.Dashboard.Presentation
 
         /// <summary>
         /// Order matters here: InitializeComponent must create defaultLookAndFeel before the skin
-        /// is applied, and the install command runs before the loader so whatever it places in the
-        /// install directory is found by the scan.
+        /// is applied. The plug-ins are installed and loaded by LoadPlugIns once Ninject has set
+        /// Logger and Log.
         /// </summary>
         public MainForm()
         {
@@ -134,17 +135,6 @@ namespace BriveZo.Dashboard.Presentation
             // License checks in this class call Program.GetLicense directly; this assignment gives
             // the model its own reference to the license.
             model.LicenseInfo = Program.GetLicense();
-
-            PlugInInstallCommand.Create()
-                .WithInstallDirectory(ApplicationInfo.DashboardPlugInsDirectory)
-                .WithStagingDirectory(ApplicationInfo.DashboardPlugInsImportDirectory)
-                .Using(Logger).Using(Log).Execute();
-
-            // AvailablePlugIns maps display name to plug-in type; it fills the Add Panel submenu
-            // and is where RestorePanelFromTab looks up types by full name.
-            AvailablePlugIns = PlugInLoaderCommand.Create()
-                .WithPluginDirectory(ApplicationInfo.DashboardPlugInsDirectory)
-                .Using(Logger).Using(log).Execute().Result;
 
             defaultLookAndFeel.LookAndFeel.SkinName = BriveZo.Dashboard.Properties.Settings.Default.SkinName;
             defaultLookAndFeel.LookAndFeel.Style = BriveZo.Dashboard.Properties.Settings.Default.Style;
@@ -158,6 +148,25 @@ namespace BriveZo.Dashboard.Presentation
                 trialTimer.Tick += trialTimer_Tick;
                 trialTimer.Start();
             }
+        }
+
+        /// <summary>
+        /// The install command runs before the loader so whatever it places in the install
+        /// directory is found by the scan. Called from the Shown handler, after injection, since
+        /// both commands log through Logger and Log.
+        /// </summary>
+        internal void LoadPlugIns()
+        {
+            PlugInInstallCommand.Create()
+                .WithInstallDirectory(ApplicationInfo.DashboardPlugInsDirectory)
+                .WithStagingDirectory(ApplicationInfo.DashboardPlugInsImportDirectory)
+                .Using(Logger).Using(Log).Execute();
+
+            // AvailablePlugIns maps display name to plug-in type; it fills the Add Panel submenu
+            // and is where RestorePanelFromTab looks up types by full name.
+            AvailablePlugIns = PlugInLoaderCommand.Create()
+                .WithPluginDirectory(ApplicationInfo.DashboardPlugInsDirectory)
+                .Using(Logger).Using(Log).Cast<PlugInLoaderCommand>().Execute().Result;
         }
 
         /// <summary>
@@ -510,6 +519,7 @@ namespace BriveZo.Dashboard.Presentation
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                LoadPlugIns();
                 LoadInitialLayout();
                 CreateMainMenu();
             }
@@ -1039,7 +1049,7 @@ namespace BriveZo.Dashboard.Presentation
             buttonItem.Caption = "Suspend Updates";
             buttonItem.Glyph = ImageResources.BitmapResource21();
             buttonItem.PaintStyle = BarItemPaintStyle.CaptionGlyph;
-            // F5 suspends real-time updates; this button only ever passes true.
+            // F5 suspends real-time updates, and pressing it again resumes them.
             buttonItem.ItemClick += suspendRealTime_ItemClick;
             buttonItem.ItemShortcut = new BarShortcut(Keys.F5);
             mainMenuBar.AddItem(buttonItem);
@@ -1090,7 +1100,7 @@ namespace BriveZo.Dashboard.Presentation
         {
             // realTimeWorker exists only after LoadInitialLayout, which runs before CreateMainMenu
             // wires this button.
-            realTimeWorker.SetSuspended(true);
+            realTimeWorker.SetSuspended(!realTimeWorker.IsSuspended());
         }
 
         /// <summary>
@@ -1702,6 +1712,77 @@ namespace BriveZo.Dashboard.Presentation
             {
                 log.DebugFormat(Resources.Properties.Resources.LogSavingDashboardLayout, filename);
             }
+        }
+
+        /// <summary>
+        /// Reads a layout SaveLayout wrote: window geometry, mode, bar and expert flags, the profile
+        /// (the stored one with the saved Id, else the one rebuilt from the saved snapshot) and the
+        /// panels, each rebuilt by RestorePanelFromTab; a panel that cannot be rebuilt is dropped.
+        /// Returns false when the file does not exist.
+        /// </summary>
+        public bool LoadLayout(string filename)
+        {
+            if (string.IsNullOrEmpty(filename) || !File.Exists(filename))
+            {
+                return false;
+            }
+
+            DashboardLayout layout;
+            using (var input = new StreamReader(filename))
+            {
+                layout = (DashboardLayout)new XmlSerializer(typeof(DashboardLayout)).Deserialize(input);
+            }
+
+            Width = layout.Width;
+            Height = layout.Height;
+            Location = layout.Location;
+            Mode = layout.Mode;
+            SetAutoHide(layout.AutoHide);
+            ExpertMode = layout.ExpertMode;
+
+            Profile profile = layout.SelectedProfile > 0 ? DomainObject<Profile>.GetById(layout.SelectedProfile) : null;
+            if (profile == null && layout.Profile != null)
+            {
+                profile = DashboardLayoutProfile.ToProfile(layout.Profile);
+            }
+            Model.SelectedProfile = profile;
+
+            if (!string.IsNullOrEmpty(layout.DockingLayout))
+            {
+                using (var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(layout.DockingLayout)))
+                {
+                    dockManager.RestoreLayoutFromStream(stream);
+                }
+            }
+
+            foreach (DockPanel panel in dockManager.Panels.Cast<DockPanel>().ToArray())
+            {
+                if (RestorePanelFromTab(panel) == null)
+                {
+                    dockManager.RemovePanel(panel);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Stops the real-time worker, keeps the layout in the last (or default) layout file and
+        /// saves the settings.
+        /// </summary>
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (realTimeWorker != null)
+            {
+                realTimeWorker.CancelAsync();
+            }
+
+            if (plugIns != null && Model.SelectedProfile != null)
+            {
+                SaveLayout(string.IsNullOrEmpty(BriveZo.Dashboard.Properties.Settings.Default.LastLayoutFile) ? ApplicationInfo.DashboardLayoutFileName : BriveZo.Dashboard.Properties.Settings.Default.LastLayoutFile);
+            }
+
+            BriveZo.Dashboard.Properties.Settings.Default.Save();
         }
 
         /// <summary>
