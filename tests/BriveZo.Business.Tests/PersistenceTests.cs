@@ -13,7 +13,8 @@ namespace BriveZo.Business.Tests
 {
     /// <summary>
     /// Runs InitializeDatabaseCommand as the programs do on an empty database of the local MariaDB (its own
-    /// database, dropped afterwards), with one player and one country as reference data.
+    /// database, dropped afterwards), with one player and one country as reference data. As at the programs' start,
+    /// the shipped reference data is first extracted to its folder, whose version the command stores.
     /// </summary>
     public class PersistenceFixture : IDisposable
     {
@@ -28,6 +29,7 @@ namespace BriveZo.Business.Tests
         public PersistenceFixture()
         {
             Execute("DROP DATABASE IF EXISTS " + DatabaseName + "; CREATE DATABASE " + DatabaseName);
+            Assert.Null(ExtractReferenceDataCommand.Create(ApplicationInfo.ReferenceDataDirectory).Execute().Error);
 
             players = Path.Combine(referenceDirectory, "Players");
             locations = Path.Combine(referenceDirectory, "Locations");

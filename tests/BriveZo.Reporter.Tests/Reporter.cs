@@ -20,13 +20,16 @@ namespace BriveZo.Reporter.Tests
 
 		private static bool started;
 
-		/// <summary>The folders and the evaluation licence the Reporter starts with.</summary>
+		/// <summary>The folders, the extracted reference data and the evaluation licence the Reporter starts with.</summary>
 		public static void Start()
 		{
 			if (started)
 				return;
 			ApplicationInfo.EnsureDirectoriesExist();
 			ApplicationInfo.InitializeConfiguration();
+			ICommandResult extracted = ExtractReferenceDataCommand.Create(ApplicationInfo.ReferenceDataDirectory).Execute();
+			if (extracted.HasError)
+				throw new InvalidOperationException("reference data", extracted.Error);
 			Type program = typeof(MainForm).Assembly.GetType("Program");
 			program.GetMethod("SetLicenseInfo", BindingFlags.NonPublic | BindingFlags.Static)
 				.Invoke(null, new object[] { new DesktopLicenseManager().GetLicenseInfo(true) });
