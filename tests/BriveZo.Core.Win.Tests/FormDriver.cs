@@ -31,6 +31,7 @@ namespace BriveZo.Core.Win.Tests
 					}
 					catch (Exception ex)
 					{
+						timer.Stop();
 						failure = failure ?? ExceptionDispatchInfo.Capture(ex);
 					}
 				};
