@@ -138,10 +138,14 @@ namespace BriveZo.Business.Core.Commands {
                             serverVersion));
                     }
 
-                    getCurrentVersionCheck.Result.Value = clientVersion.ToString();
-                    getLastVersionCheck.Result.Value = getMostRecentProductVersion.Result.Version.ToString();
-                    DomainObject<DatabaseSetting>.SaveOrUpdate(getCurrentVersionCheck.Result);
-                    DomainObject<DatabaseSetting>.SaveOrUpdate(getLastVersionCheck.Result);
+                    if (getCurrentVersionCheck.Result != null) {
+                        getCurrentVersionCheck.Result.Value = clientVersion.ToString();
+                        DomainObject<DatabaseSetting>.SaveOrUpdate(getCurrentVersionCheck.Result);
+                    }
+                    if (getLastVersionCheck.Result != null) {
+                        getLastVersionCheck.Result.Value = getMostRecentProductVersion.Result.Version.ToString();
+                        DomainObject<DatabaseSetting>.SaveOrUpdate(getLastVersionCheck.Result);
+                    }
                 }
                 else {
                     LogWarn(string.Format(Resources.ErrorNoVersionAvailable, getMostRecentProductVersion.Result.Version));
