@@ -38,7 +38,7 @@ namespace BriveZo.Business.Core.Extensibility {
                 case Database.MsSql2005:
                     return @"BriveZo.Business.Dialects.BriveZoMsSql2005Dialect, BriveZo.Business";
                 case Database.MsSql2008:
-                    return @"NHibernate.Dialect.MsSql2008Dialect";
+                    return @"BriveZo.Business.Dialects.BriveZoMsSql2008Dialect, BriveZo.Business";
                 case Database.MySql5:
                     return @"BriveZo.Business.Dialects.BriveZoMySqlDialect, BriveZo.Business";
                 default:
