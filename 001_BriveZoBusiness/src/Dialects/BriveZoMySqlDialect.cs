@@ -14,7 +14,7 @@ namespace BriveZo.Business.Dialects
     {
         public BriveZoMySqlDialect()
         {
-            RegisterFunction("concat", new SQLFunctionTemplate(NHibernateUtil.String, "concat"));
+            RegisterFunction("concat", new StandardSQLFunction("concat", NHibernateUtil.String));
         }  
 
         public override string TableTypeString
