@@ -13,7 +13,7 @@ namespace BriveZo.Business.Dialects
     {
         public BriveZoOracleDialect()
         {
-            RegisterFunction("concat", new SQLFunctionTemplate(NHibernateUtil.String, "BRIVEZOCONCAT"));
+            RegisterFunction("concat", new VarArgsSQLFunction(NHibernateUtil.String, "BRIVEZOCONCAT(", ",", ")"));
         }  
     }
 }
