@@ -83,10 +83,10 @@ namespace BriveZo.Business.Domain
             ftpServer.Port = uri.Port;
             if (!String.IsNullOrEmpty(uri.UserInfo) && uri.UserInfo.IndexOf(':') > -1)
             {
-                String[] user = uri.UserInfo.Split(':');
+                String[] user = uri.UserInfo.Split(new[] { ':' }, 2);
                 ftpServer.Username = user[0];
-                // Only the parts before the first and second colon are kept, so a password that
-                // contains ':' is cut short.
+                // Only the first colon separates the username from the password, so a password
+                // may itself contain ':'.
                 ftpServer.Password = user[1];
             }
             ftpServer.RemoteDirectory = uri.PathAndQuery;
