@@ -54,7 +54,7 @@ namespace BriveZo.Business.Domain {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return Latitude.GetHashCode() ^ Longitude.GetHashCode();
         }
     }
 }
