@@ -18,7 +18,7 @@ namespace BriveZo.Business.Domain {
         /// <summary>
         /// Begin offset
         /// </summary>
-        [Property(NotNull = true, Access = "property", Column = "Begin", Name = "_begin")]
+        [Property(NotNull = true, Access = "field", Column = "Begin", Name = "_begin")]
         public virtual long Begin {
             get {
                 return _begin;
@@ -31,7 +31,7 @@ namespace BriveZo.Business.Domain {
         /// <summary>
         /// End offset
         /// </summary>
-        [Property(NotNull = true, Access = "property", Column = "End", Name = "_end")]
+        [Property(NotNull = true, Access = "field", Column = "End", Name = "_end")]
         public virtual long End {
             get {
                 return _end;
