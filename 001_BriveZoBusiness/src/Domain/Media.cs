@@ -228,7 +228,7 @@ namespace BriveZo.Business.Domain {
 
         internal static Media FindByFilename(IList<Media> medias, Media media) {
             foreach (Media item in medias) {
-                if (media.Filename.ToLowerInvariant() == item.Filename.ToLowerInvariant()) {
+                if (media.Filename != null && item.Filename != null && media.Filename.ToLowerInvariant() == item.Filename.ToLowerInvariant()) {
                     return item;
                 }
             }
