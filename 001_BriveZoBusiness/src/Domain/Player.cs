@@ -105,7 +105,7 @@ namespace BriveZo.Business.Domain
 
         public override int GetHashCode()
         {
-            return Id.GetHashCode();
+            return Code == null ? 0 : Code.GetHashCode();
         }
 
         #endregion
