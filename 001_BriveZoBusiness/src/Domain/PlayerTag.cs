@@ -85,11 +85,16 @@ namespace BriveZo.Business.Domain
         {
             if ((tag == null) || string.IsNullOrEmpty(tag.Tag) || ((tag.Tag.Length  > 25) && AllUpperCase(tag.Tag)))
             {
+                tag = tag ?? new PlayerTag();
                 tag.Tag = "Unknown";
             }
             else if (tag.Tag.StartsWith("Stream"))
             {
-                tag.Tag = tag.Tag.Substring(0, tag.Tag.IndexOf("WMP/") + 2);
+                int markerIndex = tag.Tag.IndexOf("WMP/");
+                if (markerIndex >= 0)
+                {
+                    tag.Tag = tag.Tag.Substring(0, markerIndex + "WMP/".Length);
+                }
             }
 
             return tag;
@@ -157,7 +162,7 @@ namespace BriveZo.Business.Domain
             ISession session = NHibernateSessionManager.Instance.GetSession();
 
             IList<PlayerTag> tags = session.CreateCriteria(typeof(PlayerTag))
-                .Add(Restrictions.Or(Restrictions.IsNull(ColumnNames.PlayerId), Restrictions.IsNotNull(ColumnNames.Tag)))
+                .Add(Restrictions.And(Restrictions.IsNull(ColumnNames.PlayerId), Restrictions.IsNotNull(ColumnNames.Tag)))
                 .List<PlayerTag>();
 
             return tags;
