@@ -301,11 +301,11 @@ namespace BriveZo.Business.Domain
             switch (this.Type)
             {
                 case ServerEventTypes.ViewerConnection:
-                    return string.Format("_StreamingSession. IPAddress={0}, UniqueID={1}, Tag={2}, DateOn={3}, ListenersBegin={4}", this.IpAddress, this.UniqueId, this.Player.Tag, this.Begin.Value.ToUniversalTime(), this.ListenersBegin);
+                    return string.Format("_StreamingSession. IPAddress={0}, UniqueID={1}, Tag={2}, DateOn={3}, ListenersBegin={4}", this.IpAddress, this.UniqueId, (this.Player != null ? (object)this.Player.Tag : null), this.Begin.Value.ToUniversalTime(), this.ListenersBegin);
                 case ServerEventTypes.ViewerDeconnection:
                     return string.Format("_StreamingSession. IPAddress={0}, UniqueID={1}, DateOff={2}, TimeSpent={3}, BytesRead={4}, ListenersBegin={5}", this.IpAddress, this.UniqueId, this.End.Value.ToUniversalTime(), this.Duration, this.BytesTransfered, this.ListenersBegin);
                 case ServerEventTypes.ViewerFull:
-                    return string.Format("_StreamingSession. IPAddress={0}, UniqueID={1}, Tag={2}, DateOn={3}, DateOff={4}, TimeSpent={5}, BytesRead={6}, ListenersBegin={7}", this.IpAddress, this.UniqueId, this.Player.Tag, this.Begin.Value.ToUniversalTime(), this.End.Value.ToUniversalTime(), this.Duration, this.BytesTransfered, this.ListenersBegin);
+                    return string.Format("_StreamingSession. IPAddress={0}, UniqueID={1}, Tag={2}, DateOn={3}, DateOff={4}, TimeSpent={5}, BytesRead={6}, ListenersBegin={7}", this.IpAddress, this.UniqueId, (this.Player != null ? (object)this.Player.Tag : null), this.Begin.Value.ToUniversalTime(), this.End.Value.ToUniversalTime(), this.Duration, this.BytesTransfered, this.ListenersBegin);
                 default:
                     return "Unknown ServerSession";
             }
@@ -479,7 +479,7 @@ namespace BriveZo.Business.Domain
             int res = 0;
             string hql = "";
             ISession session = NHibernateSessionManager.Instance.GetSession();
-            session.CreateQuery(hql).SetInt32("", serverSession.Id).SetInt32("", serverSession.Server.Id).ExecuteUpdate();
+            res = session.CreateQuery(hql).SetInt32("", serverSession.Id).SetInt32("", serverSession.Server.Id).ExecuteUpdate();
             return res;
         }
         #endregion
