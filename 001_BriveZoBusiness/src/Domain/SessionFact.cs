@@ -161,7 +161,7 @@ namespace BriveZo.Business.Domain
             result.TotalDuration = totalDuration;
             result.TotalBytes = totalBytes;
             result.Peak = peak;
-            result.Aqh = average ? aqh / facts.Count : aqh;
+            result.Aqh = average && facts.Count > 0 ? aqh / facts.Count : aqh;
             return result;
         }
         public static IList<SessionFact> GetList(FactYear[] facts, HistoryPrecision precision, Server stream)
