@@ -233,7 +233,7 @@ namespace BriveZo.Business.Domain.Summaries
                 {
                     sum += viewersSummary.Value;
                 }
-                return sum/Count;
+                return Count == 0 ? (long?)null : sum/Count;
             }
         }
 
