@@ -64,7 +64,7 @@ namespace BriveZo.Business.Domain.Summaries
                 var start = Convert.ToDateTime(o[0]);
                 var end = Convert.ToDateTime(o[1]);
 
-                if ((start > cursorStart && start < cursorEnd) || (end > cursorStart && end < cursorEnd) || (start < cursorStart && end > cursorEnd))
+                if ((start >= cursorStart && start < cursorEnd) || (end > cursorStart && end <= cursorEnd) || (start < cursorStart && end > cursorEnd))
                 {
                     count++;
                 }
