@@ -77,9 +77,12 @@ namespace BriveZo.Business.Domain.Summaries
                 if (!isEqual)
                     break;
                 var inners = other.OuterDictionary[outer.Key];
+                if (inners.Count != outer.Value.Count)
+                    isEqual = false;
                 foreach (KeyValuePair<T, V> inner in outer.Value)
                 {
-                    if (!inners.ContainsValue(inner.Value))
+                    V otherValue;
+                    if (!inners.TryGetValue(inner.Key, out otherValue) || !EqualityComparer<V>.Default.Equals(otherValue, inner.Value))
                     {
                         isEqual = false;    
                     }
