@@ -43,7 +43,7 @@ namespace BriveZo.Business.Domain.Summaries
 
         public decimal TotalChange
         {
-            get { return (TotalSelected / TotalCompared) - 1; }
+            get { return TotalCompared == 0 ? 0 : (TotalSelected / TotalCompared) - 1; }
         }
 
         public decimal MaximumSelected
@@ -58,7 +58,7 @@ namespace BriveZo.Business.Domain.Summaries
 
         public decimal MaximumChange
         {
-            get { return (MaximumSelected / MaximumCompared) - 1; }
+            get { return MaximumCompared == 0 ? 0 : (MaximumSelected / MaximumCompared) - 1; }
         }
 
         public decimal MinimumSelected
@@ -72,7 +72,7 @@ namespace BriveZo.Business.Domain.Summaries
         }
         public decimal MinimumChange
         {
-            get { return (MinimumSelected / MinimumCompared) -1; }
+            get { return MinimumCompared == 0 ? 0 : (MinimumSelected / MinimumCompared) -1; }
         }
 
         public decimal AverageSelected
@@ -93,7 +93,7 @@ namespace BriveZo.Business.Domain.Summaries
 
         public decimal AverageChange
         {
-            get { return (AverageSelected / AverageCompared) - 1; }
+            get { return AverageCompared == 0 ? 0 : (AverageSelected / AverageCompared) - 1; }
         }
     }
 }
