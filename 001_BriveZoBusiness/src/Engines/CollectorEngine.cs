@@ -197,6 +197,7 @@ namespace BriveZo.Business.Engines
                         {
                             if (this.SpecificProfiles.Count > 0 || this.HasNewLogFiles())
                             {
+                                this.LatestCollectorCycle = DateTime.Now;
                                 this.log.Info(Resources.CollectorUpdate);
                                 this.CancelParsing();
                                 this.CollectorInfo = this.LoadCollectorProfiles();
@@ -255,7 +256,7 @@ namespace BriveZo.Business.Engines
                                     {
                                         if (this.noOfLogFilesToParse < this.MaxWorkers) // blockade?
                                         {
-                                            ++this.noOfLogFilesToParse;
+                                            Interlocked.Increment(ref this.noOfLogFilesToParse);
 
                                             // process log
                                             logInfo.HasBeenParsed = true;
@@ -456,6 +457,7 @@ namespace BriveZo.Business.Engines
                             lastMarker = log.PrimaryMarkerEnd;
 
                             // parsen
+                            Interlocked.Increment(ref this.noOfLogFilesToParse);
                             logInfo.ParsingWorker.RunWorkerAsync(logInfo);
                             while (logInfo.ParsingWorker.IsBusy)
                             {
@@ -577,6 +579,7 @@ namespace BriveZo.Business.Engines
             EntityLog log = null;
             EntityServer server = null;
             ISession session = null;
+            bool serverLocked = false;
 
             try
             {
@@ -627,6 +630,7 @@ namespace BriveZo.Business.Engines
                 // Server für die Verarbeitung sperren
                 if (!this.LockLogRecordFile(collectorLog, server, worker))
                     return;
+                serverLocked = true;
 
                 long lastPosition = 0;
                 bool fileProcessed = false;
@@ -707,9 +711,6 @@ namespace BriveZo.Business.Engines
                     session.Transaction.Commit();
                 else
                     session.Transaction.Rollback();
-
-                // Sperre des Servers aufheben
-                this.UnLockLogRecordFile(server);
             }
             catch (Exception exc)
             {
@@ -732,6 +733,10 @@ namespace BriveZo.Business.Engines
             }
             finally
             {
+                // Sperre des Servers aufheben
+                if (serverLocked)
+                    this.UnLockLogRecordFile(server);
+
                 session.RollBackActiveTransactionAndDispose();
             }
         }
