@@ -136,7 +136,11 @@ namespace BriveZo.Business {
 		public ISession GetSession() {
 			ISession session = GetSessionFromContext();
 			if ((SessionFactory == null) && IsInWebContext()) {
-				InitSessionFactory();
+				lock (_sessionFactoryLock) {
+					if (SessionFactory == null) {
+						InitSessionFactory();
+					}
+				}
 			}
 
 			if (session == null && SessionFactory != null) {
@@ -319,7 +323,9 @@ namespace BriveZo.Business {
 
 		#region SessionFactory property
 
-		private ISessionFactory _sessionFactory;
+		private volatile ISessionFactory _sessionFactory;
+
+		private static readonly object _sessionFactoryLock = new object();
 
 		public ISessionFactory SessionFactory {
 			get { return _sessionFactory; }
