@@ -292,6 +292,7 @@ namespace BriveZo.Business.Parsing
 
                         if (isDebugEnabled && serverEvent == null) log.DebugFormat("serverEvent == null for line : strLine = {0}", strLine);
                         OnLineParsed(strLine, serverEvent);
+                        parsingExceptionCount = 0;
 
                     }
                     catch (ParsingException ex)
@@ -360,7 +361,7 @@ namespace BriveZo.Business.Parsing
 
             if (playerLookup != null)
             {
-                p = playerLookup.Lookup(session.Player.Tag);
+                p = playerLookup.Lookup(session.Player == null ? null : session.Player.Tag);
             }
 
             facts[session.Begin.Value.Year - 2000]
