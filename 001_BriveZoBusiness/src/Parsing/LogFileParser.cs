@@ -408,6 +408,7 @@ namespace BriveZo.Business.Parsing
                         }
 
                         OnLineParsed(line, serverEvent);
+                        errorCount = 0;
                     }
                     catch (ParsingException ex)
                     {
