@@ -157,8 +157,8 @@ namespace BriveZo.Business.Parsing.Server
                 server.Host, 
                 server.Port, 
                 server.Mount.Trim(new char[] { '/' }),
-                server.Login,
-                server.Password,
+                Uri.EscapeDataString(server.Login ?? string.Empty),
+                Uri.EscapeDataString(server.Password ?? string.Empty),
                 DateTime.Now.AddMinutes(server.TimeZone).Ticks);
 
             UriBuilder ub = new UriBuilder(url);
