@@ -32,7 +32,12 @@ namespace BriveZo.Business.Parsing.Server
 
         public static Listeners operator +(Listeners first, Listeners second)
         {
-            Listeners result = first;
+            Listeners result = new Listeners();
+
+            foreach (ShoutcastListener listener in first)
+            {
+                result.Add(listener);
+            }
 
             foreach (ShoutcastListener listener in second)
             {
