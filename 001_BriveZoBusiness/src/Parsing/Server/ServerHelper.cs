@@ -181,6 +181,7 @@ namespace BriveZo.Business.Parsing.Server
                     else
                         log.Error("Connection Error: " + ex.Message, ex);
 
+                    response.Close();
                     continue;
                 }
                 catch (Exception ex)
