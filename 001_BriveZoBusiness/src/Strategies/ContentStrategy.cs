@@ -117,6 +117,7 @@ namespace BriveZo.Business.Strategies
                             {
                                 e.Cancel = true;
                                 cancelMe = true;
+                                break;
                             }
                         }
                     }
