@@ -139,6 +139,8 @@ namespace BriveZo.Business.Strategies {
                 }
             } catch(Exception e) {
                 log.Error(e.Message, e);
+                if (persist)
+                    throw;
             } finally {
                 if (reader != null) {
                     reader.Close();
