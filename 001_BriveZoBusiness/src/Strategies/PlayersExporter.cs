@@ -22,7 +22,7 @@ namespace BriveZo.Business.Strategies {
             notifier.DisplayMessage(Resources.Properties.Resources.StatusQueryingDatabase);
             notifier.DisplayProgress(40);
             notifier.DisplayMessage(Resources.Properties.Resources.StatusExportingToFile);
-            StreamWriter streamWriter = new StreamWriter(filename, false);
+            using (StreamWriter streamWriter = new StreamWriter(filename, false)) {
             streamWriter.WriteLine("Player;Tag;Version");
             foreach (PlayerTag player in orphan) {
                 streamWriter.WriteLine(string.Format("{0};{1};{2}", player.Player!=null?player.Player.Code:string.Empty, player.Tag, player.Version));
@@ -30,6 +30,7 @@ namespace BriveZo.Business.Strategies {
             streamWriter.Flush();
             streamWriter.Close();
             streamWriter.Dispose();
+            }
             notifier.DisplayMessage(Resources.Properties.Resources.StatusArchiving);
             notifier.DisplayProgress(60);
             notifier.DisplayMessage(Resources.Properties.Resources.LogDone);
