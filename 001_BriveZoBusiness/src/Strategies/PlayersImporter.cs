@@ -152,7 +152,7 @@ namespace BriveZo.Business.Strategies
             string codeVersion = s[codeVersionIndex];
             string codeJoueur = s[codeJoueurIndex];
 
-            PlayerTag tag = tags.Find(delegate(PlayerTag t) { return (codeVersion == t.Version && codeJoueur == t.Player.Code) || titre == t.Tag; });
+            PlayerTag tag = tags.Find(delegate(PlayerTag t) { return (codeVersion == t.Version && t.Player != null && codeJoueur == t.Player.Code) || titre == t.Tag; });
             if (tag != null)
             {
                 if (!tag.LastUpdate.HasValue || GetDateFromString(s[tagDateModificationIndex]) > tag.LastUpdate)
@@ -193,7 +193,6 @@ namespace BriveZo.Business.Strategies
             
             if (tag == null)
             {
-                titre = Guid.NewGuid().ToString();
                 tag = new PlayerTag(titre);
 
                 tag.Player = players.Find(delegate(Player p) { return s[codeJoueurIndex] == p.Code; });
