@@ -201,6 +201,7 @@ namespace BriveZo.Business.Utilities
             catch (Exception e)
             {
                 log.ErrorFormat(Properties.Resources.ErrorOccured, e.Message);
+                throw;
             }
             finally
             {
@@ -226,7 +227,7 @@ namespace BriveZo.Business.Utilities
                 ftpClient.Login(server.FtpLogin, server.FtpPassword);
                 ftpClient.SetTransferType(FtpTransferType.Binary);
 
-                folder = server.FtpFilename.Replace(Path.GetFileName(server.FtpFilename), string.Empty);
+                folder = server.FtpFilename.Substring(0, server.FtpFilename.Length - Path.GetFileName(server.FtpFilename).Length);
 
                 FtpList items = ftpClient.GetList(folder);
 
@@ -273,7 +274,7 @@ namespace BriveZo.Business.Utilities
                 ftpClient.Login(server.FtpLogin, server.FtpPassword);
                 ftpClient.SetTransferType(FtpTransferType.Binary);
 
-                outputFileStream = new FileStream(localFile, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                outputFileStream = new FileStream(localFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 
                 ftpClient.TransferProgress += delegate(object o, FtpTransferProgressEventArgs e)
                     {
@@ -285,11 +286,12 @@ namespace BriveZo.Business.Utilities
                                 ((Ftp)o).Abort();
                             }
 
-                            // Stop the process if the file is downloaded
-                            if (e.BytesTransfered > this.ftpBytesToBeDownloaded)
-                            {
-                                ((Ftp)o).Abort();
-                            }                            
+                        }
+
+                        // Stop the process if the file is downloaded
+                        if (e.BytesTransfered > this.ftpBytesToBeDownloaded)
+                        {
+                            ((Ftp)o).Abort();
                         }
                     };
 
@@ -351,7 +353,7 @@ namespace BriveZo.Business.Utilities
                 if (!string.IsNullOrEmpty(remoteFile))
                 {
                     string folder;
-                    folder = remoteFile.Replace(Path.GetFileName(remoteFile), string.Empty);
+                    folder = remoteFile.Substring(0, remoteFile.Length - Path.GetFileName(remoteFile).Length);
 
                     FtpList items = ftpClient.GetList(folder);
 
@@ -365,7 +367,7 @@ namespace BriveZo.Business.Utilities
                     string name = Path.GetFileName(remoteFile);
                     foreach (string s in files)
                     {
-                        Regex regex = new Regex(string.Format("(?i){0}", name.Replace("*", ".*")));
+                        Regex regex = new Regex(string.Format("(?i)^{0}$", Regex.Escape(name).Replace("\\*", ".*")));
                         if (regex.IsMatch(s))
                             matches++;
                     }
