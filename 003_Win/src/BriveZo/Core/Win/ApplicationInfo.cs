@@ -207,7 +207,7 @@ namespace BriveZo.Core.Win
 
 				DirectorySecurity ds = Directory.GetAccessControl(directory);
 				AuthorizationRuleCollection rules = ds.GetAccessRules(true, true, typeof(NTAccount));
-				AuthorizationRule rule = rules.Cast<AuthorizationRule>().FirstOrDefault(r => string.Equals(r.IdentityReference.Value, worldIdentity));
+				AuthorizationRule rule = rules.OfType<FileSystemAccessRule>().FirstOrDefault(r => string.Equals(r.IdentityReference.Value, worldIdentity) && r.AccessControlType == AccessControlType.Allow && (r.FileSystemRights & FileSystemRights.Write) == FileSystemRights.Write && (r.InheritanceFlags & InheritanceFlags.ObjectInherit) == InheritanceFlags.ObjectInherit);
 				if (rule == null)
 				{
 					ds.AddAccessRule(new FileSystemAccessRule(worldIdentity, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit, PropagationFlags.InheritOnly, AccessControlType.Allow));
