@@ -137,7 +137,7 @@ namespace BriveZo.Core.Win.Logging
 
 		public object Clone()
 		{
-			return new ApplicationEvent(Type, TimeStamp, Message, this.Logger, Exception, Counter, CounterValue);
+			return new ApplicationEvent(Type, TimeStamp, Message, this.Logger, Exception, Counter, CounterValue) { Source = Source };
 		}
 	}
 }
