@@ -60,7 +60,8 @@ namespace BriveZo.Core.Win.Presentation.Forms.ExceptionReporter.View
             if (screenshot != null && screenshot.Length > 0)
             {
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(screenshot);
-                this.PictureScreenshot.Image = Image.FromStream(ms);
+                using (Image img = Image.FromStream(ms))
+                    this.PictureScreenshot.Image = new Bitmap(img);
                 ms.Close();
                 ms.Dispose();
             }
@@ -123,7 +124,10 @@ namespace BriveZo.Core.Win.Presentation.Forms.ExceptionReporter.View
 		{
             BtnSend.Enabled = false;
             SendData(true, false);
-            Close();
+            if (ReportSentSucessfully)
+                Close();
+            else
+                BtnSend.Enabled = true;
 		}
 
         private void BtnOk_Click(object sender, EventArgs e)
@@ -210,8 +214,10 @@ namespace BriveZo.Core.Win.Presentation.Forms.ExceptionReporter.View
                     System.Windows.Forms.MessageBox.Show("Report sent successfully.\n\nThanks!!");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (showMessages)
+                    System.Windows.Forms.MessageBox.Show("The report could not be sent.\n\n" + ex.Message);
             }
         }        
 	}
