@@ -75,6 +75,10 @@ internal sealed class EntryStore {
 			}
 			writer.Flush();
 		} catch {
+			if (writer != null) {
+				try { writer.Close(); } catch { }
+				writer = null;
+			}
 			try { File.Delete(path); } catch { }
 			throw;
 		} finally {
