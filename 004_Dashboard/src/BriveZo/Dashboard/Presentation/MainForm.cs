@@ -772,13 +772,14 @@ namespace BriveZo.Dashboard.Presentation
                     return;
                 }
 
+                string filename = null;
+
                 try
                 {
                     try
                     {
                         this.Cursor = Cursors.WaitCursor;
 
-                        string filename = null;
 
                         OpenFileDialog dialog = new OpenFileDialog();
 
@@ -862,7 +863,7 @@ namespace BriveZo.Dashboard.Presentation
                     }
                     catch (Exception ex)
                     {
-                        string message = string.Format("The layout {0} could not be loaded.", BriveZo.Dashboard.Properties.Settings.Default.LastLayoutFile);
+                        string message = string.Format("The layout {0} could not be loaded.", filename);
                         log.Error(message, ex);
                         XtraMessageBox.Show(message, "Error");
                     }
@@ -1021,8 +1022,8 @@ namespace BriveZo.Dashboard.Presentation
             kioskMode.Caption = "Kiosk Mode";
             kioskMode.Glyph = ImageResources.BitmapResource27();
             kioskMode.PaintStyle = BarItemPaintStyle.CaptionGlyph;
-            // The click toggles kiosk state from TopMost; Checked is taken from TopMost once, when
-            // the menu is built.
+            // The click toggles kiosk state from TopMost; Checked starts from TopMost and
+            // SetKioskMode keeps it in step afterwards.
             kioskMode.ItemClick += new ItemClickEventHandler((s, a) => SetKioskMode(!GetKioskMode()));
             kioskMode.Checked = GetKioskMode();
             mainMenuBar.AddItem(kioskMode);
@@ -1239,6 +1240,15 @@ namespace BriveZo.Dashboard.Presentation
                 mainMenuBar.SetEndSizeHeight(4);
             }
 
+            foreach (BarItemLink link in mainMenuBar.ItemLinks)
+            {
+                BarCheckItem kioskItem = link.Item as BarCheckItem;
+                if (kioskItem != null && kioskItem.Name == "kioskModeItem")
+                {
+                    kioskItem.Checked = topmostMode;
+                }
+            }
+
             ResumeLayout();
         }
 
@@ -1302,8 +1312,8 @@ namespace BriveZo.Dashboard.Presentation
                 {
                     string layoutFile = GetLayoutPath();
 
-                    // GetLayoutPath is evaluated again for the load itself, repeating its checks.
-                    if (string.IsNullOrEmpty(layoutFile) || !LoadLayout(GetLayoutPath()))
+                    // The path chosen above is the one loaded.
+                    if (string.IsNullOrEmpty(layoutFile) || !LoadLayout(layoutFile))
                     {
                         Logger.LogError(Log, BriveZo.Resources.Properties.Resources.LogErrorLoadingStored, null);
                         ResetLayout();
@@ -1693,10 +1703,11 @@ namespace BriveZo.Dashboard.Presentation
                 serializer.Serialize(output, layout);
             }
 
-            // Plug-in panels get TabText back from Text, so their tabs show captions again instead
-            // of state data.
+            // Captions are decoded again, and plug-in panels get TabText back from Text, so their
+            // tabs show captions again instead of state data.
             foreach (DockPanel panel in dockManager.Panels)
             {
+                panel.Text = System.Web.HttpUtility.HtmlDecode(panel.Text);
 
                 if (panel.ControlContainer != null && panel.ControlContainer.Controls.Count > 0)
                 {
@@ -1852,6 +1863,7 @@ namespace BriveZo.Dashboard.Presentation
                 var plugIn = (IDashBoardPlugIn)Activator.CreateInstance(type);
 
                 IList<Filter> filters = new JavaScriptSerializer().Deserialize<IList<Filter>>(tabParts[2]);
+                panel.Text = HttpUtility.HtmlDecode(panel.Text);
                 CreateDockWindowForPlugIn(plugIn, filters, null, null, panel);
                 plugIn.ApplyFilters(filters);
 
@@ -1893,6 +1905,11 @@ namespace BriveZo.Dashboard.Presentation
             {
                 panel = dockManager.AddPanel(new Point(400, 300));
             }
+
+            if (width.HasValue)
+                panel.Width = width.Value;
+            if (height.HasValue)
+                panel.Height = height.Value;
 
             if (panel.FloatForm == null)
             {
