@@ -66,6 +66,7 @@ namespace BriveZo.Dashboard.Presentation.Plugins
         /// tells RenderPanel that the map still has to be built.
         /// </summary>
         private readonly IList<Brush> _brushes = new List<Brush>();
+        private Image _flagImage;
         private static readonly ILog _log = LogManager.GetLogger(typeof (WorldMapPanel));
         /// <summary>
         /// Locations with at least one session on an enabled filtered server, replaced by
@@ -115,6 +116,8 @@ namespace BriveZo.Dashboard.Presentation.Plugins
             if (disposing && (components != null))
             {
                 components.Dispose();
+                if (_flagImage != null)
+                    _flagImage.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -632,6 +635,7 @@ namespace BriveZo.Dashboard.Presentation.Plugins
                                                                                             saveFileDialog.
                                                                                                 FileName,
                                                                                             ImageFormat.Jpeg);
+                                                                                        image.Dispose();
                                                                                         string
                                                                                             screenShotResultText
                                                                                                 =
@@ -648,12 +652,12 @@ namespace BriveZo.Dashboard.Presentation.Plugins
                                                                                                              FileName));
                                                                                         // The save dialog can change the process's current
                                                                                         // directory, so it is reset to the folder of the
-                                                                                        // calling assembly after saving.
+                                                                                        // executing assembly after saving.
                                                                                         Environment
                                                                                             .CurrentDirectory =
                                                                                             Path.GetDirectoryName(
                                                                                                 Assembly.
-                                                                                                    GetCallingAssembly
+                                                                                                    GetExecutingAssembly
                                                                                                     ().Location);
                                                                                     };
 
@@ -662,9 +666,13 @@ namespace BriveZo.Dashboard.Presentation.Plugins
                                                           // returned.
                                                           BeginInvoke(actionSaveImage);
                                                       }
+                                                      else
+                                                      {
+                                                          image.Dispose();
+                                                      }
                                                   };
 
-                saveImageEvent(mapBox.Image.Clone(), null);
+                saveImageEvent(null, null);
             }
             else
             {
@@ -734,9 +742,17 @@ namespace BriveZo.Dashboard.Presentation.Plugins
             {
                 const string resource = "BriveZo.Dashboard.Resources.Plugins.WorldMapPanel.flag.png";
                 Assembly ass = Assembly.Load("BriveZo.Resources");
-                // One flag image is loaded from the resources assembly and shared by every marker
-                // created in this pass.
-                Image image = Image.FromStream(ass.GetResourceStream(resource));
+                // One flag image is loaded once from the resources assembly and shared by every
+                // marker.
+                if (_flagImage == null)
+                {
+                    using (var flagStream = ass.GetResourceStream(resource))
+                    using (Image flagSource = Image.FromStream(flagStream))
+                    {
+                        _flagImage = new Bitmap(flagSource);
+                    }
+                }
+                Image image = _flagImage;
                 int count = 0;
                 foreach (Location location in _locations)
                 {
@@ -1219,7 +1235,7 @@ namespace BriveZo.Dashboard.Presentation.Plugins
         private void fullExtentButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             UnChecksAllButton();
-            zoomRectButton.Down = true;
+            fullExtentButton.Down = true;
             if (mapBox.Map.Layers.Count > 0)
             {
                 mapBox.Map.ZoomToExtents();
