@@ -73,6 +73,7 @@ public sealed class ElapsedTimeDialog : XtraForm
         if (this.dateEdit.DateTime.AddMinutes(5d) >= DateTime.Now)
         {
             XtraMessageBox.Show("Offset value is too small. Please, enter greater value or restart application to make changes effect", "Invalid data");
+            this.DialogResult = DialogResult.None;
             return;
         }
         else
