@@ -82,14 +82,18 @@ internal sealed class PlugInImportCommand : Command
 
     protected override void ExecuteInternal()
     {
-        var dialog = new OpenFileDialog { Title = "Import plug-ins", Multiselect = true, Filter = DesignConstants.AssemblyFilter };
-        // Cancelling the dialog ends the command with nothing copied and no message shown.
-        if (dialog.ShowDialog() != DialogResult.OK)
-            return;
+        string[] fileNames;
+        using (var dialog = new OpenFileDialog { Title = "Import plug-ins", Multiselect = true, Filter = DesignConstants.AssemblyFilter })
+        {
+            // Cancelling the dialog ends the command with nothing copied and no message shown.
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+            fileNames = dialog.FileNames;
+        }
 
         var importedCount = 0;
 
-        foreach (var source in GetFilesFrom(dialog.FileNames))
+        foreach (var source in GetFilesFrom(fileNames))
         {
             // The copy goes to the import directory, while the version check looked at the plug-in
             // directory.
