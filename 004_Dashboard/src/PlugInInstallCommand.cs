@@ -2,8 +2,8 @@
  * Moves staged plug-in files into the install directory. For every file name found in the
  * dashboard import directory, the file of that name in the staging directory is copied over any
  * installed copy and then deleted. Both directories are set through the accessors or fluent
- * setters before the command runs, and each is created if absent. Any error ends the loop without
- * a message, so files after the one that failed stay staged.
+ * setters before the command runs, and each is created if absent. Any error ends the loop and is
+ * passed on to the caller, so files after the one that failed stay staged.
  */
 using System.IO;
 using BriveZo.Core.Win;
@@ -99,6 +99,7 @@ internal sealed class PlugInInstallCommand : Command
         }
         catch
         {
+            throw;
         }
     }
 
