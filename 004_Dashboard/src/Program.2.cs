@@ -33,23 +33,25 @@ internal sealed class UnhandledExceptionReporter : ExceptionHandler
 		{
 			try
 			{
-                ExceptionReporterForm dialog = new ExceptionReporterForm(exception, true,
+                using (ExceptionReporterForm dialog = new ExceptionReporterForm(exception, true,
                     System.Windows.Forms.Application.OpenForms.Get<MainForm>().TakeScreenshot(
 						ApplicationInfo.ErrorsDirectory),
 					null,
 					Settings.Default.UserName,
-					Settings.Default.UserEmail);
-				dialog.ShowDialog();
-				// Blank fields keep the stored values rather than clearing them.
-				if (!string.IsNullOrEmpty(dialog.UserName))
+					Settings.Default.UserEmail))
 				{
-					Settings.Default.UserName = dialog.UserName;
+					dialog.ShowDialog();
+					// Blank fields keep the stored values rather than clearing them.
+					if (!string.IsNullOrEmpty(dialog.UserName))
+					{
+						Settings.Default.UserName = dialog.UserName;
+					}
+					if (!string.IsNullOrEmpty(dialog.UserEmail))
+					{
+						Settings.Default.UserEmail = dialog.UserEmail;
+					}
+					Settings.Default.Save();
 				}
-				if (!string.IsNullOrEmpty(dialog.UserEmail))
-				{
-					Settings.Default.UserEmail = dialog.UserEmail;
-				}
-				Settings.Default.Save();
 			}
 			catch (Exception f)
 			{
