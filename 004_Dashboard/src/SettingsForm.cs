@@ -191,6 +191,10 @@ public sealed class SettingsForm : DevExpress.XtraEditors.XtraForm
 		{
 			components.Dispose();
 		}
+		if (disposing && m_StartupRegistryKey != null)
+		{
+			m_StartupRegistryKey.Close();
+		}
 		base.Dispose(disposing);
 	}
 
