@@ -335,7 +335,7 @@ namespace BriveZo.Dashboard.Model {
         public String TimeSpentFormatted {
             get {
                 return String.Format("{0}{1}:{2}:{3}", new String[] {
-                    ((this.TimeSpent.TotalDays > 0) ? string.Concat(this.TimeSpent.Days, "d:") : string.Empty), 
+                    ((this.TimeSpent.Days > 0) ? string.Concat(this.TimeSpent.Days, "d:") : string.Empty), 
                     this.TimeSpent.Hours.ToString("00"), 
                     this.TimeSpent.Minutes.ToString("00"), 
                     this.TimeSpent.Seconds.ToString("00")});
