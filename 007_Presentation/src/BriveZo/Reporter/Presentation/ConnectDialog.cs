@@ -359,13 +359,13 @@ namespace BriveZo.Reporter.Presentation {
 				else {
 					_lblMessage.BeginInvoke( (invoker == null ? (invoker = delegate { _lblMessage.Text = string.Empty; }) : invoker) );
 					_log.Error(Strings.Get("Connection.ErrorMsgHdr"), cmd.Error);
-					XtraMessageBox.Show(this.LookAndFeel, Strings.Get("Connection.ErrorMsgOne")+cmd.Error.Message, Strings.Get("Connection.ErrorMsgHdr"));
+					this.Invoke(new MethodInvoker(delegate { XtraMessageBox.Show(this.LookAndFeel, Strings.Get("Connection.ErrorMsgOne")+cmd.Error.Message, Strings.Get("Connection.ErrorMsgHdr")); }));
 				}
 			}
 			catch(Exception exc) {
 					_lblMessage.BeginInvoke( (invoker2 == null ? (invoker2 = new MethodInvoker(SetMessageEmpty)) : invoker2) );
 					_log.Error(Strings.Get("Connection.ErrorMsgHdr"), exc);
-					XtraMessageBox.Show(this.LookAndFeel, Strings.Get("Connection.ErrorMsgOne")+exc.Message, Strings.Get("Connection.ErrorMsgHdr"));
+					this.Invoke(new MethodInvoker(delegate { XtraMessageBox.Show(this.LookAndFeel, Strings.Get("Connection.ErrorMsgOne")+exc.Message, Strings.Get("Connection.ErrorMsgHdr")); }));
 				
 			}
 		}
