@@ -48,6 +48,7 @@ namespace BriveZo.Reporter.Presentation
         private CheckedComboBoxEdit lstMetricExtract;
         private ProgressBarControl extract_progress;
         private HelpProvider helpProvider;
+        private string outputPath;
 
         public ExtractAudienceData(Profile profile)
         {
@@ -83,7 +84,10 @@ namespace BriveZo.Reporter.Presentation
             }
 
             while (bwkParser.IsBusy)
+            {
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
+            }
 
             this.Cursor = Cursors.Default;
             this.DialogResult = DialogResult.Cancel;
@@ -103,7 +107,7 @@ namespace BriveZo.Reporter.Presentation
                 var p = (ReportFilters)e.Argument;
                 var sessions = ReportingService.ExtractSessions(p);
                
-                using (var output = new StreamWriter(this.output_txt.Text, false))
+                using (var output = new StreamWriter(this.outputPath, false))
                 {
                     output.WriteLine(FormatHeader(p.Precision, p.Grouping));
 
@@ -139,7 +143,7 @@ namespace BriveZo.Reporter.Presentation
                 Log.Error(ex.Message, ex);
                 bwkParser.CancelAsync();
                 e.Cancel = true;
-                XtraMessageBox.Show(Resources.Strings.ErrorReport, BriveZo.Resources.Strings.ProgramName);
+                this.Invoke(new MethodInvoker(delegate { XtraMessageBox.Show(Resources.Strings.ErrorReport, BriveZo.Resources.Strings.ProgramName); }));
             }
         }
 
@@ -191,6 +195,7 @@ namespace BriveZo.Reporter.Presentation
 
             this.Extract_button.Enabled = false;
             this.extract_progress.EditValue = 30;
+            this.outputPath = this.output_txt.Text;
             this.bwkParser.RunWorkerAsync(filters);
         }
 
