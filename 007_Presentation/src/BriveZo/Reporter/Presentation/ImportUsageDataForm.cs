@@ -282,10 +282,18 @@ namespace BriveZo.Reporter.Presentation
         {
             if (backgroundWorker.IsBusy)
             {
-                DialogResult shouldIClose = XtraMessageBox.Show("There is another operation in progress!\r\n\r\nWould you like to cancel and close now?");
+                DialogResult shouldIClose = XtraMessageBox.Show("There is another operation in progress!\r\n\r\nWould you like to cancel and close now?", this.Text, MessageBoxButtons.YesNo);
 
-                // User will NOT exit
-                e.Cancel = true;
+                if (shouldIClose == DialogResult.Yes)
+                {
+                    // Cancel the running operation and let the wizard finish
+                    OnReportCancel(sender, e);
+                }
+                else
+                {
+                    // User will NOT exit
+                    e.Cancel = true;
+                }
             }
         }
 
