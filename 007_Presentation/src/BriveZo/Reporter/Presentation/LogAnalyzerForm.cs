@@ -95,6 +95,11 @@ namespace BriveZo.Reporter.Presentation
 
             while (m_isBusy && !IsDisposed && !Disposing)
             {
+                if (!backgroundWorker.IsBusy)
+                {
+                    m_isBusy = false;
+                }
+
                 long rowsCount = m_Connects - m_Rows;
 
                 lblErrors.BeginInvoke(new MethodInvoker(() => lblErrors.Text = NormalizeValue(m_Connects, m_Errors)));
@@ -326,6 +331,13 @@ namespace BriveZo.Reporter.Presentation
                                                                                                                     tbLogAddress.Enabled =
                                                                                                                         true;
 
+                                                                                                                    if (e.Error != null)
+                                                                                                                    {
+                                                                                                                        textBox1.Text += e.Error.Message + Environment.NewLine;
+                                                                                                                        m_Exit = false;
+                                                                                                                        return;
+                                                                                                                    }
+
                                                                                                                     // ParsingResult
                                                                                                                     string resultper_ParsingResultmessage =
                                                                                                                         String.Format(Resources
@@ -397,6 +409,10 @@ namespace BriveZo.Reporter.Presentation
                                                                }
                                                                else
                                                                {
+                                                                   if (backgroundWorker.IsBusy)
+                                                                   {
+                                                                       return;
+                                                                   }
                                                                    m_Rows =
                                                                    	m_Connects =
                                                                    	m_Errors =
