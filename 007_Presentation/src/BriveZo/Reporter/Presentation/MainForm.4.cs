@@ -187,7 +187,7 @@ namespace BriveZo.Reporter.Presentation
                 "{0}, {1}{2}",
                 selectedMediaCount,
                 selectedServersCount,
-                selectedServersCount == this.GetSelectedProfile().ServerCount ? "; " : string.Empty);
+                this.GetSelectedProfile() != null && selectedServersCount == this.GetSelectedProfile().ServerCount ? "; " : string.Empty);
         }
 
         private StringBuilder AppendListSummary(object[] list, string source, StringBuilder stringBuilder)
@@ -219,8 +219,8 @@ namespace BriveZo.Reporter.Presentation
                 }
             }
 
-            this.MediaEdit.EditValue = this.BuildSelectionText(this.SelectedMedia.ToArray(), "Servers");
-            this.MediaEdit.Text = this.BuildSelectionText(this.SelectedMedia.ToArray(), "Servers");
+            this.MediaEdit.EditValue = this.BuildSelectionText(this.SelectedMedia.ToArray(), "Media");
+            this.MediaEdit.Text = this.BuildSelectionText(this.SelectedMedia.ToArray(), "Media");
 
             this.MediaGrid.RefreshDataSource();
             this.RefreshReport();
