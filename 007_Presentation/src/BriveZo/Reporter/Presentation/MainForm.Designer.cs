@@ -341,7 +341,7 @@ namespace BriveZo.Reporter.Presentation
             this.clearNotesItem,
             this.clearServersItem});
             this.printBarManager.MainMenu = this.mainPreviewBar;
-            this.printBarManager.MaxItemId = 83;
+            this.printBarManager.MaxItemId = 84;
             this.printBarManager.PreviewBar = this.previewBar;
             this.printBarManager.PrintControl = this.printControl;
             this.printBarManager.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
@@ -708,6 +708,8 @@ namespace BriveZo.Reporter.Presentation
                     this.SelectProfile();
                 }
 
+                connectDialog.Dispose();
+
                 this.aboutItem.Enabled = this.exportMenu.Enabled = this.resetItem.Enabled = this.clearNotesItem.Enabled = this.helpItem.Enabled = this.GetIsClosing();
                 this.propertiesItem.Enabled = Program.GetLicenseInfo2().Expiration >= System.DateTime.Now;
             });
@@ -808,7 +810,7 @@ namespace BriveZo.Reporter.Presentation
             // 
             this.generateItem.Caption = ResourceStrings.GetString(2007286516);
             this.generateItem.Glyph = ((System.Drawing.Image)(resources.GetObject(ResourceStrings.GetString(2007286487))));
-            this.generateItem.Id = 66;
+            this.generateItem.Id = 83;
             this.generateItem.Name = ResourceStrings.GetString(2007287103);
             this.generateItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnProcessLogFilesClick);
             // 
@@ -861,6 +863,7 @@ namespace BriveZo.Reporter.Presentation
                 BriveZo.Settings.Presentation.ManageProfilesForm manageProfilesForm = new BriveZo.Settings.Presentation.ManageProfilesForm(Program.GetLicenseInfo2(), (BriveZo.Business.Domain.Profile)null);
 
                 manageProfilesForm.ShowDialog();
+                manageProfilesForm.Dispose();
                 this.RefreshSelectedProfile();
             });
             // 
@@ -874,6 +877,7 @@ namespace BriveZo.Reporter.Presentation
                 MediaEditorForm mediaEditorForm = new MediaEditorForm();
 
                 mediaEditorForm.ShowDialog();
+                mediaEditorForm.Dispose();
             });
             // 
             // helpItem
@@ -1764,6 +1768,7 @@ namespace BriveZo.Reporter.Presentation
 
                 playerSelectionForm.ShowDialog();
                 playerSelectionForm.BringToFront();
+                playerSelectionForm.Dispose();
 
                 foreach (BriveZo.Business.Domain.Player player in PlayerSelectionForm.GetSelectedPlayers())
                 {
@@ -1893,7 +1898,14 @@ namespace BriveZo.Reporter.Presentation
 
                 selectMediaForm.ShowDialog();
                 selectMediaForm.BringToFront();
-                this.SelectedMedia.AddRange(selectMediaForm.GetSelectedMedia());
+                foreach (var media in selectMediaForm.GetSelectedMedia())
+                {
+                    if (!this.SelectedMedia.Contains(media))
+                    {
+                        this.SelectedMedia.Add(media);
+                    }
+                }
+                selectMediaForm.Dispose();
                 this.MediaEdit.EditValue = this.BuildSelectionText(this.SelectedMedia.ToArray(), ResourceStrings.GetString(2007293269));
                 this.MediaGrid.RefreshDataSource();
                 this.RefreshReport();
