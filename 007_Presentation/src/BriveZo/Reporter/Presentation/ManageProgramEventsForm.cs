@@ -817,7 +817,7 @@ namespace BriveZo.Reporter.Presentation
                 return true;
             }
             
-            return item.Begin.Value.Date.Equals(FilterDateSince.Value);
+            return item.Begin.Value.Date >= FilterDateSince.Value.Date;
         }
         
         private bool MeetsImportanceFilter(MemberType item)
