@@ -37,8 +37,14 @@ namespace BriveZo.Reporter.Presentation {
             backgroundWorker.WorkerSupportsCancellation = true;
             backgroundWorker.DoWork += backgroundWorker1_DoWork;
             backgroundWorker.RunWorkerCompleted +=
-                delegate {
-                    lblStatus.ForeColor = System.Drawing.Color.Green; 
+                delegate(object sender, RunWorkerCompletedEventArgs e) {
+                    if (e.Error != null) {
+                        log.Error("Log files processing failed.", e.Error);
+                        lblStatus.Text = e.Error.Message;
+                        lblStatus.ForeColor = System.Drawing.Color.Red;
+                    } else {
+                        lblStatus.ForeColor = System.Drawing.Color.Green;
+                    }
                     cmdCancel.Enabled = false;
                     cmdOk.Enabled = true;
                     Cursor = Cursors.Default;
@@ -98,6 +104,11 @@ namespace BriveZo.Reporter.Presentation {
             }
 
             CollectorEngine.StartSynchronously(SelectedProfile);
+
+            if (bgWorker.CancellationPending) {
+                return;
+            }
+
             UpdateTextAsync("The operation has completed sucessfully.");
         }
 
