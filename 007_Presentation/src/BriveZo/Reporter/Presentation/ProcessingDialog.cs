@@ -165,10 +165,17 @@ namespace BriveZo.Reporter.Presentation
             btnStart.Enabled = true;
             btnCancel.Enabled = false;
 
-            if (_CloseOnSuccess && e.Error == null)
+            if (_CloseOnSuccess && e.Error == null && !e.Cancelled)
             {
-                Thread.Sleep(1000);
-                Close();
+                var closeTimer = new System.Windows.Forms.Timer { Interval = 1000 };
+                closeTimer.Tick += (s, args) =>
+                {
+                    closeTimer.Stop();
+                    closeTimer.Dispose();
+                    if (!IsDisposed)
+                        Close();
+                };
+                closeTimer.Start();
             }
         }
         #endregion
