@@ -208,6 +208,8 @@ public sealed class ConnectionDialog : DevExpress.XtraEditors.XtraForm
         }
        
         panel.SuspendLayout();
+        for (int i = panel.Controls.Count - 1; i >= 0; i--)
+            panel.Controls[i].Dispose();
         panel.Controls.Clear();
         if (connectionControl != null)
             panel.Controls.Add(connectionControl);
