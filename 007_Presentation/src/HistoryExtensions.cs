@@ -108,6 +108,8 @@ internal static class HistoryExtensions
                 return new System.DateTime((int)value[1], (int)value[2], (int)value[3], (int)value[4], 0, 0);
             case HistoryPrecision.Minute:
                 return new System.DateTime((int)value[1], (int)value[2], (int)value[3], (int)value[4], (int)value[5], 0);
+            case HistoryPrecision.Second:
+                return new System.DateTime((int)value[1], (int)value[2], (int)value[3], (int)value[4], (int)value[5], (int)value[6]);
         }
 
         return System.Convert.ToDateTime(value);
