@@ -484,7 +484,7 @@ internal sealed class SecondaryAxisReport : BindingSourceBase, IBoundView
 				otherCountries = Math.Max(otherCountries, country.Value);
 		}
 
-		var otherListenersPer = otherCountries / totalCountries;
+		var otherListenersPer = totalCountries > 0 ? otherCountries / totalCountries : 0;
 		var maxValue = otherListenersPer + (otherListenersPer / 10);
 		var topCitiesReport = LoadReport(BriveZo.Resources.XtraResources.TopCitiesReport);
 		var chart = topCitiesReport.FindControl(BriveZo.Resources.XtraResources.ListenersChart, true) as XRChart;
@@ -492,7 +492,8 @@ internal sealed class SecondaryAxisReport : BindingSourceBase, IBoundView
 		var secondaryAxisY = new SecondaryAxisY();
 
 		secondaryAxisY.Range.MinValue = 0;
-		secondaryAxisY.Range.MaxValue = maxValue;
+		if (maxValue > 0)
+			secondaryAxisY.Range.MaxValue = maxValue;
 		secondaryAxisY.Label.Angle = 0;
 		secondaryAxisY.NumericOptions.Format = NumericFormat.Percent;
 		secondaryAxisY.NumericOptions.Precision = otherListenersPer > 0.2 ? 0 : 1;
