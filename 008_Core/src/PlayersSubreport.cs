@@ -37,7 +37,8 @@ sealed class PlayersSubreport : BindingSourceBase, IBoundView
         XYDiagram diagram = ((XYDiagram)chart.Diagram);
         SecondaryAxisY secondaryAxisYRight = new SecondaryAxisY();
         secondaryAxisYRight.Range.MinValue = 0;
-        secondaryAxisYRight.Range.MaxValue = coefficient;
+        if (sum > 0)
+            secondaryAxisYRight.Range.MaxValue = coefficient;
         secondaryAxisYRight.Label.Angle = 0;
         secondaryAxisYRight.NumericOptions.Format = NumericFormat.Percent;
         secondaryAxisYRight.NumericOptions.Precision = 0;
