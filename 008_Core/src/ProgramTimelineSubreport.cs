@@ -13,8 +13,6 @@ using System.Windows.Forms;
 
 internal sealed class ProgramTimelineSubreport : BindingSourceBase, IBoundView
 {
-    private static int max;
-
     public ProgramTimelineSubreport(BindingSource source) : base(source)
     {
     }
@@ -65,7 +63,7 @@ internal sealed class ProgramTimelineSubreport : BindingSourceBase, IBoundView
                 break;
         }
         ReportChartHelper.ApplyLabelFormat(settings, (XRLabel)report.FindControl("Label1", true), HistoryEnums.Rate);
-        max = 0;
+        int max = 0;
         foreach (Server server in settings.Servers)
         {
             max += server.MaxViewers;
@@ -94,7 +92,7 @@ internal sealed class ProgramTimelineSubreport : BindingSourceBase, IBoundView
         report.DataSource = data;
         XRPivotGrid control2 = (XRPivotGrid) report.FindControl("pivotGrid", true);
         control2.FieldValueDisplayText += new PivotFieldDisplayTextEventHandler(ProgramTimelineSubreport.ctrl_FieldValueDisplayText);
-        control2.CustomCellValue += new EventHandler<PivotCellValueEventArgs>(ProgramTimelineSubreport.pivotGridControl_CustomCellValue);
+        control2.CustomCellValue += (sender, e) => ProgramTimelineSubreport.ApplyViewerRatio(e, max);
         control2.PrintCell += new EventHandler<CustomExportCellEventArgs>(ProgramTimelineSubreport.ctrl_PrintCell);
         control2.Appearance.FieldValue.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleCenter;
         control2.BestFit();
@@ -128,12 +126,12 @@ internal sealed class ProgramTimelineSubreport : BindingSourceBase, IBoundView
         e.Appearance.Options.UseBackColor = false;
     }
 
-    private static void pivotGridControl_CustomCellValue(object sender, PivotCellValueEventArgs e)
+    private static void ApplyViewerRatio(PivotCellValueEventArgs e, int total)
     {
         if (e.DataField.Caption == Accel.ProgramMaxAvgPeakReport.Viewers && e.Value != null)
         {
             float num = float.Parse(e.Value.ToString());
-            e.Value = num / max;
+            e.Value = num / total;
         }
     }
 }
