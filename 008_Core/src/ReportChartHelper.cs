@@ -65,11 +65,11 @@ internal sealed class ReportChartHelper
             case HistoryPrecision.Minute:
                 return DateTimeMeasurementUnit.Minute;
             case HistoryPrecision.HalfHour:
-                return DateTimeMeasurementUnit.Week;
+                return DateTimeMeasurementUnit.Minute;
             case HistoryPrecision.Hour:
-                return DateTimeMeasurementUnit.Month;
+                return DateTimeMeasurementUnit.Hour;
             case HistoryPrecision.Day:
-                return DateTimeMeasurementUnit.Quarter;
+                return DateTimeMeasurementUnit.Day;
         }
         return DateTimeMeasurementUnit.Day;
     }
@@ -80,7 +80,7 @@ internal sealed class ReportChartHelper
         if (filters.TimeSpan.TotalDays > 31) return "dd.MMM";
         if (filters.TimeSpan.TotalHours > 24) return "ddd HH:mm";
         if (filters.TimeSpan.TotalMinutes > 60) return "HH:mm";
-        return "dd.MM.yy";
+        return "HH:mm";
     }
 
     internal static string GetPrecisionFormatString(ReportFilters filters, HistoryEnums type)
