@@ -13,7 +13,7 @@ internal static class ReportFormatExtensions
 
         XYDiagram diagramaProgramasPreferidos = (XYDiagram) chart.Diagram;
 
-        diagramaProgramasPreferidos.AxisX.DateTimeGridAlignment =
+        diagramaProgramasPreferidos.AxisX.DateTimeMeasureUnit =
             PrecisionExtensions.GetMeasurementUnit(criteria, filters);
         diagramaProgramasPreferidos.AxisX.DateTimeGridAlignment =
             PrecisionExtensions.GetMeasurementUnit(criteria, filters);
