@@ -135,6 +135,7 @@ namespace BriveZo.Settings.Presentation
             this.chkCheckExistingSessions.Checked = this.Server.CheckForExistingSessionsAtParsing;
             this.chkCalculatePeaks.Checked = this.Server.CalculatePeaksAtParsing;
             this.chkMonitorSpecific.Checked = this.Server.Monitor;
+            this.groupSessions.Enabled = this.chkMonitorSpecific.Checked;
             this.txtNotifyEmail.Text = this.Server.NotifyEmail;
             this.txtNotifyPage.Text = this.Server.NotifyUrl;
             this.chkNotifyLoadProblem.Checked = this.Server.NotifyLoadProblem;
@@ -1448,24 +1449,26 @@ namespace BriveZo.Settings.Presentation
             try
             {
                 // Get the directory name
-                string directoryName = @"/apps/LogCaptor/pending" + this.txtFtpFilename.Text.TrimStart('/');
+                string directoryName = @"/" + this.txtFtpFilename.Text.TrimStart('/');
                 directoryName = directoryName.Substring(0, directoryName.LastIndexOf('/'));
                 if (directoryName == string.Empty)
                 {
                     directoryName = @"/apps/LogCaptor/pending";
                 }
                 // Open the dialog to select a filename
-                FtpPathSelectorForm dialog = new FtpPathSelectorForm();
-                dialog.FtpHost = this.txtFtpHost.Text;
-                dialog.FtpPort = Convert.ToInt32(this.spinFtpPort.Value);
-                dialog.FtpLogin = this.txtLogin.Text;
-                dialog.FtpPassword = this.txtPassword.Text;
-                dialog.FtpPath = directoryName;
-                DialogResult result = dialog.ShowDialog();
-                if (result == DialogResult.OK)
+                using (FtpPathSelectorForm dialog = new FtpPathSelectorForm())
                 {
-                    // Save the filename
-                    this.txtFtpFilename.Text = dialog.FtpSelectedFileName;
+                    dialog.FtpHost = this.txtFtpHost.Text;
+                    dialog.FtpPort = Convert.ToInt32(this.spinFtpPort.Value);
+                    dialog.FtpLogin = this.txtLogin.Text;
+                    dialog.FtpPassword = this.txtPassword.Text;
+                    dialog.FtpPath = directoryName;
+                    DialogResult result = dialog.ShowDialog();
+                    if (result == DialogResult.OK)
+                    {
+                        // Save the filename
+                        this.txtFtpFilename.Text = dialog.FtpSelectedFileName;
+                    }
                 }
             }
             catch
@@ -1723,8 +1726,10 @@ namespace BriveZo.Settings.Presentation
             {
                 if (log != null)
                 {
-                    SetPositionDialog dialog = new SetPositionDialog(log);
-                    dialog.ShowDialog();
+                    using (SetPositionDialog dialog = new SetPositionDialog(log))
+                    {
+                        dialog.ShowDialog();
+                    }
                 }
             }
             catch (Exception Exception)
