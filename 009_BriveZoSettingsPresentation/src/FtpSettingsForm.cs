@@ -25,7 +25,7 @@ namespace BriveZo.Settings.Presentation
                 
                 if (!string.IsNullOrEmpty(uri.UserInfo) && uri.UserInfo.IndexOf(':') > -1)
                 {
-                    var userInfo = uri.UserInfo.Split(':');
+                    var userInfo = uri.UserInfo.Split(new[] { ':' }, 2);
                     txtFtpUsername.Text = userInfo[0];
                     txtFtpPassword.Text = userInfo[1];
                 }
@@ -54,21 +54,22 @@ namespace BriveZo.Settings.Presentation
             try
             {
                 //shows selector form
-                var dialog = new FtpPathSelectorForm {
+                using (var dialog = new FtpPathSelectorForm {
                                                 Host = txtFtpHost.Text,
                                                 Port = Convert.ToInt32(txtFtpPort.Value),
                                                 Username = txtFtpUsername.Text,
                                                 Password = txtFtpPassword.Text
-                                            };
-
-                dialog.CurrentPath = "/" + txtFtpFile.Text.TrimStart('/');
-                dialog.IsForFolder = true;
-
-                DialogResult result = dialog.ShowDialog();
-
-                if (result == DialogResult.OK)
+                                            })
                 {
-                    txtFtpFile.Text = dialog.SelectedPath;
+                    dialog.CurrentPath = "/" + txtFtpFile.Text.TrimStart('/');
+                    dialog.IsForFolder = true;
+
+                    DialogResult result = dialog.ShowDialog();
+
+                    if (result == DialogResult.OK)
+                    {
+                        txtFtpFile.Text = dialog.SelectedPath;
+                    }
                 }
             }
             catch
