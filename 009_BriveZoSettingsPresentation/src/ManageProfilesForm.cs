@@ -309,8 +309,11 @@ namespace BriveZo.Settings.Presentation
 			{
 				ser = new XmlSerializer(typeof(List<Server>));
 				reader = new StreamReader(_openExportDialog.FileName);
-				servers = (List<Server>)ser.Deserialize(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
-				reader.Close();
+				using (reader)
+				{
+					servers = (List<Server>)ser.Deserialize(XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+					reader.Close();
+				}
 
 				if (!_VerifyImportLimit(servers.Count, mp.Servers.Count))
 				{
