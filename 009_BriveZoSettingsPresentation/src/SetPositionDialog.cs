@@ -69,13 +69,13 @@ namespace BriveZo.Settings.Presentation {
 
                     IServerEvent e = logReader.Parser.ParseLine(line, Log.Server.TimeZone);
                     DateTime d;
-                    if(e.GetType() == typeof(ServerEvent) && e.Begin.HasValue)
-                        d = e.Begin.Value;
+                    if(!(e is ServerSession))
+                        d = e.Begin ?? DateTime.MinValue;
                     else {
                         var session = (ServerSession)e;
                         d = session.End.HasValue
                                 ? session.End.Value
-                                : session.Begin.Value;
+                                : session.Begin ?? DateTime.MinValue;
                     }
 
                     if (d != DateTime.MinValue) {
