@@ -38,6 +38,7 @@ internal sealed class SessionController : Controller
 
     protected override void OnExceptionEncountered(ICommand command, Exception exception)
     {           
+        _Logger.Error(string.Format("Exception encountered while processing command {0}.", command), exception);
     }
 
     protected override void OnIdle()
