@@ -10,6 +10,7 @@ namespace ObreTix.Audio
         private IntPtr hStream = IntPtr.Zero;
         private WinApi.AcmStreamHeader hdr = new WinApi.AcmStreamHeader();
         private int _MaxLen = -1;
+        private int _PreparedSrcLen = 0;
 
         public AcmConverter(IntPtr oldFormat, IntPtr newFormat, bool fastConversion)
         {
@@ -40,6 +41,9 @@ namespace ObreTix.Audio
         {
             if (hdr.pbDst != IntPtr.Zero)
             {
+                hdr.cbSrcLength = _PreparedSrcLen;
+                WinApi.acmStreamUnprepareHeader(hStream, ref hdr, 0);
+
                 Marshal.FreeHGlobal(hdr.pbSrc);
                 hdr.pbSrc = IntPtr.Zero;
 
@@ -87,6 +91,7 @@ namespace ObreTix.Audio
             hdr.cbStruct = Helper.SizeOfAcmStreamHeader;
             hdr.pbSrc = src;
             hdr.cbSrcLength = SourceSize;
+            _PreparedSrcLen = SourceSize;
 
             IntPtr dst = Marshal.AllocHGlobal(DestSize);
             hdr.pbDst = dst;

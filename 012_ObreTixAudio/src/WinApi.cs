@@ -474,6 +474,8 @@ namespace ObreTix.Audio
 		[DllImport(Msacm)]
 		public static extern int acmStreamPrepareHeader(IntPtr has, ref AcmStreamHeader pash, int fdwPrepare);
 		[DllImport(Msacm)]
+		public static extern int acmStreamUnprepareHeader(IntPtr has, ref AcmStreamHeader pash, int fdwUnprepare);
+		[DllImport(Msacm)]
 		public static extern int acmStreamConvert(IntPtr has, ref AcmStreamHeader pash, int fdwConvert);
 		[DllImport(Msacm)]
 		public static extern int acmStreamClose(IntPtr has, int fdwClose);

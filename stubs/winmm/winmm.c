@@ -998,6 +998,16 @@ EXPORT int acmStreamPrepareHeader(uintptr_t has, ACMSTREAMHEADER *h, uint32_t fl
 	return 0;
 }
 
+EXPORT int acmStreamUnprepareHeader(uintptr_t has, ACMSTREAMHEADER *h, uint32_t flags)
+{
+	(void)flags;
+	if (!has) return MMSYSERR_INVALHANDLE;
+	if (!h || h->cbStruct < sizeof(*h)) return MMSYSERR_INVALPARAM;
+	if (!(h->fdwStatus & ACMSTREAMHEADER_STATUSF_PREPARED)) return ACMERR_UNPREPARED;
+	h->fdwStatus &= ~(ACMSTREAMHEADER_STATUSF_PREPARED | ACMSTREAMHEADER_STATUSF_DONE);
+	return 0;
+}
+
 static int read_sample(const uint8_t *p, const WAVEFORMATEX *f, int ch)
 {
 	if (ch >= f->nChannels) ch = f->nChannels - 1;
