@@ -31,7 +31,7 @@ namespace ObreTix.Audio
 				if(sls == null)
 				{
 					// Sized by the connection count passed in; zero gives an empty cached array.
-					sls = new MixerLine[_connections];
+					MixerLine[] lines = new MixerLine[_connections];
 					WinApi.MIXERLINE mxl = new WinApi.MIXERLINE();
 					mxl.cbStruct = Helper.SizeOfMIXERLINE;
 				
@@ -42,8 +42,9 @@ namespace ObreTix.Audio
 						mxl.dwDestination = _ndx;
 						mxl.dwSource = i;
 						Mixer.CheckMixerError(WinApi.mixerGetLineInfo((uint)MixerID, ref mxl, GetLineInfoSource));
-						sls[i] = new MixerLine(mxl,MixerID);
+						lines[i] = new MixerLine(mxl,MixerID);
 					}
+					sls = lines;
 				}
 				return sls;
 			}
