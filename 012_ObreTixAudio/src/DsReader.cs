@@ -62,7 +62,12 @@ namespace ObreTix.Audio
             int hResult = DXMedia.MSStatus.SFALSE;
             if (this.IsValid)
             {
+                if (_pGB != null)
+                {
+                    Marshal.ReleaseComObject(_pGB);
+                }
                 _pGB = null;
+                Marshal.ReleaseComObject(_pMMS);
                 _pMMS = null;
                 hResult = DXMedia.MSStatus.SOK;
             }
@@ -374,8 +379,8 @@ namespace ObreTix.Audio
         /// <returns>Returns array of bytes.</returns>
         public byte[] ReadDataInBytes(int skipBytes, int readBytes)
         {
-            long skipTime = skipBytes / wf.nAvgBytesPerSec;//seconds
-            long seekTime = skipTime * 10000000L;//ticks, I.e. 1 ticks = 100 nanos    
+            double skipTime = (double)skipBytes / wf.nAvgBytesPerSec;//seconds
+            long seekTime = (long)(skipTime * 10000000L);//ticks, I.e. 1 ticks = 100 nanos    
             Seek(seekTime);
             return ReadInternal(readBytes);
         }
