@@ -162,10 +162,18 @@ namespace ObreTix.Audio
                 _mixerName = caps.szPname;
 				//open mixer's handle
 				//create window for getting callback messages
-                _callbackWindow = new MixerWindow();
-                _callbackWindow.ControlChange += new ControlChangeEventHandler(_callbackWindow_ControlChange);
+                if (fMixerHandle != 0)
+                {
+                    WinApi.mixerClose(fMixerHandle);
+                    fMixerHandle = 0;
+                }
+                if (_callbackWindow == null)
+                {
+                    _callbackWindow = new MixerWindow();
+                    _callbackWindow.ControlChange += new ControlChangeEventHandler(_callbackWindow_ControlChange);
+                }
                 IntPtr window = _callbackWindow.Handle;
-                WinApi.mixerOpen(ref fMixerHandle, _MixerNo,  window, (IntPtr)0, WinApi.MIXER_OBJECTF.MIXER_OBJECTF_HMIXER | WinApi.MIXER_OBJECTF.CALLBACK_WINDOW);
+                WinApi.mixerOpen(ref fMixerHandle, _MixerNo,  window, (IntPtr)0, WinApi.MIXER_OBJECTF.MIXER_OBJECTF_MIXER | WinApi.MIXER_OBJECTF.CALLBACK_WINDOW);
 			}
 		}
 
@@ -197,6 +205,21 @@ namespace ObreTix.Audio
 
 			return new DestinationLine(mixerLine, this.fMixerHandle, mixerLine.dwDestination, mixerLine.cConnections);
 		}
+
+        protected override void Dispose(bool disposing)
+        {
+            if (fMixerHandle != 0)
+            {
+                WinApi.mixerClose(fMixerHandle);
+                fMixerHandle = 0;
+            }
+            if (disposing && _callbackWindow != null)
+            {
+                _callbackWindow.Dispose();
+                _callbackWindow = null;
+            }
+            base.Dispose(disposing);
+        }
 
         protected virtual void OnControlChange(int mixerID, int controlID)
         {
