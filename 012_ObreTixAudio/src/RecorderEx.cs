@@ -31,6 +31,7 @@ namespace ObreTix.Audio
 		private GCHandle 	WaveData1, WaveData2, WaveData3;
 		private bool		stop;
 		private int		WaveDataLength;
+		private GCHandle	_selfHandle;
 
     private bool _convertToPcm;                           
     private IntPtr _pcmFormat;                           
@@ -226,7 +227,7 @@ namespace ObreTix.Audio
 			{
         _Format = value;
         WaveFormat wf = AudioCompressionManager.GetWaveFormat(_Format);
-        _convertToPcm = false;
+        _convertToPcm = wf.wFormatTag != WinApi.WAVE_FORMAT_PCM && wf.wFormatTag != -2;
 
         if (_convertToPcm)
         {
@@ -267,6 +268,8 @@ namespace ObreTix.Audio
 			//close the device, this sends the WIM_CLOSE message to the callback.
 			CheckInError(WinApi.waveInClose(hwi));
 			hwi=0;
+			if (_selfHandle.IsAllocated)
+				_selfHandle.Free();
 			GC.SuppressFinalize(this);//Prevents the finalizer from running.
 		}
     /// <summary>
@@ -331,6 +334,7 @@ namespace ObreTix.Audio
 				if (_isConsole)
 				{
 					GCHandle g = GCHandle.Alloc(this);
+					_selfHandle = g;
 					m_BufferProc = new WinApi.waveInProc(WaveInProc);
 					int flag = (_RecorderID==-1)? CALLBACK_FUNCTION : CALLBACK_FUNCTION | WAVE_MAPPED;
           CheckInError(WinApi.waveInOpen(out hwi, (uint)_RecorderID, p, m_BufferProc, g, flag));
