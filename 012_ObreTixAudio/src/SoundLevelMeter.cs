@@ -46,9 +46,10 @@ namespace ObreTix.Audio
             Pen pen = new Pen(ForeColor, 1);
             int h = rect.Height;
             int half = h / 2;
-            if (buffer.Length == 0)
+            if (buffer.Length < 2)
             {
                 DrawLine(g, pen, rect.Width, half);
+                pen.Dispose();
                 return;
             }
             int max = 65536;
@@ -61,6 +62,7 @@ namespace ObreTix.Audio
                 pts[i] = new Point(x, y);
             }
             g.DrawLines(pen, pts);
+            pen.Dispose();
         }
         private void DrawLine(Graphics g, Pen pen, int w, int h)
         {
