@@ -13,7 +13,7 @@ namespace BriveZo.Business.Dialects
     {
         public BriveZoMsSql2005Dialect()
         {
-            RegisterFunction("concat", new SQLFunctionTemplate(NHibernateUtil.String, "dbo.JoinStr"));
+            RegisterFunction("concat", new VarArgsSQLFunction(NHibernateUtil.String, "dbo.JoinStr(", ",", ")"));
         }
     }
 }
