@@ -82,6 +82,8 @@ namespace BriveZo.Business.Parsing.Server
             }
             catch (WebException ex)
             {
+                if (ex.Response != null)
+                    ex.Response.Close();
                 state = ex.Response is HttpWebResponse ? Domain.ServerState.Down : Domain.ServerState.Unreachable;
             }
 
