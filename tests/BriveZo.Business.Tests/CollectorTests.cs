@@ -182,6 +182,8 @@ namespace BriveZo.Business.Tests
             {
                 Assert.Equal("Australia", session.CreateCriteria(typeof(Country)).Add(Restrictions.Eq("Code", "AU")).UniqueResult<Country>().Name);
                 Assert.Equal(PlayerTypes.Browser, session.CreateCriteria(typeof(Player)).Add(Restrictions.Eq("Code", "firefox")).UniqueResult<Player>().Type);
+                // a tag is stored under its title, the user agent that the parsers look up
+                Assert.Equal("winamp", session.CreateCriteria(typeof(PlayerTag)).Add(Restrictions.Eq("Tag", "WinampMPEG/5.0")).UniqueResult<PlayerTag>().Player.Code);
             }
         }
 

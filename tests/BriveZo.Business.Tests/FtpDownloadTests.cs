@@ -26,5 +26,11 @@ namespace BriveZo.Business.Tests
 
             Assert.Contains("/upload", download.ListServerFiles(FtpServer(2121)));
         }
+
+        [Fact]
+        public void AnUploadAddressKeepsAPasswordThatHoldsAColon()
+        {
+            Assert.Equal("pa:ss", Domain.FtpServer.FromString("ftp://user:pa:ss@127.0.0.1:2121/upload").Password);
+        }
     }
 }

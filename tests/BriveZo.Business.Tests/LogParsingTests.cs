@@ -102,6 +102,22 @@ namespace BriveZo.Business.Tests
             Assert.Equal(new FileInfo(file).Length, lastPosition);
         }
 
+        [Fact]
+        public void MalformedLinesBetweenGoodOnesDoNotStopTheParse()
+        {
+            Server server = NewServer(ServerTypes.GenericW3C, null);
+            string log = "#Fields: date time c-ip x-duration sc-bytes\n";
+            for (int minute = 0; minute < 25; minute++)
+                log += "not a record\n2024-02-05 10:" + minute.ToString("00") + ":00 10.1.2.3 60 4096\n";
+            File.WriteAllText(file, log);
+
+            long lastPosition;
+            ServerEventListPair parsed = new LogFileParser(0, null, null, server).ParseFile(file, 0, 0, 0, out lastPosition);
+
+            Assert.Equal(25, parsed.Sessions.Count);
+            Assert.Equal(new FileInfo(file).Length, lastPosition);
+        }
+
         public void Dispose()
         {
             File.Delete(file);
