@@ -1160,9 +1160,10 @@ namespace BriveZo.Dashboard.Presentation
                 SetKioskMode(false);
             }
 
-            SettingsForm settingsDialog = new SettingsForm(false);
-
-            settingsDialog.ShowDialog();
+            using (SettingsForm settingsDialog = new SettingsForm(false))
+            {
+                settingsDialog.ShowDialog();
+            }
 
             if (BriveZo.Dashboard.Properties.Settings.Default.SkinName != defaultLookAndFeel.LookAndFeel.SkinName)
                 defaultLookAndFeel.LookAndFeel.SkinName = BriveZo.Dashboard.Properties.Settings.Default.SkinName;
