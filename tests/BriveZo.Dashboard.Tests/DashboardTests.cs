@@ -149,6 +149,22 @@ namespace BriveZo.Dashboard.Tests
         }
 
         [Fact]
+        public void ACaptionWithAnAmpersandIsSavedAndLoadedAsItIs()
+        {
+            MainForm form = NewMainForm(NewProfile("/a"));
+            DockPanel panel = form.CreatePlugInDockPanel(new AnalogueClock());
+            panel.Text = "News & Time";
+            string file = Path.Combine(folder, "layout.nl4c");
+            form.SaveLayout(file);
+            Assert.Equal("News & Time", panel.Text);
+
+            MainForm loaded = NewMainForm(null);
+            Assert.True(loaded.LoadLayout(file));
+            var dock = (DockManager)typeof(MainForm).GetField("dockManager", Private).GetValue(loaded);
+            Assert.Contains("News & Time", dock.Panels.Cast<DockPanel>().Select(p => p.Text));
+        }
+
+        [Fact]
         public void APanelIsAddedRenamedAndClosed()
         {
             MainForm form = NewMainForm(NewProfile("/a"));
