@@ -58,7 +58,7 @@ namespace BriveZo.Reporter.Presentation
 			catch (Exception ex)
 			{
 				var message = "An problem interrupted the Report Build process: " + ex.Message;
-				XtraMessageBox.Show(message, "Oops", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.Invoke(new MethodInvoker(delegate { XtraMessageBox.Show(message, "Oops", MessageBoxButtons.OK, MessageBoxIcon.Error); }));
 				_log.Error(message, ex);
 				e.Cancel = true;
 			}
