@@ -208,6 +208,7 @@ namespace BriveZo.Reporter.Presentation
             ExtractAudienceData extractForm = new ExtractAudienceData(GetSelectedProfile());
 
             DialogResult result = extractForm.ShowDialog();
+            extractForm.Dispose();
 
         }
 
@@ -233,6 +234,7 @@ namespace BriveZo.Reporter.Presentation
             processForm.LookupService = new LookupService(BriveZo.Core.Win.ApplicationInfo.ReferenceLocationsDataFile, global::LookupService.GEOIP_STANDARD);
 
             processForm.ShowDialog();
+            processForm.Dispose();
 
         }
 
@@ -375,6 +377,7 @@ namespace BriveZo.Reporter.Presentation
             ImportPlaylistForm importForm = new ImportPlaylistForm(this.GetSelectedProfile());
 
             DialogResult result = importForm.ShowDialog();
+            importForm.Dispose();
 
         }
 
@@ -538,6 +541,7 @@ namespace BriveZo.Reporter.Presentation
                             Program.GetLicenseInfo2(), null);
 
                     manageProfilesForm.ShowDialog();
+                    manageProfilesForm.Dispose();
 
                 }
 
