@@ -1,7 +1,7 @@
 namespace BriveZo.Reporter.Core.Resources.Reports
 {
     /// <summary>
-    /// The parts a report can be made of. The Reporter's component tree (MainForm.3 and MainForm.4) and the
+    /// The parts a report can be made of. The Reporter's component tree (MainForm.ComponentTree and MainForm.ReportSelection) and the
     /// report pipeline (ReportFactory, ReportDataLoader, ReportProcessingStrategy2) name them; where two names
     /// mean the same part, the second is an alias of the first.
     /// </summary>
@@ -46,7 +46,7 @@ namespace BriveZo.Reporter.Core.Resources.Reports
         RoyaltyReport,
         RoyaltyReportDetails,
 
-        // The Reporter's report sections (MainForm.3)
+        // The Reporter's report sections (MainForm.ComponentTree)
         GeneralSection,
         BroadcasterReportSection,
         MobileBroadcasterReportSection,
@@ -81,7 +81,7 @@ namespace BriveZo.Reporter.Core.Resources.Reports
         AppDataCollectionPlatformSumReportSection,
         AppDataCollectionDailySumReportSection,
 
-        // The Reporter's result nodes (MainForm.4)
+        // The Reporter's result nodes (MainForm.ReportSelection)
         ScdnResults,
         PlayerResults,
         MatchHistoryBasicProduct,
