@@ -11,7 +11,7 @@ internal sealed class Entry {
 		return name;
 	}
 	public void SetKey(string value) {
-		Validator.ArgumentNotNullOrEmpty(value, ResourceText.GetMessageOne());
+		Validator.ArgumentNotNullOrEmpty(value, ResourceText.GetAvatarDictionaryProfileName());
 		name = value;
 	}
 	public string GetValue() {

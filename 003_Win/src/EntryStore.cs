@@ -45,7 +45,7 @@ internal sealed class EntryStore {
 		Set(type.ToString(), link);
 	}
 	public void Set(string name, string link) {
-		Validator.ArgumentNotNullOrEmpty(name, ResourceText.GetMessageOne());
+		Validator.ArgumentNotNullOrEmpty(name, ResourceText.GetAvatarDictionaryProfileName());
 		var existProfile = FindByName(name);
 		if (existProfile != null) {
 			existProfile.SetValue(link);
@@ -54,10 +54,10 @@ internal sealed class EntryStore {
 		Profiles.Add(new Entry(name, link));
 	}
 	public void RemoveByObject(Profiles type, string link) {
-		Remove2(type.ToString(), link);
+		Remove(type.ToString(), link);
 	}
-	public void Remove2(string name, string link) {
-		Validator.ArgumentNotNullOrEmpty(name, ResourceText.GetMessageOne());
+	public void Remove(string name, string link) {
+		Validator.ArgumentNotNullOrEmpty(name, ResourceText.GetAvatarDictionaryProfileName());
 		var existProfile = FindByName(name);
 		if (existProfile != null) {
 			Profiles.Remove(existProfile);
@@ -93,7 +93,7 @@ internal sealed class EntryStore {
 		try {
 			reader = new StreamReader(path);
 			while (reader.Peek() != -1) {
-				var profile = Pars(reader.ReadLine());
+				var profile = Parse(reader.ReadLine());
 				if (profile != null) {
 					Set(profile.GetKey(), profile.GetValue());
 				}
@@ -109,7 +109,7 @@ internal sealed class EntryStore {
 			}
 		}
 	}
-	private static Entry Pars(string line) {
+	private static Entry Parse(string line) {
 		if (string.IsNullOrEmpty(line)) {
 			return null;
 		}

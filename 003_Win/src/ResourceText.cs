@@ -28,23 +28,23 @@ internal sealed class ResourceText {
 		resourceCulture = value;
 	}
 	
-	internal static string GetMessageOne() {
+	internal static string GetAvatarDictionaryProfileName() {
 		return GetResourceManager().GetString("avatarDictionaryProfileName", resourceCulture);
 	}
 	
-	internal static string GetMessageTwo() {
+	internal static string GetStartProcessNotFoundMessage() {
 		return GetResourceManager().GetString("startProcessNotFoundMessage", resourceCulture);
 	}
 	
-	internal static string GetMessageThree() {
+	internal static string GetSyncUserCaptionRegex() {
 		return GetResourceManager().GetString("syncUserCaptionRegex", resourceCulture);
 	}
 	
-	internal static string GetMessageFour() {
+	internal static string GetSyncUserMessageRegex() {
 		return GetResourceManager().GetString("syncUserMessageRegex", resourceCulture);
 	}
 	
-	internal static string GetMessageFive() {
+	internal static string GetUtcDateTime() {
 		return GetResourceManager().GetString("utcDateTime", resourceCulture);
 	}
 }
