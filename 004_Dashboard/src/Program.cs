@@ -58,7 +58,7 @@ internal static class Program
             return m_AppArgs;
         }
 
-        private static void setargs(string[] value)
+        private static void SetCommandLineArgs(string[] value)
         {
             m_AppArgs = value;
         }
@@ -72,7 +72,7 @@ internal static class Program
         [STAThread]
         static void Main(string[] args)
         {
-            setargs(args);
+            SetCommandLineArgs(args);
 
             Process priorProcess = PrimitiveTypesExtensions.GetPriorRunningProcess(Process.GetCurrentProcess());
             if (priorProcess != null)

@@ -42,7 +42,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 	{
 	}
 
-	public bool IsReady()
+	public bool IsAppAlreadyRunning()
 	{
 		while (true)
 		{
@@ -51,7 +51,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		}
 	}
 
-	private void IsAppAlreadyRunning(bool value)
+	private void SetAppAlreadyRunning(bool value)
 	{
 		while (true)
 		{
@@ -78,7 +78,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		}
 	}
 
-	public string GetConnectionName()
+	public string GetConnectionString()
 	{
 		while (true)
 		{
@@ -87,7 +87,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		}
 	}
 
-	public void SetConnectionName(string value)
+	public void SetConnectionString(string value)
 	{
 		while (true)
 		{
@@ -168,7 +168,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		ApplicationController.Log.Info(Resources.LogApplicationStarting);
 		ApplicationController.Log.Info(ResourceStrings.GetString(2007282538) + Assembly.GetExecutingAssembly().GetName().Version.ToString());
 		this.PresentLoadingForm();
-		if (ApplicationController.IsDirectoryEmpty() || BriveZo.Business.Utilities.VersionChecker.CheckLocalReferenceDataVersion(ApplicationInfo.ReferenceDataDirectory) < new Version(ResourceStrings.GetString(2007282554)))
+		if (ApplicationController.IsReferenceDataDirectoryEmpty() || BriveZo.Business.Utilities.VersionChecker.CheckLocalReferenceDataVersion(ApplicationInfo.ReferenceDataDirectory) < new Version(ResourceStrings.GetString(2007282554)))
 		{
 			((Command)BriveZo.Business.Core.Commands.ExtractReferenceDataCommand.Create(ApplicationInfo.ReferenceDataDirectory)).Using(ApplicationController.Log).Using((IProgressNotifier)this.GetLoadingForm()).Execute();
 		}
@@ -265,11 +265,11 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 	private BriveZo.Core.Win.ICommand InitializeDatabaseCommand()
 	{
 		Database database = this.GetDatabase();
-		Command command = BriveZo.Business.Core.Commands.InitializeDatabaseCommand.Create(database, this.GetConnectionName(), true, ApplicationInfo.ReferencePlayersDataDirectory, ApplicationInfo.ReferenceLocationsDataDirectory).Using(ApplicationController.Log);
-		return command.Using(this.GetLoadingForm()).WithCompletionHandler(new Action<BriveZo.Core.Win.ICommand>(this.DatabaseInitializationMethods));
+		Command command = BriveZo.Business.Core.Commands.InitializeDatabaseCommand.Create(database, this.GetConnectionString(), true, ApplicationInfo.ReferencePlayersDataDirectory, ApplicationInfo.ReferenceLocationsDataDirectory).Using(ApplicationController.Log);
+		return command.Using(this.GetLoadingForm()).WithCompletionHandler(new Action<BriveZo.Core.Win.ICommand>(this.OnDatabaseInitialized));
 	}
 
-	private static bool IsDirectoryEmpty()
+	private static bool IsReferenceDataDirectoryEmpty()
 	{
 		if (!Directory.Exists(ApplicationInfo.ReferenceDataDirectory))
 		{
@@ -278,7 +278,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		return Directory.GetFiles(ApplicationInfo.ReferenceDataDirectory).GetUpperBound(0) == -1 && Directory.GetDirectories(ApplicationInfo.ReferenceDataDirectory).GetUpperBound(0) == -1;
 	}
 
-	private bool IfUserConfirmedAPlayer()
+	private bool HasProfiles()
 	{
 		IList<Profile> profiles = DomainObject<Profile>.GetAll();
 
@@ -295,7 +295,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 		}
 	}
 
-	private void DatabaseInitializationMethods(BriveZo.Core.Win.ICommand sender)
+	private void OnDatabaseInitialized(BriveZo.Core.Win.ICommand sender)
 	{
 		while (true)
 		{

@@ -198,7 +198,7 @@ internal static class Program
 		{
 			SetCurrentContext(new ApplicationController());
 
-			GetCurrentContext().SetConnectionName(Settings.Default.ConnectionString);
+			GetCurrentContext().SetConnectionString(Settings.Default.ConnectionString);
 			
 			GetCurrentContext().SetDatabase(Settings.Default.ConnectionType);
 		}
