@@ -7,9 +7,9 @@ namespace BriveZo.Resources
 		public const string LogFileParserLogName = "LogFileParser";
 
 		/// <summary>Ending of the folder name kept beside a parsed file for debugging</summary>
-		public const string DP1 = ".debug";
+		public const string DebugFolderSuffix = ".debug";
 
 		/// <summary>Ending of the file name where lines the parser rejects are written while debugging</summary>
-		public const string DP2 = ".err.txt";
+		public const string RejectedLinesFileSuffix = ".err.txt";
 	}
 }

@@ -215,8 +215,8 @@ namespace BriveZo.Business.Parsing
             {
                 this.facts = previousFacts;
             }
-            string debugPath = filename + Resources.Constants.DP1;
-            string debugFile = filename + Resources.Constants.DP2;
+            string debugPath = filename + Resources.Constants.DebugFolderSuffix;
+            string debugFile = filename + Resources.Constants.RejectedLinesFileSuffix;
             bool abort = false;
             try
             {
