@@ -237,15 +237,15 @@ namespace BriveZo.Business.Engines
                                 if (!logInfo.HasBeenParsed)
                                 {
                                     var q =
-                                        from tor in this.CollectorInfo.Profiles.SelectMany(add => add.Servers, (arp, ars) => new { arp, ars })
-                                        where tor.ars.Active
-                                        from tors in tor.ars.Logs
-                                        select new { tor.arp, tor.ars, tors };
+                                        from profileServer in this.CollectorInfo.Profiles.SelectMany(p => p.Servers, (profile, server) => new { profile, server })
+                                        where profileServer.server.Active
+                                        from serverLog in profileServer.server.Logs
+                                        select new { profileServer.profile, profileServer.server, serverLog };
 
                                     var verify = from r in q
-                                                 where r.tors.ServerId == logInfo.ServerId && r.tors.Id != logInfo.Id &&
-                                                       r.tors.ParsingWorker != null && r.tors.ParsingWorker.IsBusy
-                                                 select r.tors;
+                                                 where r.serverLog.ServerId == logInfo.ServerId && r.serverLog.Id != logInfo.Id &&
+                                                       r.serverLog.ParsingWorker != null && r.serverLog.ParsingWorker.IsBusy
+                                                 select r.serverLog;
 
                                     // there are more than one entry in the wwwroot folder for the same server
 
