@@ -6,7 +6,6 @@ using System.Linq;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Domain.Reporting;
 using BriveZo.Business.Domain.Summaries;
-using ProfilePagingType = BriveZo.Business.Domain.ProfileType;
 
 namespace BriveZo.Business.Managers
 {
@@ -2880,7 +2879,7 @@ namespace BriveZo.Business.Managers
 
         public static HistoricalDataList GetTopMediasBySessions(ReportFilters filters)
         {
-            if (filters.ProfileType != default(ProfilePagingType))
+            if (filters.ProfileType != default(ProfileType))
             {
                 return GetTopMediasByJourneysSessions(filters);
             }
@@ -2990,7 +2989,7 @@ namespace BriveZo.Business.Managers
 
         public static HistoricalDataList GetTopMediasByUsers(ReportFilters filters)
         {
-            if (filters.ProfileType != default(ProfilePagingType))
+            if (filters.ProfileType != default(ProfileType))
             {
                 return GetTopMediasByJourneysUsers(filters);
             }

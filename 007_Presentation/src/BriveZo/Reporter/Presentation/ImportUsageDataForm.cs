@@ -336,7 +336,7 @@ namespace BriveZo.Reporter.Presentation
 
         }
 
-        private void OnWizardPageValidating1(object sender, DevExpress.XtraWizard.WizardPageValidatingEventArgs e)
+        private void OnFileSelectionPageValidating(object sender, DevExpress.XtraWizard.WizardPageValidatingEventArgs e)
         {
             if ((e.Direction == DevExpress.XtraWizard.Direction.Forward) && (this.fileSelectorControl.FileCount == 0))
             {
@@ -561,7 +561,7 @@ namespace BriveZo.Reporter.Presentation
             this.fileSelectionPage.Name = ResourceStrings.GetString(2007280086);
             this.fileSelectionPage.Size = new System.Drawing.Size(651, 245);
             this.fileSelectionPage.Text = ResourceStrings.GetString(2007279658);
-            this.fileSelectionPage.PageValidating += new WizardPageValidatingEventHandler(this.OnWizardPageValidating1);
+            this.fileSelectionPage.PageValidating += new WizardPageValidatingEventHandler(this.OnFileSelectionPageValidating);
             this.fileSelectionPage.PageCommit += new System.EventHandler(this.OnWizardPageCommit);
             // 
             // fileSelectorControl

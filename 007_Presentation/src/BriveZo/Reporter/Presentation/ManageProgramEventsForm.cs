@@ -20,7 +20,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using BriveZo.Reporter.Properties;
 using DevExpress.XtraGrid.Views.Base;
 using log4net;
-using MemberType = BriveZo.Business.Domain.ProgramEvent;
 
 namespace BriveZo.Reporter.Presentation
 {
@@ -704,7 +703,7 @@ namespace BriveZo.Reporter.Presentation
         {
             using (AddEditProgramEventForm form = new AddEditProgramEventForm())
             {
-                MemberType item = new MemberType();
+                ProgramEvent item = new ProgramEvent();
                 item.Importance = Importance.Important;
                 item.Begin = DateTime.Now;
                 
@@ -715,7 +714,7 @@ namespace BriveZo.Reporter.Presentation
                     ExecuteLogicalActionThenRefreshData(
                         () =>
                         {
-                            DomainObject<MemberType>.Save(form.ProgramEvent);
+                            DomainObject<ProgramEvent>.Save(form.ProgramEvent);
                             NHibernateSessionManager.Instance.Flush();
                         },
                         Strings.ManageProgramEventsForm_EditItem_Saving_event,
@@ -733,7 +732,7 @@ namespace BriveZo.Reporter.Presentation
         
         private void EditItem()
         {
-            var itemToEdit = this.GetSelectedItem() as MemberType;
+            var itemToEdit = this.GetSelectedItem() as ProgramEvent;
             
             if (itemToEdit == null)
             {
@@ -749,7 +748,7 @@ namespace BriveZo.Reporter.Presentation
                     ExecuteLogicalActionThenRefreshData(
                         () =>
                         {
-                            DomainObject<MemberType>.Save(form.ProgramEvent);
+                            DomainObject<ProgramEvent>.Save(form.ProgramEvent);
                             NHibernateSessionManager.Instance.Flush();
                         },
                         Strings.ManageProgramEventsForm_EditItem_Saving_event,
@@ -767,7 +766,7 @@ namespace BriveZo.Reporter.Presentation
         
         private void DeleteItem()
         {
-            MemberType item = this.GetSelectedItem();
+            ProgramEvent item = this.GetSelectedItem();
             
             if (item == null)
             {
@@ -782,7 +781,7 @@ namespace BriveZo.Reporter.Presentation
             ExecuteLogicalActionThenRefreshData(
                 () =>
                 {
-                    DomainObject<MemberType>.Delete(item);
+                    DomainObject<ProgramEvent>.Delete(item);
                     NHibernateSessionManager.Instance.Flush();
                 },
                 Strings.ManageProgramEventsForm_DeleteItem_Deleting_event,
@@ -791,7 +790,7 @@ namespace BriveZo.Reporter.Presentation
             ApplyFilters();
         }
 
-        private MemberType GetSelectedItem()
+        private ProgramEvent GetSelectedItem()
         {
             int[] selectedRows = _gridView.GetSelectedRows();
             
@@ -800,10 +799,10 @@ namespace BriveZo.Reporter.Presentation
                 return null;
             }
             
-            return _gridView.GetRow(selectedRows[0]) as MemberType;
+            return _gridView.GetRow(selectedRows[0]) as ProgramEvent;
         }
         
-        private bool MeetsDateFilterSince(MemberType item)
+        private bool MeetsDateFilterSince(ProgramEvent item)
         {
             DateTime? filterSince = FilterDateSince;
             
@@ -820,7 +819,7 @@ namespace BriveZo.Reporter.Presentation
             return item.Begin.Value.Date >= FilterDateSince.Value.Date;
         }
         
-        private bool MeetsImportanceFilter(MemberType item)
+        private bool MeetsImportanceFilter(ProgramEvent item)
         {
             Importance? filterValue = FilterImportance;
             
@@ -832,7 +831,7 @@ namespace BriveZo.Reporter.Presentation
             return item.Importance == FilterImportance.Value;
         }
         
-        private bool MeetsProgramFilter(MemberType item)
+        private bool MeetsProgramFilter(ProgramEvent item)
         {
             if (FilterProgram == null)
             {
@@ -922,11 +921,11 @@ namespace BriveZo.Reporter.Presentation
         
         private void LoadFilteredData()
         {
-            IList<MemberType> all = DomainObject<MemberType>.GetAll();
+            IList<ProgramEvent> all = DomainObject<ProgramEvent>.GetAll();
             
-            IEnumerable<MemberType> dataSinceFilterApplied = all.Where(MeetsDateFilterSince);
-            IEnumerable<MemberType> dataImportanceFilterApplied = dataSinceFilterApplied.Where(MeetsImportanceFilter);
-            IEnumerable<MemberType> dataProgramFilterApplied = dataImportanceFilterApplied.Where(MeetsProgramFilter);
+            IEnumerable<ProgramEvent> dataSinceFilterApplied = all.Where(MeetsDateFilterSince);
+            IEnumerable<ProgramEvent> dataImportanceFilterApplied = dataSinceFilterApplied.Where(MeetsImportanceFilter);
+            IEnumerable<ProgramEvent> dataProgramFilterApplied = dataImportanceFilterApplied.Where(MeetsProgramFilter);
             
             _binding.SuspendBinding();
             _binding.Clear();
