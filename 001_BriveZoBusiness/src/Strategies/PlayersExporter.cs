@@ -23,13 +23,11 @@ namespace BriveZo.Business.Strategies {
             notifier.DisplayProgress(40);
             notifier.DisplayMessage(Resources.Properties.Resources.StatusExportingToFile);
             using (StreamWriter streamWriter = new StreamWriter(filename, false)) {
-            streamWriter.WriteLine("Player;Tag;Version");
-            foreach (PlayerTag player in orphan) {
-                streamWriter.WriteLine(string.Format("{0};{1};{2}", player.Player!=null?player.Player.Code:string.Empty, player.Tag, player.Version));
-            }
-            streamWriter.Flush();
-            streamWriter.Close();
-            streamWriter.Dispose();
+                streamWriter.WriteLine("Player;Tag;Version");
+                foreach (PlayerTag player in orphan) {
+                    streamWriter.WriteLine(string.Format("{0};{1};{2}", player.Player!=null?player.Player.Code:string.Empty, player.Tag, player.Version));
+                }
+                streamWriter.Flush();
             }
             notifier.DisplayMessage(Resources.Properties.Resources.StatusArchiving);
             notifier.DisplayProgress(60);
