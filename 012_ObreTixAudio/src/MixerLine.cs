@@ -106,7 +106,7 @@ namespace ObreTix.Audio
 				{
 					// An empty array is cached when the line has no controls, and no native call
 					// is made.
-					mcs = new MixerControl[_mxl.cControls];
+					MixerControl[] controls = new MixerControl[_mxl.cControls];
 					
 					if(_mxl.cControls>0)
 					{
@@ -131,9 +131,10 @@ namespace ObreTix.Audio
 						{
 							WinApi.MIXERCONTROL mc = (WinApi.MIXERCONTROL)Marshal.PtrToStructure((IntPtr)(mixerControlsPtr.ToInt64()+cbmxctrl*i), Helper.typeOfMIXERCONTROL);
 							MixerControl mcontrol = CreateMixerControl(mc);
-							mcs[i] = mcontrol;
+							controls[i] = mcontrol;
 						}
 					}
+					mcs = controls;
 				}
 				return mcs;
 			}
