@@ -44,110 +44,62 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 
 	public bool IsAppAlreadyRunning()
 	{
-		while (true)
-		{
-			bool flag = this.isAppAlreadyRunning;
-			return flag;
-		}
+		return this.isAppAlreadyRunning;
 	}
 
 	private void SetAppAlreadyRunning(bool value)
 	{
-		while (true)
-		{
-			this.isAppAlreadyRunning = value;
-			return;
-		}
+		this.isAppAlreadyRunning = value;
 	}
 
 	public MainForm GetMainForm()
 	{
-		while (true)
-		{
-			MainForm mainForm = this.mainForm;
-			return mainForm;
-		}
+		return this.mainForm;
 	}
 
 	private void SetMainForm(MainForm value)
 	{
-		while (true)
-		{
-			this.mainForm = value;
-			return;
-		}
+		this.mainForm = value;
 	}
 
 	public string GetConnectionString()
 	{
-		while (true)
-		{
-			string str = this.connectionString;
-			return str;
-		}
+		return this.connectionString;
 	}
 
 	public void SetConnectionString(string value)
 	{
-		while (true)
-		{
-			this.connectionString = value;
-			return;
-		}
+		this.connectionString = value;
 	}
 
 	public Database GetDatabase()
 	{
-		while (true)
-		{
-			Database database = this.database;
-			return database;
-		}
+		return this.database;
 	}
 
 	public void SetDatabase(Database value)
 	{
-		while (true)
-		{
-			this.database = value;
-			return;
-		}
+		this.database = value;
 	}
 
 	private BriveZo.Core.Win.Presentation.ISplashScreen GetLoadingForm()
 	{
-		while (true)
-		{
-			BriveZo.Core.Win.Presentation.ISplashScreen loadingForm = this.LoadingForm;
-			return loadingForm;
-		}
+		return this.LoadingForm;
 	}
 
 	private void SetLoadingForm(BriveZo.Core.Win.Presentation.ISplashScreen value)
 	{
-		while (true)
-		{
-			this.LoadingForm = value;
-			return;
-		}
+		this.LoadingForm = value;
 	}
 
 	private bool IsStarted()
 	{
-		while (true)
-		{
-			bool started = this.isStarted;
-			return started;
-		}
+		return this.isStarted;
 	}
 
 	private void SetStarted(bool value)
 	{
-		while (true)
-		{
-			this.isStarted = value;
-			return;
-		}
+		this.isStarted = value;
 	}
 
 	public void StartApplication()
@@ -203,62 +155,46 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 
 	protected override void OnProcessing(BriveZo.Core.Win.ICommand command)
 	{
-		while (true)
+		if (command != null)
 		{
-			if (command != null)
+			EventHandler<BriveZo.Core.Win.CommandCompletedEventArgs<BriveZo.Core.Win.ICommand>> eventHandler = null;
+			if (base.Callbacks.ContainsKey(command))
 			{
-				EventHandler<BriveZo.Core.Win.CommandCompletedEventArgs<BriveZo.Core.Win.ICommand>> eventHandler = null;
-				if (base.Callbacks.ContainsKey(command))
-				{
-					eventHandler = base.Callbacks[command];
-				}
-				this.OnProcessing(command, eventHandler);
+				eventHandler = base.Callbacks[command];
 			}
-			break;
+			this.OnProcessing(command, eventHandler);
 		}
 	}
 
 	protected override void OnProcessing(BriveZo.Core.Win.ICommand command, EventHandler<BriveZo.Core.Win.CommandCompletedEventArgs<BriveZo.Core.Win.ICommand>> finishedProcessingCallback)
 	{
-		while (true)
+		if (command == null)
 		{
-			if (command == null)
-			{
-				break;
-			}
-			command.Execute();
-			if (finishedProcessingCallback != null)
-			{
-				finishedProcessingCallback(this, new BriveZo.Core.Win.CommandCompletedEventArgs<BriveZo.Core.Win.ICommand>(command));
-			}
-			break;
+			return;
+		}
+		command.Execute();
+		if (finishedProcessingCallback != null)
+		{
+			finishedProcessingCallback(this, new BriveZo.Core.Win.CommandCompletedEventArgs<BriveZo.Core.Win.ICommand>(command));
 		}
 	}
 
 	private void PresentLoadingForm()
 	{
-		while (true)
+		if (this.GetLoadingForm() != null)
 		{
-			if (this.GetLoadingForm() != null)
-			{
-				this.GetLoadingForm().Show();
-				this.GetLoadingForm().DisplayMessage(Resources.LogApplicationStarting);
-			}
-			break;
+			this.GetLoadingForm().Show();
+			this.GetLoadingForm().DisplayMessage(Resources.LogApplicationStarting);
 		}
 	}
 
 	private void HideLoadingForm()
 	{
-		while (true)
+		if (this.GetLoadingForm() != null)
 		{
-			if (this.GetLoadingForm() != null)
-			{
-				this.GetLoadingForm().DisplayMessage(Resources.LogApplicationStarted);
-				this.GetLoadingForm().Close();
-				this.GetLoadingForm().Dispose();
-			}
-			break;
+			this.GetLoadingForm().DisplayMessage(Resources.LogApplicationStarted);
+			this.GetLoadingForm().Close();
+			this.GetLoadingForm().Dispose();
 		}
 	}
 
@@ -287,21 +223,13 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 
 	protected override void DisposeUnManagedResources()
 	{
-		while (true)
-		{
-			base.DisposeUnManagedResources();
-			NHibernateSessionManager.DisposeUnManagedResources();
-			break;
-		}
+		base.DisposeUnManagedResources();
+		NHibernateSessionManager.DisposeUnManagedResources();
 	}
 
 	private void OnDatabaseInitialized(BriveZo.Core.Win.ICommand sender)
 	{
-		while (true)
-		{
-			this.HideLoadingForm();
-			break;
-		}
+		this.HideLoadingForm();
 	}
 }
 
@@ -335,29 +263,21 @@ internal static class ReportFormatExtensions
 {
 	public static void ApplyDateAxisFormat(this XRChart chart, ReportFilters reportFilter, HistoryEnums Dateline)
 	{
-		while (true)
-		{
-			Validator.ArgumentNotNull(chart, "chart");
-			Validator.ArgumentNotNull(reportFilter, "reportFilter");
-			XYDiagram diagram = (XYDiagram)chart.Diagram;
-			diagram.AxisX.DateTimeGridAlignment = HistoryExtensions.GetChartUnit(Dateline, reportFilter);
-			diagram.AxisX.DateTimeGridAlignment = HistoryExtensions.GetChartUnit(Dateline, reportFilter);
-			diagram.AxisX.DateTimeOptions.Format = DateTimeFormat.Custom;
-			diagram.AxisX.DateTimeOptions.FormatString = HistoryExtensions.GetPrecisionLabel(Dateline, reportFilter);
-			break;
-		}
+		Validator.ArgumentNotNull(chart, "chart");
+		Validator.ArgumentNotNull(reportFilter, "reportFilter");
+		XYDiagram diagram = (XYDiagram)chart.Diagram;
+		diagram.AxisX.DateTimeGridAlignment = HistoryExtensions.GetChartUnit(Dateline, reportFilter);
+		diagram.AxisX.DateTimeGridAlignment = HistoryExtensions.GetChartUnit(Dateline, reportFilter);
+		diagram.AxisX.DateTimeOptions.Format = DateTimeFormat.Custom;
+		diagram.AxisX.DateTimeOptions.FormatString = HistoryExtensions.GetPrecisionLabel(Dateline, reportFilter);
 	}
 
 	public static void ApplyLabelFormat(this XRLabel label, ReportFilters reportFilter, HistoryEnums HistortyTypes)
 	{
-		while (true)
+		Validator.ArgumentNotNull(reportFilter, "reportFilter");
+		if (label != null && label.DataBindings.Count > 0)
 		{
-			Validator.ArgumentNotNull(reportFilter, "reportFilter");
-			if (label != null && label.DataBindings.Count > 0)
-			{
-				label.DataBindings[0].FormatString = HistoryExtensions.GetPrecisionName(HistortyTypes, reportFilter);
-			}
-			break;
+			label.DataBindings[0].FormatString = HistoryExtensions.GetPrecisionName(HistortyTypes, reportFilter);
 		}
 	}
 }
@@ -395,11 +315,7 @@ public sealed class PlayerSelectionForm : XtraForm
 
 	public static IList<Player> GetSelectedPlayers()
 	{
-		while (true)
-		{
-			IList<Player> players = PlayerSelectionForm.tempPlayers;
-			return players;
-		}
+		return PlayerSelectionForm.tempPlayers;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -418,143 +334,134 @@ public sealed class PlayerSelectionForm : XtraForm
 
 	private void InitializeComponent()
 	{
-		while (true)
-		{
-			this.components = new Container();
-			this.buttonCancel = new SimpleButton();
-			this.buttonSave = new SimpleButton();
-			this.gridNumbersControl = new GridControl();
-			this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
-			this.gridViewPlayerName = new GridView();
-			this.STSId = new GridColumn();
-			this.character = new GridColumn();
-			this.AnnouncePlayerName = new GridColumn();
-			this.buttonAboutPlayersData = new SimpleButton();
-			((ISupportInitialize)this.gridNumbersControl).BeginInit();
-			((ISupportInitialize)this.bindingSource).BeginInit();
-			((ISupportInitialize)this.gridViewPlayerName).BeginInit();
-			base.SuspendLayout();
-			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new Point(487, 335);
-			this.buttonCancel.Name = "buttonCancel";
-			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
-			this.buttonCancel.TabIndex = 2;
-			this.buttonCancel.Text = "&Cancel";
-			this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
-			this.buttonSave.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.buttonSave.Location = new Point(568, 335);
-			this.buttonSave.Name = "buttonSave";
-			this.buttonSave.Size = new System.Drawing.Size(75, 23);
-			this.buttonSave.TabIndex = 3;
-			this.buttonSave.Text = "&Save";
-			this.buttonSave.Click += new EventHandler(this.buttonSave_Click);
-			this.gridNumbersControl.DataSource = this.bindingSource;
-			this.gridNumbersControl.Dock = DockStyle.Top;
-			this.gridNumbersControl.Location = new Point(0, 0);
-			this.gridNumbersControl.MainView = this.gridViewPlayerName;
-			this.gridNumbersControl.Name = "gridNumbersControl";
-			this.gridNumbersControl.Size = new System.Drawing.Size(649, 329);
-			this.gridNumbersControl.TabIndex = 0;
-			DevExpress.XtraGrid.Repository.ViewRepositoryCollection viewCollection = this.gridNumbersControl.ViewCollection;
-			BaseView[] objArray = new BaseView[] { this.gridViewPlayerName };
-			viewCollection.AddRange(objArray);
-			this.bindingSource.DataSource = typeof(Player);
+		this.components = new Container();
+		this.buttonCancel = new SimpleButton();
+		this.buttonSave = new SimpleButton();
+		this.gridNumbersControl = new GridControl();
+		this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
+		this.gridViewPlayerName = new GridView();
+		this.STSId = new GridColumn();
+		this.character = new GridColumn();
+		this.AnnouncePlayerName = new GridColumn();
+		this.buttonAboutPlayersData = new SimpleButton();
+		((ISupportInitialize)this.gridNumbersControl).BeginInit();
+		((ISupportInitialize)this.bindingSource).BeginInit();
+		((ISupportInitialize)this.gridViewPlayerName).BeginInit();
+		base.SuspendLayout();
+		this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		this.buttonCancel.Location = new Point(487, 335);
+		this.buttonCancel.Name = "buttonCancel";
+		this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+		this.buttonCancel.TabIndex = 2;
+		this.buttonCancel.Text = "&Cancel";
+		this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
+		this.buttonSave.DialogResult = System.Windows.Forms.DialogResult.OK;
+		this.buttonSave.Location = new Point(568, 335);
+		this.buttonSave.Name = "buttonSave";
+		this.buttonSave.Size = new System.Drawing.Size(75, 23);
+		this.buttonSave.TabIndex = 3;
+		this.buttonSave.Text = "&Save";
+		this.buttonSave.Click += new EventHandler(this.buttonSave_Click);
+		this.gridNumbersControl.DataSource = this.bindingSource;
+		this.gridNumbersControl.Dock = DockStyle.Top;
+		this.gridNumbersControl.Location = new Point(0, 0);
+		this.gridNumbersControl.MainView = this.gridViewPlayerName;
+		this.gridNumbersControl.Name = "gridNumbersControl";
+		this.gridNumbersControl.Size = new System.Drawing.Size(649, 329);
+		this.gridNumbersControl.TabIndex = 0;
+		DevExpress.XtraGrid.Repository.ViewRepositoryCollection viewCollection = this.gridNumbersControl.ViewCollection;
+		BaseView[] objArray = new BaseView[] { this.gridViewPlayerName };
+		viewCollection.AddRange(objArray);
+		this.bindingSource.DataSource = typeof(Player);
 
-			GridColumnCollection columns = this.gridViewPlayerName.Columns;
-			GridColumn[] aNNOUNCEPLAYERNAME = new GridColumn[] { this.STSId, this.character, this.AnnouncePlayerName };
+		GridColumnCollection columns = this.gridViewPlayerName.Columns;
+		GridColumn[] aNNOUNCEPLAYERNAME = new GridColumn[] { this.STSId, this.character, this.AnnouncePlayerName };
 
-			columns.AddRange(aNNOUNCEPLAYERNAME);
-			this.gridViewPlayerName.GridControl = this.gridNumbersControl;
-			this.gridViewPlayerName.Name = "gridView1";
-			this.gridViewPlayerName.OptionsBehavior.Editable = false;
-			this.gridViewPlayerName.OptionsBehavior.ReadOnly = true;
-			this.gridViewPlayerName.OptionsSelection.MultiSelect = true;
-			this.gridViewPlayerName.OptionsView.ShowGroupPanel = false;
-			this.STSId.FieldName = "STSId";
-			this.STSId.Name = "STSId";
-			this.STSId.Visible = true;
-			this.STSId.VisibleIndex = 0;
-			this.STSId.Width = 217;
-			this.character.FieldName = ResourceStrings.GetString(2007272895);
-			this.character.Name = ResourceStrings.GetString(2007283085);
-			this.character.Visible = true;
-			this.character.VisibleIndex = 1;
-			this.character.Width = 117;
-			this.AnnouncePlayerName.FieldName = "Name";
-			this.AnnouncePlayerName.Name = "Name";
-			this.AnnouncePlayerName.Visible = true;
-			this.AnnouncePlayerName.VisibleIndex = 2;
-			this.AnnouncePlayerName.Width = 282;
-			this.buttonAboutPlayersData.Location = new Point(383, 336);
-			this.buttonAboutPlayersData.Name = "buttonAboutPlayersData";
-			this.buttonAboutPlayersData.Size = new System.Drawing.Size(98, 23);
-			this.buttonAboutPlayersData.TabIndex = 1;
-			this.buttonAboutPlayersData.Text = "About our database";
-			this.buttonAboutPlayersData.Click += new EventHandler(this.buttonAboutPlayersData_Click);
-			base.AcceptButton = this.buttonSave;
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			this.AutoSize = true;
-			base.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			base.CancelButton = this.buttonCancel;
-			base.ClientSize = new System.Drawing.Size(649, 361);
-			base.Controls.Add(this.buttonAboutPlayersData);
-			base.Controls.Add(this.buttonCancel);
-			base.Controls.Add(this.buttonSave);
-			base.Controls.Add(this.gridNumbersControl);
-			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			base.MaximizeBox = false;
-			base.Name = "PlayerSearchForm";
-			base.ShowIcon = false;
-			base.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Player search results";
-			base.TopMost = true;
-			this.Load += new EventHandler((object sender, EventArgs e) => this.PlayerSelectionForm_Load());
-			((ISupportInitialize)this.gridNumbersControl).EndInit();
-			((ISupportInitialize)this.bindingSource).EndInit();
-			((ISupportInitialize)this.gridViewPlayerName).EndInit();
-			base.ResumeLayout(false);
-			break;
-		}
+		columns.AddRange(aNNOUNCEPLAYERNAME);
+		this.gridViewPlayerName.GridControl = this.gridNumbersControl;
+		this.gridViewPlayerName.Name = "gridView1";
+		this.gridViewPlayerName.OptionsBehavior.Editable = false;
+		this.gridViewPlayerName.OptionsBehavior.ReadOnly = true;
+		this.gridViewPlayerName.OptionsSelection.MultiSelect = true;
+		this.gridViewPlayerName.OptionsView.ShowGroupPanel = false;
+		this.STSId.FieldName = "STSId";
+		this.STSId.Name = "STSId";
+		this.STSId.Visible = true;
+		this.STSId.VisibleIndex = 0;
+		this.STSId.Width = 217;
+		this.character.FieldName = ResourceStrings.GetString(2007272895);
+		this.character.Name = ResourceStrings.GetString(2007283085);
+		this.character.Visible = true;
+		this.character.VisibleIndex = 1;
+		this.character.Width = 117;
+		this.AnnouncePlayerName.FieldName = "Name";
+		this.AnnouncePlayerName.Name = "Name";
+		this.AnnouncePlayerName.Visible = true;
+		this.AnnouncePlayerName.VisibleIndex = 2;
+		this.AnnouncePlayerName.Width = 282;
+		this.buttonAboutPlayersData.Location = new Point(383, 336);
+		this.buttonAboutPlayersData.Name = "buttonAboutPlayersData";
+		this.buttonAboutPlayersData.Size = new System.Drawing.Size(98, 23);
+		this.buttonAboutPlayersData.TabIndex = 1;
+		this.buttonAboutPlayersData.Text = "About our database";
+		this.buttonAboutPlayersData.Click += new EventHandler(this.buttonAboutPlayersData_Click);
+		base.AcceptButton = this.buttonSave;
+		base.AutoScaleDimensions = new SizeF(6f, 13f);
+		base.AutoScaleMode = AutoScaleMode.Font;
+		this.AutoSize = true;
+		base.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+		base.CancelButton = this.buttonCancel;
+		base.ClientSize = new System.Drawing.Size(649, 361);
+		base.Controls.Add(this.buttonAboutPlayersData);
+		base.Controls.Add(this.buttonCancel);
+		base.Controls.Add(this.buttonSave);
+		base.Controls.Add(this.gridNumbersControl);
+		base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+		base.MaximizeBox = false;
+		base.Name = "PlayerSearchForm";
+		base.ShowIcon = false;
+		base.StartPosition = FormStartPosition.CenterParent;
+		this.Text = "Player search results";
+		base.TopMost = true;
+		this.Load += new EventHandler((object sender, EventArgs e) => this.PlayerSelectionForm_Load());
+		((ISupportInitialize)this.gridNumbersControl).EndInit();
+		((ISupportInitialize)this.bindingSource).EndInit();
+		((ISupportInitialize)this.gridViewPlayerName).EndInit();
+		base.ResumeLayout(false);
 	}
 
 	private void PlayerSelectionForm_Load()
 	{
-		while (true)
+		if (PlayerSelectionForm.tempPlayers.Count <= 0)
 		{
-			if (PlayerSelectionForm.tempPlayers.Count <= 0)
+			PlayerSelectionForm.allPlayers = DomainObject<Player>.GetAll();
+			this.bindingSource.DataSource = PlayerSelectionForm.allPlayers;
+			this.gridNumbersControl.DataSource = PlayerSelectionForm.allPlayers;
+		}
+		else
+		{
+			IList<Player> players = PlayerSelectionForm.allPlayers;
+			IEnumerator<Player> enumerator = PlayerSelectionForm.tempPlayers.GetEnumerator();
+
+			try
 			{
-				PlayerSelectionForm.allPlayers = DomainObject<Player>.GetAll();
-				this.bindingSource.DataSource = PlayerSelectionForm.allPlayers;
-				this.gridNumbersControl.DataSource = PlayerSelectionForm.allPlayers;
+				while (enumerator.MoveNext())
+				{
+					Player player = enumerator.Current;
+
+					players.Remove(player);
+				}
 			}
-			else
+			finally
 			{
-				IList<Player> players = PlayerSelectionForm.allPlayers;
-				IEnumerator<Player> enumerator = PlayerSelectionForm.tempPlayers.GetEnumerator();
-
-				try
+				if (enumerator != null)
 				{
-					while (enumerator.MoveNext())
-					{
-						Player player = enumerator.Current;
-
-						players.Remove(player);
-					}
+					enumerator.Dispose();
 				}
-				finally
-				{
-					if (enumerator != null)
-					{
-						enumerator.Dispose();
-					}
-				}
-
-				PlayerSelectionForm.allPlayers = players;
-				this.gridNumbersControl.DataSource = PlayerSelectionForm.allPlayers;
 			}
 
-			break;
+			PlayerSelectionForm.allPlayers = players;
+			this.gridNumbersControl.DataSource = PlayerSelectionForm.allPlayers;
 		}
 	}
 
@@ -567,28 +474,18 @@ public sealed class PlayerSelectionForm : XtraForm
 
 	private void buttonCancel_Click(object sender, EventArgs e)
 	{
-		while (true)
-		{
-			base.Close();
-			break;
-		}
+		base.Close();
 	}
 
 	private void buttonSave_Click(object sender, EventArgs e)
 	{
-		while (true)
-		{
-			int[] selectedRows = this.gridViewPlayerName.GetSelectedRows();
-			PlayerSelectionForm.tempPlayers.Clear();
+		int[] selectedRows = this.gridViewPlayerName.GetSelectedRows();
+		PlayerSelectionForm.tempPlayers.Clear();
 
-			int[] numArray = selectedRows;
-			for (int i = 0; i < (int)numArray.Length; i++)
-			{
-				int handle = numArray[i];
-				PlayerSelectionForm.tempPlayers.Add(this.gridViewPlayerName.GetRow(handle) as Player);
-			}
-			base.Close();
-			break;
+		foreach (int handle in selectedRows)
+		{
+			PlayerSelectionForm.tempPlayers.Add(this.gridViewPlayerName.GetRow(handle) as Player);
 		}
+		base.Close();
 	}
 }

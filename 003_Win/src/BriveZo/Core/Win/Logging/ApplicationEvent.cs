@@ -61,68 +61,37 @@ namespace BriveZo.Core.Win.Logging
 
 		public static ApplicationEvent Information(String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Information;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			return new ApplicationEvent(_type, _timestamp, _message);
+			return new ApplicationEvent(ApplicationEventType.Information, DateTime.Now, message);
 		}
 
 		public static ApplicationEvent Information(ILog log, Exception ex, String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Information;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			var _log = log;
-			var _exception = ex;
-			return new ApplicationEvent(_type, _timestamp, _message, _log, _exception);
+			return new ApplicationEvent(ApplicationEventType.Information, DateTime.Now, message, log, ex);
 		}
 
 		public static ApplicationEvent Information(ILog log, Exception ex, String message, Counters counter, long counterValue)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Information;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			var _log = log;
-			var _exception = ex;
-			var _counter = counter;
-			var _counterValue = counterValue;
-			return new ApplicationEvent(_type, _timestamp, _message, _log, _exception, _counter, _counterValue);
+			return new ApplicationEvent(ApplicationEventType.Information, DateTime.Now, message, log, ex, counter, counterValue);
 		}
 
 		public static ApplicationEvent Warning(String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Warning;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			return new ApplicationEvent(_type, _timestamp, _message);
+			return new ApplicationEvent(ApplicationEventType.Warning, DateTime.Now, message);
 		}
 
 		public static ApplicationEvent Warning(ILog log, Exception ex, String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Warning;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			var _log = log;
-			var _exception = ex;
-			return new ApplicationEvent(_type, _timestamp, _message, _log, _exception);
+			return new ApplicationEvent(ApplicationEventType.Warning, DateTime.Now, message, log, ex);
 		}
 
 		public static ApplicationEvent Error(String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Error;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			return new ApplicationEvent(_type, _timestamp, _message);
+			return new ApplicationEvent(ApplicationEventType.Error, DateTime.Now, message);
 		}
 
 		public static object Error(ILog log, Exception ex, String message)
 		{
-			const ApplicationEventType _type = ApplicationEventType.Error;
-			DateTime _timestamp = DateTime.Now;
-			String _message = message;
-			var _log = log;
-			var _exception = ex;
-			return new ApplicationEvent(_type, _timestamp, _message, _log, _exception);
+			return new ApplicationEvent(ApplicationEventType.Error, DateTime.Now, message, log, ex);
 		}
 
 		public ApplicationEventLight ToApplicationEventLight()
