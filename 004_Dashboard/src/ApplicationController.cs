@@ -177,6 +177,7 @@ internal sealed class ApplicationController : Controller
 
 	protected override void OnExceptionEncountered( ICommand command, Exception exception )
 	{
+		ClassLog.Error( string.Format( "Exception encountered while processing command {0}.", command ), exception );
 	}
 
 	protected override void OnIdle()

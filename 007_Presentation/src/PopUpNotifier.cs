@@ -147,6 +147,7 @@ internal sealed class ApplicationController : BriveZo.Core.Win.Controller
 
 	protected override void OnExceptionEncountered(BriveZo.Core.Win.ICommand command, Exception e)
 	{
+		ApplicationController.Log.Error(string.Format("Exception encountered while processing command {0}.", command), e);
 	}
 
 	protected override void OnIdle()
