@@ -25,7 +25,10 @@ namespace BriveZo.Settings.Presentation
 
 		private void _btnShows_Click(object sender, EventArgs e)
 		{
-			new EditShowsForm(_mediaProgram).ShowDialog();
+			using (var form = new EditShowsForm(_mediaProgram))
+			{
+				form.ShowDialog();
+			}
 		}
 
 		private void _btnOk_Click(object sender, EventArgs e)

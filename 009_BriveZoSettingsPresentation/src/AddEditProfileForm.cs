@@ -30,6 +30,7 @@ namespace BriveZo.Settings.Presentation
 			var form = new FtpSettingsForm(_realTimeDataFtp ?? string.Empty);
 			form.ShowDialog();
 			_realTimeDataFtp = form.FtpSettings;
+			form.Dispose();
 		}
 
 		private void _btnOk_Click(object sender, EventArgs e)

@@ -179,6 +179,7 @@ namespace BriveZo.Settings.Presentation
 			{
 				var form = new AddEditStreamForm((Server)o, _profile == null);
 				form.ShowDialog();
+				form.Dispose();
 
 				_treeList.Refresh();
 				return;
@@ -188,6 +189,7 @@ namespace BriveZo.Settings.Presentation
 			{
 				var form = new AddEditProfileForm((Profile)o, _profile == null);
 				form.ShowDialog();
+				form.Dispose();
 				_treeList.Refresh();
 				return;
 			}
@@ -196,6 +198,7 @@ namespace BriveZo.Settings.Presentation
 			{
 				var form = new AddEditChannelForm((MediaProgram)o, _profile == null);
 				form.ShowDialog();
+				form.Dispose();
 				_treeList.Refresh();
 				return;
 			}
@@ -277,6 +280,7 @@ namespace BriveZo.Settings.Presentation
 				DataLoaderForm form = new DataLoaderForm();
 				form.Strategy = deleteStrategy;
 				form.ShowDialog();
+				form.Dispose();
 			}
 			else
 			{
@@ -439,6 +443,7 @@ namespace BriveZo.Settings.Presentation
 
 				_AppendServerNode(s, node);
 			}
+			form.Dispose();
 		}
 
 		private void _ChannelAddClick(object sender, EventArgs e)
@@ -467,6 +472,7 @@ namespace BriveZo.Settings.Presentation
 
 				_AppendMediaProgramNode(mp, node);
 			}
+			form.Dispose();
 		}
 
 		private void _DeleteProfile(TreeListNode node)
@@ -481,6 +487,7 @@ namespace BriveZo.Settings.Presentation
 			DataLoaderForm form = new DataLoaderForm();
 			form.Strategy = deleteStrategy;
 			form.ShowDialog();
+			form.Dispose();
 
 			_treeList.Nodes.Remove(node);
 		}
@@ -500,6 +507,7 @@ namespace BriveZo.Settings.Presentation
 				DataLoaderForm form = new DataLoaderForm();
 				form.Strategy = deleteStrategy;
 				form.ShowDialog();
+				form.Dispose();
 			}
 			else
 			{
@@ -518,7 +526,9 @@ namespace BriveZo.Settings.Presentation
 
 			Profile profile = new Profile();
 			AddEditProfileForm form = new AddEditProfileForm(profile, _profile == null);
-			if (form.ShowDialog() != DialogResult.OK)
+			DialogResult result = form.ShowDialog();
+			form.Dispose();
+			if (result != DialogResult.OK)
 			{
 				return;
 			}
