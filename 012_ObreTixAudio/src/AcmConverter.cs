@@ -24,7 +24,7 @@ namespace ObreTix.Audio
                 "It is not succeeded to open the stream of conversion of data");
         }
 
-        private void PrepareHeader2(int maxSourceSize)
+        private void AllocateAndPrepareHeader(int maxSourceSize)
         {
             // the buffer length is computed by using the stream format (Max media input size). 
 
@@ -63,7 +63,7 @@ namespace ObreTix.Audio
             if (data.Length > _MaxLen)
             {
                 _MaxLen = data.Length < Helper.MinBuffer ? Helper.MinBuffer : data.Length;
-                PrepareHeader2(_MaxLen);
+                AllocateAndPrepareHeader(_MaxLen);
             }
 
             Marshal.Copy(data, 0, hdr.pbSrc, data.Length);

@@ -68,7 +68,7 @@ namespace ObreTix.Audio
         {
             g.DrawLine(pen, 0, h, w, h);
         }
-        private void DrawIndicator3(Graphics g, Rectangle rect, short[] buffer)
+        private void DrawBars(Graphics g, Rectangle rect, short[] buffer)
         {
             g.Clear(BackColor);
             Pen pen = new Pen(ForeColor, 1);
