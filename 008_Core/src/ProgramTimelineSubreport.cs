@@ -117,7 +117,7 @@ internal sealed class ProgramTimelineSubreport : BindingSourceBase, IBoundView
         if (e.DataField.Caption == Accel.ProgramMaxAvgPeakReport.Viewers && e.Value != null)
         {
             string s = e.Value.ToString();
-            double num = (double) float.Parse(s);
+            double num = float.Parse(s);
             if (num > 0.8)
             {
                 e.Brick.BackColor = Color.Orange;

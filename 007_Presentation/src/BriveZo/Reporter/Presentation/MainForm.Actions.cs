@@ -401,7 +401,7 @@ namespace BriveZo.Reporter.Presentation
 
             this.LoadCountries();
 
-            this.AllPlayers = (List<Business.Domain.Player>)(object)Business.Domain.Player.GetAll();
+            this.AllPlayers = (List<Business.Domain.Player>)Business.Domain.Player.GetAll();
             foreach (Business.Domain.Player player in this.AllPlayers)
             {
 
@@ -425,7 +425,7 @@ namespace BriveZo.Reporter.Presentation
 
         {
 
-            this.Countries = (List<Business.Domain.Country>)(object)Business.Domain.Country.GetAll();
+            this.Countries = (List<Business.Domain.Country>)Business.Domain.Country.GetAll();
 
             System.Collections.Generic.SortedDictionary<string, DevExpress.XtraTreeList.Nodes.TreeListNode> continentNodes
 
