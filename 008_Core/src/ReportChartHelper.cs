@@ -79,7 +79,6 @@ internal sealed class ReportChartHelper
         if (filters.TimeSpan.TotalDays > 366) return "MM/dd/yyyy";
         if (filters.TimeSpan.TotalDays > 31) return "dd.MMM";
         if (filters.TimeSpan.TotalHours > 24) return "ddd HH:mm";
-        if (filters.TimeSpan.TotalMinutes > 60) return "HH:mm";
         return "HH:mm";
     }
 

@@ -780,7 +780,6 @@ namespace BriveZo.Dashboard.Presentation
                     {
                         this.Cursor = Cursors.WaitCursor;
 
-
                         OpenFileDialog dialog = new OpenFileDialog();
 
                         // The dialog opens in the folder of the last layout file if that file
