@@ -94,7 +94,7 @@ namespace BriveZo.Business.Core.Commands {
             var extraData = string.Format(@"A{0}B{1}C{2}", clientVersion, m_Serial,
                                       Assembly.GetEntryAssembly().ManifestModule.Name);
 
-            var checkUri = new UriBuilder("http", "updates.example", 80, "index.php");
+            var checkUri = new UriBuilder("https", "updates.example", 443, "index.php");
             var getMostRecentProductVersion = ((Command) GetMostRecentProductVersionCommand.Create(checkUri.Uri, registerUsing ? "register" : "check", extraData).Using(Log).Using(
                 Logger).Using(Notifier)).Cast<GetMostRecentProductVersionCommand>();
 
@@ -121,7 +121,7 @@ namespace BriveZo.Business.Core.Commands {
 
                         if (newVersionResult == DialogResult.Yes) {
                             // Open download page here
-                            Process.Start(@"http://updates.example/index.php?mt=product_download&category=gemini");
+                            Process.Start(@"https://updates.example/index.php?mt=product_download&category=gemini");
                             LogInfo(Resources.LogDownloadPageAccessed);
                         }
                         else {
