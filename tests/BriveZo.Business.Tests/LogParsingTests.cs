@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using BriveZo.Business.Domain;
 using BriveZo.Business.Parsing;
+using BriveZo.Business.Parsing.Playlist;
 using Xunit;
 
 namespace BriveZo.Business.Tests
@@ -116,6 +117,23 @@ namespace BriveZo.Business.Tests
 
             Assert.Equal(25, parsed.Sessions.Count);
             Assert.Equal(new FileInfo(file).Length, lastPosition);
+        }
+
+        [Fact]
+        public void AParseThatIsAbortedFailsInsteadOfReturningWhatItRead()
+        {
+            Server server = NewServer(ServerTypes.GenericW3C, null);
+            string log = "#Fields: date time c-ip x-duration sc-bytes\n2024-02-05 10:00:00 10.1.2.3 60 4096\n";
+            for (int line = 0; line < 25; line++)
+                log += "not a record\n";
+            File.WriteAllText(file, log);
+            long lastPosition;
+
+            Assert.ThrowsAny<Exception>(() => new LogFileParser(0, null, null, server).ParseFile(file, 0, 0, 0, out lastPosition));
+            Assert.ThrowsAny<Exception>(() => new AggregationLogFileParser(new ShoutCastParser(), 0, 0, server, null, null, null)
+                .ParseFile(file + ".missing", null, 0, 0, 0, out lastPosition));
+            Assert.ThrowsAny<Exception>(() => new PlaylistFileParser(new CommonCsvPlaylistParser(CollectorTests.TimeArtistTitle()), null)
+                .ParseFile(file + ".missing", 0, 0, out lastPosition, new MediaProgram(), false));
         }
 
         public void Dispose()

@@ -329,7 +329,7 @@ namespace BriveZo.Business.Parsing
             {
                 log.ErrorFormat(Resources.Properties.Resources.ErrorWhileParsing, _currentPosition, ex.Message);
                 log.ErrorFormat(Resources.Properties.Resources.ErrorLine, strLine);
-                //the exception is not rethrown because it would stop the whole application
+                throw;
             }
             finally
             {

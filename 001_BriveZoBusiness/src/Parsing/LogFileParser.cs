@@ -452,6 +452,7 @@ namespace BriveZo.Business.Parsing
             {
                 _log.ErrorFormat(Resources.ErrorWhileParsing, _currentPosition, ex.Message);
                 _log.ErrorFormat(Resources.ErrorLine, line);
+                throw;
             }
             finally
             {

@@ -175,6 +175,7 @@ namespace BriveZo.Business.Parsing
             {
                 _log.ErrorFormat(Resources.ErrorWhileParsing, CurrentPosition, ex.Message);
                 _log.ErrorFormat(Resources.ErrorLine, line);
+                throw;
             }
             finally
             {
