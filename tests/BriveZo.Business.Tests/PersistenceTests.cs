@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using BriveZo.Business.Core.Commands;
 using BriveZo.Business.Domain;
@@ -143,6 +144,27 @@ namespace BriveZo.Business.Tests
             StreamMonitor.DeleteByServer(server, session);
             DomainObject<ProgramEvent>.Delete(concert);
             DomainObject<Profile>.Delete(program.Profile);
+            DomainObject<Profile>.Flush();
+            DomainObject<Profile>.Clear();
+        }
+
+        [Fact]
+        public void AServerThatReportsNoSessionsAndNoMaximumKeepsItsOwn()
+        {
+            Assert.Null(fixture.Result.Error);
+            ISession session = NHibernateSessionManager.Instance.GetSession();
+            Server server = SaveServerOfANewProfile("Unreachable", "Stream");
+            server.Type = ServerTypes.Icecast;
+            server.Host = "127.0.0.1";
+            server.Port = 1;
+            DomainObject<Profile>.Flush();
+
+            Assert.Equal(DateTime.MinValue, ServerSession.GetLastSession(new List<Server> { server }));
+            Server.CheckAndUpdateStatus(server, session);
+            Assert.Equal(ServerState.Unreachable, server.CurrentStatusValue);
+            Assert.Equal(100, server.MaxViewers);
+
+            DomainObject<Profile>.Delete(server.MediaProgram.Profile);
             DomainObject<Profile>.Flush();
             DomainObject<Profile>.Clear();
         }

@@ -1035,7 +1035,10 @@ namespace BriveZo.Business.Domain
             ServerStatus serverStatus = BriveZo.Business.Parsing.Server.ServerHelper.GetServerStatus(server);
             server.LastStatusDate = DateTime.Now;
             server.CurrentStatusValue = serverStatus.State;
-            server.MaxViewers = serverStatus.MaxViewers;
+            if (serverStatus.MaxViewers > 0)
+            {
+                server.MaxViewers = serverStatus.MaxViewers;
+            }
             server.CurrentViewers = serverStatus.Listeners;
 
             if (oldStatus == ServerState.Unreachable &&

@@ -471,7 +471,7 @@ namespace BriveZo.Business.Domain
                 .Add(Restrictions.In("Server", ((List<Server>)servers).ToArray()))
                 .AddOrder(new Order("Begin", false));
             ServerSession lastSession = criteria.UniqueResult<ServerSession>();
-            return lastSession.Begin.Value;
+            return lastSession != null ? lastSession.Begin.Value : DateTime.MinValue;
         }
 
         public static int UpdatePeaks(ServerSession serverSession)
