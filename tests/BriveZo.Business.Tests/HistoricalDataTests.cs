@@ -33,6 +33,17 @@ namespace BriveZo.Business.Tests
         }
 
         [Fact]
+        public void GroupAvgGivesEachItemOfTheGroupTheSameWeight()
+        {
+            HistoricalDataList list = new HistoricalDataList();
+            int minute = 0;
+            foreach (double uptime in new double[] { 100, 100, 100, 0 })
+                list.Add(Data("a", new DateTime(2024, 1, 1, 10, minute += 5, 0), uptime));
+
+            Assert.Equal(75, list.GroupAvg(HistoryPrecision.Hours).Items.Single().Value);
+        }
+
+        [Fact]
         public void AddMergesIntoTheItemOfTheSameKeyAndTime()
         {
             DateTime at = new DateTime(2024, 1, 1);

@@ -175,7 +175,7 @@ namespace BriveZo.Business.Domain.Reporting
             }
         }
 
-        public int AddAvg(HistoricalData item)
+        public int AddAvg(HistoricalData item, int count)
         {
             HistoricalData toMerge = this.FindByUniqueID(item);
 
@@ -183,15 +183,15 @@ namespace BriveZo.Business.Domain.Reporting
                 return base.List.Add(item);
             else
             {
-                toMerge.Value = (item.Value + toMerge.Value) / 2;
-                toMerge.Value2 = (item.Value2 + toMerge.Value2) / 2;
-                toMerge.Value3 = (item.Value3 + toMerge.Value3) / 2;
-                toMerge.Value4 = (item.Value4 + toMerge.Value4) / 2;
+                toMerge.Value = (item.Value + toMerge.Value * count) / (count + 1);
+                toMerge.Value2 = (item.Value2 + toMerge.Value2 * count) / (count + 1);
+                toMerge.Value3 = (item.Value3 + toMerge.Value3 * count) / (count + 1);
+                toMerge.Value4 = (item.Value4 + toMerge.Value4 * count) / (count + 1);
 
-                toMerge.ValueCompared = (item.ValueCompared + toMerge.ValueCompared) / 2;
-                toMerge.Value2Compared = (item.Value2Compared + toMerge.Value2Compared) / 2;
-                toMerge.Value3Compared = (item.Value3Compared + toMerge.Value3Compared) / 2;
-                toMerge.Value4Compared = (item.Value4Compared + toMerge.Value4Compared) / 2;
+                toMerge.ValueCompared = (item.ValueCompared + toMerge.ValueCompared * count) / (count + 1);
+                toMerge.Value2Compared = (item.Value2Compared + toMerge.Value2Compared * count) / (count + 1);
+                toMerge.Value3Compared = (item.Value3Compared + toMerge.Value3Compared * count) / (count + 1);
+                toMerge.Value4Compared = (item.Value4Compared + toMerge.Value4Compared * count) / (count + 1);
 
                 return 0;
             }
@@ -482,6 +482,7 @@ namespace BriveZo.Business.Domain.Reporting
         public HistoricalDataList GroupAvg(HistoryPrecision precision)
         {
             HistoricalDataList result = new HistoricalDataList();
+            Dictionary<HistoricalData, int> counts = new Dictionary<HistoricalData, int>();
 
             foreach (HistoricalData item in this)
             {
@@ -492,7 +493,10 @@ namespace BriveZo.Business.Domain.Reporting
 
                 reduced.TimeStamp = Reduce(reduced.TimeStamp, precision);
 
-                result.AddAvg(reduced);
+                HistoricalData group = result.FindByUniqueID(reduced) ?? reduced;
+                int count = counts.ContainsKey(group) ? counts[group] : 0;
+                result.AddAvg(reduced, count);
+                counts[group] = count + 1;
             }
             return result;
         }
