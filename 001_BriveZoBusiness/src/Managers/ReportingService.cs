@@ -743,6 +743,7 @@ namespace BriveZo.Business.Managers
             temporaryListData.Sort(new HistoricalDataTimeStampComparer());
 
             HistoricalData founded;
+            Dictionary<HistoricalData, int> merged = new Dictionary<HistoricalData, int>();
             foreach (HistoricalData data in temporaryListData)
             {
                 if (data.TimeStamp >= filters.From &&
@@ -756,6 +757,7 @@ namespace BriveZo.Business.Managers
                         if (reportingPeriod == HistoryPrecision.Months)
                         {
                             founded = dataToFill.Items.Where(he => he.TimeStamp.Month == data.TimeStamp.Month &&
+                                he.TimeStamp.Year == data.TimeStamp.Year &&
                                 he.PrimaryKey == data.PrimaryKey).FirstOrDefault();
                         }
                         else if (reportingPeriod == HistoryPrecision.Years)
@@ -767,11 +769,14 @@ namespace BriveZo.Business.Managers
 
                         if (founded != null)
                         {
-                            founded.SetValue((founded.GetValue(valueType) + data.GetValue(valueType)) / 2d, valueType);
+                            int count = merged.ContainsKey(founded) ? merged[founded] : 0;
+                            founded.SetValue((founded.GetValue(valueType) * count + data.GetValue(valueType)) / (count + 1), valueType);
+                            merged[founded] = count + 1;
                         }
                         else
                         {
                             dataToFill.Add(data);
+                            merged[data] = 1;
                         }
                     }
                     else
