@@ -369,7 +369,7 @@ namespace BriveZo.Business.Domain
             sqlPeak.Append(@"GROUP BY ");
             sqlPeak.Append("DATEPART(Year, PeakInfo.PeakMinute), DATEPART(Month, PeakInfo.PeakMinute), DATEPART(Day, PeakInfo.PeakMinute), DATEPART(Hour, PeakInfo.PeakMinute), DATEPART(Minute, PeakInfo.PeakMinute)");
 
-            IQuery sqlQueryPeak = session.CreateQuery(sqlPeak.ToString());
+            IQuery sqlQueryPeak = session.CreateSQLQuery(sqlPeak.ToString());
             sqlQueryPeak.SetDateTime(@"from", from).SetDateTime(@"to", to).SetEntity(@"serverRef", stream);
 
             if (notifier != null)
