@@ -152,7 +152,7 @@ namespace BriveZo.Settings.Presentation
             // 
             // ImprovementProgramForm
             // 
-            this.AcceptButton = this.btnNo;
+            this.AcceptButton = this.btnYes;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnNo;
