@@ -120,21 +120,21 @@ namespace ObreTix.Audio
 		public override byte[] ReadData()
 		{
 			int samples = GetSamplesCount();
-			return ReadDataInBytes(0, samples);
+			return ReadDataInBytes(0, samples * GetSampleSize());
 		}
 
 		public override byte[] ReadData(int skipSeconds)
 		{
 			int samples = GetSamplesCount();
 			int skipSample = WinApi.AVIStreamTimeToSample(aviStream, skipSeconds * 1000);
-			return ReadDataInBytes(skipSample, samples);
+			return ReadDataInBytes(skipSample * GetSampleSize(), samples * GetSampleSize());
 		}
 
 		public override byte[] ReadData(int skipSeconds, int readSeconds)
 		{
 			int skipSample = WinApi.AVIStreamTimeToSample(aviStream, skipSeconds * 1000);
 			int readSamples = WinApi.AVIStreamTimeToSample(aviStream, readSeconds * 1000);
-			return ReadDataInBytes(skipSample, readSamples);
+			return ReadDataInBytes(skipSample * GetSampleSize(), readSamples * GetSampleSize());
 		}
 
 		public override byte[] ReadDataInBytes(int skipBytes)
