@@ -170,7 +170,7 @@ namespace ObreTix.Audio
 			for(int i=0;i<hdrArr.Length;i++)
 			{
 				hdrArr[i]=new WinApi.WaveHdr();
-				hdlArr[i]=GCHandle.Alloc(hdlArr[i],GCHandleType.Pinned);
+				hdlArr[i]=GCHandle.Alloc(hdrArr,GCHandleType.Pinned);
 			}
 			_state=DeviceState.Closed;
 			_isConsole=isConsole;
