@@ -13,13 +13,20 @@ namespace ObreTix.Audio
         protected override int GetValue()
         {
             WinApi.MIXERCONTROLDETAILS mxcd = this.GetMixerControlDetails();
-            WinApi.mixerGetControlDetails(this.MixerID, ref mxcd, 0);
-            for (int i = 0; i < mxcd.cMultipleItems; i++)
+            try
             {
-                int v = System.Runtime.InteropServices.Marshal.ReadInt32(mxcd.paDetails, i * 4);
-                if (v != 0) return i;
+                WinApi.mixerGetControlDetails(this.MixerID, ref mxcd, 0);
+                for (int i = 0; i < mxcd.cMultipleItems; i++)
+                {
+                    int v = System.Runtime.InteropServices.Marshal.ReadInt32(mxcd.paDetails, i * 4);
+                    if (v != 0) return i;
+                }
+                return -1;
             }
-            return -1;
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(mxcd.paDetails);
+            }
         }
         
         private ObreTix.Audio.WinApi.MIXERCONTROLDETAILS GetMixerControlDetailsListText()
@@ -73,13 +80,20 @@ namespace ObreTix.Audio
         protected override void SetValue(int value)
         {
             WinApi.MIXERCONTROLDETAILS mxcd = this.GetMixerControlDetails();
-            for (int i = 0; i < mxcd.cMultipleItems; i++)
+            try
             {
-                System.Runtime.InteropServices.Marshal.WriteInt32(mxcd.paDetails, i * 4,
-                    i == value ? 0x00000001 : 0x00000000);
+                for (int i = 0; i < mxcd.cMultipleItems; i++)
+                {
+                    System.Runtime.InteropServices.Marshal.WriteInt32(mxcd.paDetails, i * 4,
+                        i == value ? 0x00000001 : 0x00000000);
+                }
+                WinApi.mixerSetControlDetails(this.MixerID, ref mxcd,
+                    0x80000000);
             }
-            WinApi.mixerSetControlDetails(this.MixerID, ref mxcd,
-                0x80000000);
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(mxcd.paDetails);
+            }
         }
 
         private WinApi.MIXERCONTROLDETAILS GetMixerControlDetails()
