@@ -482,7 +482,7 @@ namespace BriveZo.Business.Domain.Reporting
         public HistoricalDataList GroupAvg(HistoryPrecision precision)
         {
             HistoricalDataList result = new HistoricalDataList();
-            Dictionary<HistoricalData, int> counts = new Dictionary<HistoricalData, int>();
+            Dictionary<Tuple<DateTime, string>, int> counts = new Dictionary<Tuple<DateTime, string>, int>();
 
             foreach (HistoricalData item in this)
             {
@@ -493,7 +493,7 @@ namespace BriveZo.Business.Domain.Reporting
 
                 reduced.TimeStamp = Reduce(reduced.TimeStamp, precision);
 
-                HistoricalData group = result.FindByUniqueID(reduced) ?? reduced;
+                Tuple<DateTime, string> group = Tuple.Create(reduced.TimeStamp, reduced.PrimaryKey);
                 int count = counts.ContainsKey(group) ? counts[group] : 0;
                 result.AddAvg(reduced, count);
                 counts[group] = count + 1;
