@@ -119,22 +119,21 @@ namespace ObreTix.Audio
 
 		public override byte[] ReadData()
 		{
-			int samples = GetSamplesCount();
-			return ReadDataInBytes(0, samples * GetSampleSize());
+			return ReadDataInBytes(0, GetLengthInBytes());
 		}
 
 		public override byte[] ReadData(int skipSeconds)
 		{
-			int samples = GetSamplesCount();
 			int skipSample = WinApi.AVIStreamTimeToSample(aviStream, skipSeconds * 1000);
-			return ReadDataInBytes(skipSample * GetSampleSize(), samples * GetSampleSize());
+			return ReadDataInBytes(skipSample * GetSampleSize());
 		}
 
 		public override byte[] ReadData(int skipSeconds, int readSeconds)
 		{
 			int skipSample = WinApi.AVIStreamTimeToSample(aviStream, skipSeconds * 1000);
 			int readSamples = WinApi.AVIStreamTimeToSample(aviStream, readSeconds * 1000);
-			return ReadDataInBytes(skipSample * GetSampleSize(), readSamples * GetSampleSize());
+			int sampleSize = GetSampleSize();
+			return ReadDataInBytes(skipSample * sampleSize, readSamples * sampleSize);
 		}
 
 		public override byte[] ReadDataInBytes(int skipBytes)
