@@ -66,7 +66,11 @@ namespace ObreTix.Audio
 			{
 				while(true)
 				{
-					metabyte = (byte)stream.ReadByte();
+					int next = stream.ReadByte();
+					// The stream ending before the fifth boundary is an error, not audio.
+					if(next < 0)
+						throw new System.IO.EndOfStreamException();
+					metabyte = (byte)next;
 					// After exactly metaint audio bytes the byte just read is the metadata length
 					// in 16-byte units, e.g. 2 means 32 metadata bytes follow and are discarded.
 					if (count == metaint)

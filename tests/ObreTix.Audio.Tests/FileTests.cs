@@ -92,5 +92,32 @@ namespace ObreTix.Audio.Tests
 			Assert.Equal(32767, Utils.Db2Short(0));
 			Assert.Equal(3276, Utils.Db2Short(-20));
 		}
+
+		[Fact]
+		public void CheckSilentFailsWhenTheStreamEndsBeforeItsFifthMetadataBlock()
+		{
+			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			var server = new System.Threading.Thread(() =>
+			{
+				using (var client = listener.AcceptTcpClient())
+				{
+					var stream = client.GetStream();
+					var reader = new StreamReader(stream);
+					while (reader.ReadLine().Length > 0)
+					{
+					}
+					byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nicy-metaint: 16\r\n\r\n");
+					stream.Write(head, 0, head.Length);
+					// one block of audio and its empty metadata, then the server closes
+					stream.Write(new byte[17], 0, 17);
+				}
+			});
+			server.Start();
+
+			Assert.Throws<EndOfStreamException>(() => Utils.CheckSilent("http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/live", 5000, -40));
+			server.Join();
+			listener.Stop();
+		}
 	}
 }
