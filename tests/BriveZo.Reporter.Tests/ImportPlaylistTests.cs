@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using BriveZo.Business.Domain.Base;
 using BriveZo.Reporter.Presentation;
 using BriveZo.Settings.Presentation.Tests;
 using DevExpress.XtraEditors;
+using DevExpress.XtraWizard;
 using Xunit;
 
 namespace BriveZo.Reporter.Tests
@@ -35,6 +37,9 @@ namespace BriveZo.Reporter.Tests
 					Reporter.Field<ComboBoxEdit>(form, "comboBoxEditSeparator").SelectedItem = ";";
 					Reporter.Call(form, "importPlaylistWizardPagesPage_PageCommit", form, EventArgs.Empty);
 					Reporter.Call(form, "prepareImportWizardPage_PageCommit", form, EventArgs.Empty);
+					// back to the prepare page and forward again
+					Reporter.Call(form, "prepareImportWizardPage_PageCommit", form, EventArgs.Empty);
+					Assert.Equal(3, Reporter.Field<ComboBoxEdit>(form, "comboBoxEditColumnTitle").Properties.Items.Count);
 					Reporter.Field<ComboBoxEdit>(form, "comboBoxEditColumnArtists").SelectedIndex = 1;
 					Reporter.Field<ComboBoxEdit>(form, "comboBoxEditColumnTitle").SelectedIndex = 2;
 					Reporter.Field<ComboBoxEdit>(form, "comboBoxEditContentTypeCriteria").SelectedItem = MediaType.Song.ToString();
@@ -51,6 +56,36 @@ namespace BriveZo.Reporter.Tests
 
 			Media imported = Media.Query(title, false, true, new[] { MediaType.Song }).Single();
 			Assert.Equal("Singer", imported.Artists);
+		}
+
+		[Fact]
+		public void AFileThatCantBeShownKeepsTheWizardOnThePreparePage()
+		{
+			Reporter.Connect();
+			Profile profile = Profile.CreateProfile("Playlist " + Guid.NewGuid().ToString("N").Substring(0, 8));
+			string file = Path.Combine(Path.GetTempPath(), "brivezo-playlist-" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, string.Empty);
+			var messages = new List<string>();
+
+			var form = new ImportPlaylistForm(profile);
+			User.Drive(form,
+				() => User.Next(form, "wizardControl"),
+				() =>
+				{
+					Reporter.Field<ListBox>(Reporter.Field<Control>(form, "fileSelectorControl"), "_list").Items.Add(file);
+					Reporter.Field<ComboBoxEdit>(form, "comboBoxEditSeparator").SelectedItem = ";";
+					return User.Next(form, "wizardControl");
+				},
+				User.Answer("OK", messages),
+				() => User.Next(form, "wizardControl"),
+				() =>
+				{
+					Assert.Same(Reporter.Field<WizardPage>(form, "prepareImportWizardPage"), Reporter.Field<WizardControl>(form, "wizardControl").SelectedPage);
+					form.Close();
+					return true;
+				});
+
+			Assert.Single(messages);
 		}
 	}
 }

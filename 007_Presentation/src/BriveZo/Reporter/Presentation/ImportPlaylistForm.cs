@@ -87,6 +87,8 @@ namespace BriveZo.Reporter.Presentation
             }
             catch (Exception ex)
             {
+                this.bindingSourcePlaylist.DataSource = null;
+
                 XtraMessageBox.Show("Nem tudom feldolgozni a fájlt, mert: " + ex.Message);
             }
         }
@@ -162,9 +164,22 @@ namespace BriveZo.Reporter.Presentation
             }
         }
 
+        void prepareImportWizardPage_PageValidating(object sender, WizardPageValidatingEventArgs e)
+        {
+            if (e.Direction == Direction.Forward && this.bindingSourcePlaylist.DataSource == null)
+            {
+                e.Valid = false;
+            }
+        }
+
         void prepareImportWizardPage_PageCommit(object sender, EventArgs e)
         {
             DataTable table = (DataTable)this.bindingSourcePlaylist.DataSource;
+
+            this.comboBoxEditColumnProgram.Properties.Items.Clear();
+            this.comboBoxEditColumnTitle.Properties.Items.Clear();
+            this.comboBoxEditColumnArtists.Properties.Items.Clear();
+            this.comboBoxEditColumnContentType.Properties.Items.Clear();
 
             foreach (DataColumn column in table.Columns)
             {
@@ -660,6 +675,7 @@ namespace BriveZo.Reporter.Presentation
             this.prepareImportWizardPage.Name = "prepareImportWizardPage";
             this.prepareImportWizardPage.Size = new System.Drawing.Size(607, 266);
             this.prepareImportWizardPage.Text = "Fájl előkészítése";
+            this.prepareImportWizardPage.PageValidating += new DevExpress.XtraWizard.WizardPageValidatingEventHandler(this.prepareImportWizardPage_PageValidating);
             this.prepareImportWizardPage.PageCommit += new System.EventHandler(this.prepareImportWizardPage_PageCommit);
             // 
             // comboBoxEditDisplayEncoding
