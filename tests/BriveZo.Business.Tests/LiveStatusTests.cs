@@ -73,6 +73,19 @@ namespace BriveZo.Business.Tests
             Assert.Equal(ServerState.Unreachable, ServerHelper.GetServerStatus(server).State);
         }
 
+        [Fact]
+        public void AnIcecastMountWithoutAWebsiteKeepsItsOwnStatusBesideOneWithIt()
+        {
+            Server server = StartServer(ServerTypes.Icecast, "/live");
+            Source(server);
+            Source(StartServer(ServerTypes.Icecast, "/other"), "Ice-Url: http://other.example/\r\n");
+
+            ServerStatus status = ServerHelper.GetServerStatus(server);
+
+            Assert.Equal(ServerState.Up, status.State);
+            Assert.Null(status.Website);
+        }
+
         private Server StartServer(ServerTypes type, string mount)
         {
             Server server = new Server();
@@ -125,7 +138,7 @@ namespace BriveZo.Business.Tests
         }
 
         /// <summary>A source sending a few bytes every 50 ms until the test ends.</summary>
-        private void Source(Server server)
+        private void Source(Server server, string headers = "")
         {
             NetworkStream stream;
             if (server.Type == ServerTypes.Shoutcast)
@@ -137,8 +150,8 @@ namespace BriveZo.Business.Tests
             else
             {
                 string password = server.Type == ServerTypes.Icecast ? "brivezo-source" : "pw";
-                stream = Connect(server.Port, string.Format("PUT {0} HTTP/1.1\r\nHost: 127.0.0.1\r\nAuthorization: Basic {1}\r\nContent-Type: audio/mpeg\r\nIce-Name: Test Radio\r\n\r\n",
-                    server.Mount, Convert.ToBase64String(Encoding.ASCII.GetBytes("source:" + password))));
+                stream = Connect(server.Port, string.Format("PUT {0} HTTP/1.1\r\nHost: 127.0.0.1\r\nAuthorization: Basic {1}\r\nContent-Type: audio/mpeg\r\nIce-Name: Test Radio\r\n{2}\r\n",
+                    server.Mount, Convert.ToBase64String(Encoding.ASCII.GetBytes("source:" + password)), headers));
                 Assert.Contains(" 200 ", ReadLine(stream));
             }
 

@@ -329,6 +329,14 @@ namespace BriveZo.Business.Parsing.Server
                 return returnValue;
             }
 
+            // The rows of this mount end where the next mount's block begins; the page leaves out
+            // the genre, website and song rows of a mount that has none.
+            int blockEnd = content.IndexOf(@"<div class='streamdata'>", index + 1);
+            if (blockEnd == -1)
+            {
+                blockEnd = content.Length;
+            }
+
             searchPattern = @"<td class='streamdata'>";
 
             index = content.IndexOf(searchPattern, index);
@@ -352,25 +360,34 @@ namespace BriveZo.Business.Parsing.Server
             returnValue.Listeners = Convert.ToInt32(content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length));
 
             searchPattern = @"Content Genre:";
-            index = content.IndexOf(searchPattern, index);
-            searchPattern = "<td class='streamdata'>";
-            index = content.IndexOf(searchPattern, index);
-            index2 = content.IndexOf("</td>", index);
-            returnValue.Genre = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            if (content.IndexOf(searchPattern, index, blockEnd - index) != -1)
+            {
+                index = content.IndexOf(searchPattern, index);
+                searchPattern = "<td class='streamdata'>";
+                index = content.IndexOf(searchPattern, index);
+                index2 = content.IndexOf("</td>", index);
+                returnValue.Genre = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            }
 
             searchPattern = @"Content Website:";
-            index = content.IndexOf(searchPattern, index);
-            searchPattern = "<td class='streamdata'>";
-            index = content.IndexOf(searchPattern, index);
-            index2 = content.IndexOf("</td>", index);
-            returnValue.Website = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            if (content.IndexOf(searchPattern, index, blockEnd - index) != -1)
+            {
+                index = content.IndexOf(searchPattern, index);
+                searchPattern = "<td class='streamdata'>";
+                index = content.IndexOf(searchPattern, index);
+                index2 = content.IndexOf("</td>", index);
+                returnValue.Website = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            }
 
             searchPattern = @"Current Song:";
-            index = content.IndexOf(searchPattern, index);
-            searchPattern = "<td class='streamdata'>";
-            index = content.IndexOf(searchPattern, index);
-            index2 = content.IndexOf("</td>", index);
-            returnValue.CurrentSong = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            if (content.IndexOf(searchPattern, index, blockEnd - index) != -1)
+            {
+                index = content.IndexOf(searchPattern, index);
+                searchPattern = "<td class='streamdata'>";
+                index = content.IndexOf(searchPattern, index);
+                index2 = content.IndexOf("</td>", index);
+                returnValue.CurrentSong = content.Substring(index + searchPattern.Length, index2 - index - searchPattern.Length);
+            }
 
             returnValue.MaxViewers = server.MaxViewers;
 
