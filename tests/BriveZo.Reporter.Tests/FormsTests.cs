@@ -50,5 +50,26 @@ namespace BriveZo.Reporter.Tests
 			Assert.False(started);
 			Assert.Contains("no data", string.Join(" ", texts));
 		}
+
+		[Fact]
+		public void TheDetailTitleStyleIsKeptApartFromTheMasterTitleStyle()
+		{
+			Reporter.Start();
+			string master = Properties.Settings.Default.MasterTitleFontStyle;
+			string style = master == "Verdana" ? "Impact" : "Verdana";
+			var form = new SettingsForm(false);
+			User.Drive(form, () =>
+			{
+				var detail = User.Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboEditDetailTitleStyle");
+				detail.Focus();
+				detail.EditValue = style;
+				// leaving the field writes it to its setting
+				User.Find<DevExpress.XtraEditors.ComboBoxEdit>(form, "comboEditTitleFontStyle").Focus();
+				Assert.Equal(master, Properties.Settings.Default.MasterTitleFontStyle);
+				Assert.Equal(style, Properties.Settings.Default.WindowTitleFontStyle);
+				User.Click(User.Find<DevExpress.XtraEditors.SimpleButton>(form, "simpleButtonCancel"));
+				return true;
+			});
+		}
 	}
 }

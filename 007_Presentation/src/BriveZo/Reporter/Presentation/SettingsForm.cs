@@ -28,7 +28,7 @@ namespace BriveZo.Reporter.Presentation
             this.colorEditWindowTitle.DataBindings.Add("EditValue", Properties.Settings.Default, "WindowTitleColor");
             
             this.detailTitleEditFont.DataBindings.Add("EditValue", Properties.Settings.Default, "WindowTitleFontName");
-            this.comboEditDetailTitleStyle.DataBindings.Add("EditValue", Properties.Settings.Default, "MasterTitleFontStyle");
+            this.comboEditDetailTitleStyle.DataBindings.Add("EditValue", Properties.Settings.Default, "WindowTitleFontStyle");
             this.comboEditTitleFontStyle.DataBindings.Add("EditValue", Properties.Settings.Default, "MasterTitleFontStyle");
             this.titleEditFont.DataBindings.Add("EditValue", Properties.Settings.Default, "MasterTitleFontName");
             this.comboEditFontStyle.DataBindings.Add("EditValue", Properties.Settings.Default, "WindowTitleFontStyle");
