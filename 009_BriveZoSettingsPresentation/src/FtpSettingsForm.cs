@@ -26,8 +26,8 @@ namespace BriveZo.Settings.Presentation
                 if (!string.IsNullOrEmpty(uri.UserInfo) && uri.UserInfo.IndexOf(':') > -1)
                 {
                     var userInfo = uri.UserInfo.Split(new[] { ':' }, 2);
-                    txtFtpUsername.Text = userInfo[0];
-                    txtFtpPassword.Text = userInfo[1];
+                    txtFtpUsername.Text = Uri.UnescapeDataString(userInfo[0]);
+                    txtFtpPassword.Text = Uri.UnescapeDataString(userInfo[1]);
                 }
 
                 txtFtpFile.Text = uri.PathAndQuery;
@@ -86,8 +86,8 @@ namespace BriveZo.Settings.Presentation
         private void btnOk_Click(object sender, EventArgs e)
         {
             FtpSettings = string.Format("ftp://{0}:{1}@{2}:{3}//{4}",
-                                        txtFtpUsername.Text,
-                                        txtFtpPassword.Text,
+                                        Uri.EscapeDataString(txtFtpUsername.Text),
+                                        Uri.EscapeDataString(txtFtpPassword.Text),
                                         txtFtpHost.Text,
                                         Convert.ToInt32(txtFtpPort.Value),
                                         "/" + txtFtpFile.Text.TrimStart('/'));

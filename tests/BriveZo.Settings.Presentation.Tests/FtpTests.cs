@@ -129,6 +129,28 @@ namespace BriveZo.Settings.Presentation.Tests
 			Assert.Equal("upload", target.AbsolutePath.Trim('/'));
 		}
 
+		[Fact]
+		public void FtpCredentialsWithAddressCharactersComeBackWhole()
+		{
+			var form = new FtpSettingsForm(string.Empty);
+			User.Drive(form, () =>
+			{
+				User.Find<TextEdit>(form, "txtFtpHost").Text = "127.0.0.1";
+				User.Find<SpinEdit>(form, "txtFtpPort").Value = 21;
+				User.Find<TextEdit>(form, "txtFtpUsername").Text = "up@load";
+				User.Find<TextEdit>(form, "txtFtpPassword").Text = "p@ss:w%rd";
+				User.Click(User.Find<SimpleButton>(form, "btnOk"));
+				return true;
+			});
+
+			FtpServer upload = FtpServer.FromString(form.FtpSettings);
+			Assert.Equal("up@load", upload.Username);
+			Assert.Equal("p@ss:w%rd", upload.Password);
+			var reopened = new FtpSettingsForm(form.FtpSettings);
+			Assert.Equal("p@ss:w%rd", User.Find<TextEdit>(reopened, "txtFtpPassword").Text);
+			reopened.Dispose();
+		}
+
 		/// <summary>Selects the entry in the open picker once listed, then acts.</summary>
 		private static bool PickerShows(string entry, Action<FtpPathSelectorForm> act)
 		{

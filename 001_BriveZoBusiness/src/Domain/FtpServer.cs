@@ -84,10 +84,10 @@ namespace BriveZo.Business.Domain
             if (!String.IsNullOrEmpty(uri.UserInfo) && uri.UserInfo.IndexOf(':') > -1)
             {
                 String[] user = uri.UserInfo.Split(new[] { ':' }, 2);
-                ftpServer.Username = user[0];
+                ftpServer.Username = Uri.UnescapeDataString(user[0]);
                 // Only the first colon separates the username from the password, so a password
-                // may itself contain ':'.
-                ftpServer.Password = user[1];
+                // may itself contain ':'; the settings form escapes both.
+                ftpServer.Password = Uri.UnescapeDataString(user[1]);
             }
             ftpServer.RemoteDirectory = uri.PathAndQuery;
             return ftpServer;
