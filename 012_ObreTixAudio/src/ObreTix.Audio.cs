@@ -70,11 +70,11 @@ namespace ObreTix.Audio
 				case 0: // read
 					byte[] buff = new byte[lParam2];
 					BaseStream.Position = lpMMIOInfo.lDiskOffset;
-					BaseStream.Read(buff, 0, lParam2);
-					Marshal.Copy(buff, 0, new IntPtr(lParam1), lParam2);
+					int read = BaseStream.Read(buff, 0, lParam2);
+					Marshal.Copy(buff, 0, new IntPtr(lParam1), read);
 
-					lpMMIOInfo.lDiskOffset += lParam2;
-					return lParam2;
+					lpMMIOInfo.lDiskOffset += read;
+					return read;
 				case 2: // seek
 					switch(lParam2)
 					{
@@ -85,7 +85,7 @@ namespace ObreTix.Audio
 							lpMMIOInfo.lDiskOffset = lpMMIOInfo.lDiskOffset +lParam1;
 							break;
 						case 2:
-							lpMMIOInfo.lDiskOffset = (int)BaseStream.Length - 1 - lParam1;
+							lpMMIOInfo.lDiskOffset = (int)BaseStream.Length + lParam1;
 							break;
 					}
 					return lpMMIOInfo.lDiskOffset;
