@@ -542,7 +542,11 @@ namespace ObreTix.Audio
 			// is closed only after all headers are unprepared.
 			StopPlay();
 			for(int i=0;i < hdrArr.Length;i++)
+			{
 				CheckOutError(WinApi.waveOutUnprepareHeader(hwo, ref hdrArr[i], Helper.SizeOfWaveHdr));
+				// OpenPlayer pins a new buffer for each header.
+				dataPtr[i].Free();
+			}
 			
 			CheckOutError(WinApi.waveOutClose(hwo));
 			_state=DeviceState.Closed;
@@ -557,9 +561,10 @@ namespace ObreTix.Audio
 		/// </summary>
 		internal void StopPlay()
 		{
-			// Clearing the queue first leaves only a pending remainder for any refill that the
+			// Clearing the queue and the remainder first leaves nothing for a refill that the
 			// reset's done notifications trigger.
 			_queue.Clear();
+			temp = new byte[0];
 			CheckOutError(WinApi.waveOutReset(hwo));
 			_state = DeviceState.Stopped;
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using ObreTix.Audio;
 using Xunit;
@@ -46,6 +47,20 @@ namespace ObreTix.Audio.Tests
 			Assert.True(ended.WaitOne(5000));
 			player.ClosePlayer();
 			Assert.Equal(Samples(2000, 16383), played);
+		}
+
+		[Fact]
+		public void PlayerExClosesWhileALargeBufferIsStillPlaying()
+		{
+			PlayerEx player = new PlayerEx(true);
+			player.OpenPlayer(AudioCompressionManager.GetPcmFormat(1, 8, 8000));
+			// ten headers' worth: three play, the rest waits as the remainder
+			player.AddData(new byte[40000]);
+
+			player.ClosePlayer();
+			Assert.Equal(DeviceState.Closed, player.State);
+			GCHandle[] buffers = (GCHandle[])typeof(PlayerEx).GetField("dataPtr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
+			Assert.All(buffers, handle => Assert.False(handle.IsAllocated));
 		}
 
 		static byte[] Samples(params short[] values)
