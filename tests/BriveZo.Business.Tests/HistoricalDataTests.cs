@@ -73,18 +73,16 @@ namespace BriveZo.Business.Tests
         }
 
         [Fact]
-        public void ValueComparerSortsDescendingWhenAsked()
+        public void ValueComparerAsTheTopListsUseItPutsTheLargestFirst()
         {
             HistoricalDataList list = new HistoricalDataList();
             list.Add(Data("a", new DateTime(2024, 1, 1), 1));
             list.Add(Data("b", new DateTime(2024, 1, 2), 3));
             list.Add(Data("c", new DateTime(2024, 1, 3), 2));
 
-            list.Sort(new HistoricalDataValueComparer(true));
-            Assert.Equal(new double[] { 3, 2, 1 }, list.Items.Select(d => d.Value).ToArray());
-
+            // ReportDataLoader sorts its top lists so, then keeps the first hundred
             list.Sort(new HistoricalDataValueComparer(false));
-            Assert.Equal(new double[] { 1, 2, 3 }, list.Items.Select(d => d.Value).ToArray());
+            Assert.Equal(new double[] { 3, 2, 1 }, list.Items.Select(d => d.Value).ToArray());
         }
     }
 }

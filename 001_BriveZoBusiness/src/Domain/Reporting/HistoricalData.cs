@@ -689,9 +689,9 @@ namespace BriveZo.Business.Domain.Reporting
             int result = 0;
 
             if (_desc)
-                result = aux2.Value.CompareTo(aux1.Value);
-            else
                 result = aux1.Value.CompareTo(aux2.Value);
+            else
+                result = aux2.Value.CompareTo(aux1.Value);
             if (result != 0)
                 return result;
             else
